@@ -1,0 +1,11 @@
+namespace Welrevia.ConfigurationUI
+{
+	public enum ViewModelState
+	{
+		ContextNotLoaded,
+		DataNotSelected,
+		DataSelected,
+		EditingValid,
+		EditingNotValid
+	}
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel;
+using Welrevia.Utility;
+
+namespace Welrevia.Infrastructure.Events.Maintenance
+{    
+    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    public class LatchCartridgeEndEvent : WelreviaEventBase<EmptyEventArgument>
+    {
+        public LatchCartridgeEndEvent()
+            : base()
+        {
+            System.ComponentModel.LicenseManager.Validate(typeof (LatchCartridgeEndEvent));
+
+
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Welrevia.Infrastructure.Events.Maintenance
+{
+    using System.ComponentModel;
+    using Welrevia.Utility;
+
+    /// <summary>
+    /// Event for marking the end of a load session.
+    /// </summary>
+    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Naming", "CA1710:IdentifiersShouldHaveCorrectSuffix", Justification = "Event")]
+    public class LoadEndEvent : WelreviaEventBase<EmptyEventArgument>
+    {
+        public LoadEndEvent()
+            : base()
+        {
+            // Check for runtime license.
+            LicenseManager.Validate(typeof(LoadEndEvent));
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace IntelliLock
+{
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, AllowMultiple = false, Inherited = false)]
+    internal sealed class DialogBoxAttribute : Attribute
+    {
+    	public DialogBoxAttribute() {
+BmPGJKTmnOSi4UZGSH.yvlUlhYI2iCwI8t8s6.SLV0fFIsptsZtjvFft17(); }
+    }
+}

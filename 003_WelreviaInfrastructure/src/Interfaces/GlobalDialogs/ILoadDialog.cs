@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+using System.Windows;
+using Welrevia.Infrastructure.GlobalDialogs;
+
+namespace Welrevia.Infrastructure.Interfaces.GlobalDialogs
+{
+    public interface ILoadDialog
+    {
+        MessageBoxResult ShowDialog(IEnumerable<LoadDialog.LoadDialogFileListEntry> fileListEntries, string caption);
+
+        MessageBoxResult ShowDialog(IEnumerable<LoadDialog.LoadDialogFileListEntry> fileListEntries, string caption, string fileLabel);
+
+        string SelectedFileName { get; }
+    }
+}

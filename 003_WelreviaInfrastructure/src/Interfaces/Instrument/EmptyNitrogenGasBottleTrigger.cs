@@ -1,0 +1,16 @@
+namespace Welrevia.Infrastructure.Interfaces.Instrument
+{
+    public enum EmptyNitrogenGasBottleTrigger
+    {
+        StartEmptyNitrogenGasBottle,
+        UnlatchOk,
+        UnlatchError,
+        RemoveCartridge,
+        CancelRemoveCartridge,
+       
+        EmptyNitrogenGasBottleFinished,
+        EmptyNitrogenGasBottleError,
+        EmptyNitrogenGasBottleAborted,
+
+    }
+}

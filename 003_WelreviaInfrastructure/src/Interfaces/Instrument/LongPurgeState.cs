@@ -1,0 +1,30 @@
+namespace Welrevia.Infrastructure.Interfaces.Instrument
+{
+	public enum LongPurgeState
+	{
+		Initial,
+
+		InsertCartridgeRequest,
+
+		Latching,
+
+		MovingToHomePosition,
+
+		LongPurgeInProgress,
+        
+		Success,
+
+		Canceled,
+
+		FailureNoCartridgeInserted ,
+		
+		Error,
+
+		Aborted ,
+
+		/// <summary>
+		/// Does nothing really. Is there to make enum more uniform and convert into "more states ahead" expression.
+		/// </summary>
+		MoreStatesAheadDummy
+	}
+}

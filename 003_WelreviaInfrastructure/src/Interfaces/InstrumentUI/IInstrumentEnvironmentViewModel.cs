@@ -1,0 +1,10 @@
+namespace Welrevia.Infrastructure.Interfaces.InstrumentUI
+{
+    public interface IInstrumentEnvironmentViewModel : IViewModel, IEnvironmentViewModel
+    {
+        /// <summary>
+        /// Starts the auto calibration.
+        /// </summary>
+        void StartAutoCalibration();
+    }
+}

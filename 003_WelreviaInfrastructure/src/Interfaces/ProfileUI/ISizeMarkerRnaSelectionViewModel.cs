@@ -1,0 +1,28 @@
+using System;
+using System.ComponentModel;
+using Welrevia.Infrastructure.Mvvm;
+using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData;
+
+namespace Welrevia.Infrastructure.Interfaces.ProfileUI
+{
+    /// <summary>
+    /// Interface of the SizeMarkerRnaSelectionViewModel class.
+    /// </summary>
+    public interface ISizeMarkerRnaSelectionViewModel  : IViewModel, INotifyPropertyChanged, IDisposable
+    {
+        /// <summary>
+        /// Initializes the specified sizemarkerTableContext.
+        /// </summary>
+        /// <param name="sizemarkerTableContext">The sizemarkerTableContext.</param>
+        /// <param name="isprocessenvironment">if set to <c>true</c> [isprocessenvironment].</param>
+        void Initialize(WelreviaContext<SizeMarker> sizemarkerTableContext,bool isprocessenvironment);
+
+        /// <summary>
+        /// Gets or sets a value indicating whether this instance is used for ref marker creation.
+        /// </summary>
+        /// <value>
+        /// 	<c>true</c> if this instance is used for ref marker creation; otherwise, <c>false</c>.
+        /// </value>
+        bool IsUsedForRefMarkerCreation { get; set; }
+    }
+}

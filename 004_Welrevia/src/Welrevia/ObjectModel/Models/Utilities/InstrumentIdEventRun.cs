@@ -1,0 +1,8 @@
+namespace Welrevia.ObjectModel.Models.Utilities
+{
+	public struct InstrumentIdEventRun
+	{
+		public int RequestId;
+		public string InstrumentId;
+	}
+}

@@ -1,0 +1,8 @@
+namespace Welrevia.ObjectModel.Models.Utilities
+{
+	public struct ResponseEventRun
+	{
+		public int RequestId;
+		public string Response;
+	}
+}

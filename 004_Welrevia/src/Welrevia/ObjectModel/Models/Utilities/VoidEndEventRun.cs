@@ -1,0 +1,7 @@
+namespace Welrevia.ObjectModel.Models.Utilities
+{
+	public struct VoidEndEventRun
+	{
+		public int RequestId;
+	}
+}

@@ -1,0 +1,8 @@
+using System.ComponentModel;
+namespace InstrumentUI.Licensing
+{
+	[DesignTimeVisible(false)]
+	internal partial class RuntimeLicenseProvider : LicenseProvider
+	{
+	}
+}

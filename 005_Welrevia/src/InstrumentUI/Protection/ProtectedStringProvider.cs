@@ -1,0 +1,6 @@
+namespace InstrumentUI.Protection
+{
+	internal partial class ProtectedStringProvider : System.ComponentModel.LicenseProvider
+	{
+	}
+}

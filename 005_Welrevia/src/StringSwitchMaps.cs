@@ -1,0 +1,4 @@
+internal class StringSwitchMaps
+{
+    internal static System.Collections.Generic.Dictionary<string, int> switchMap;
+}

@@ -1,0 +1,8 @@
+namespace Welrevia.InstrumentUI.Calibration
+{
+    public enum CalibrationViewMode
+    {
+        GelImageOverview,
+        ElectropherogramOverview
+    }
+}

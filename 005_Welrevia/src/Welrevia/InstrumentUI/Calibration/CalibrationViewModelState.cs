@@ -1,0 +1,13 @@
+namespace Welrevia.InstrumentUI.Calibration
+{
+    public enum CalibrationViewModelState
+    {
+        Aborting,
+        CalibrationRunInProgress,
+        FinishingCalibration,
+        Idle,
+        Invalid,
+        Inactive,
+        WaitingForAcceptResults
+    }
+}

@@ -1,0 +1,161 @@
+namespace Welrevia.InstrumentUI.Common
+{
+  using System;
+
+  using Microsoft.Practices.ServiceLocation;
+  using Microsoft.Practices.Unity;
+
+  using Welrevia.Infrastructure.Interfaces.GlobalDialogs;
+  using Welrevia.Infrastructure.Interfaces.Instrument;
+
+  using Welrevia.InstrumentUI.SystemCheck;
+
+  using Welrevia.ObjectModel.Models.SystemCheck;
+
+  using Welrevia.Utility.Exceptions;
+  using Welrevia.Utility.Logging;
+
+  using Resources = Welrevia.InstrumentUI.Resources;
+
+  public static class WorkflowExceptionHandlingUtils
+  {
+    /// <summary>
+    /// Tries to abort test service and if it fails, it will present a dialog to the user, tell them
+    /// what happened and cancel the wizard.  It will also log the exception so we know what happened.
+    /// </summary>
+    /// <returns>True if the abort succeeded, otherwise false</returns>
+    public static bool TryAbortTestService(ITestService testService, ISystemCheckViewModel systemCheckViewModel)
+    {
+      bool result = true;
+
+      IUnityContainer container =
+        (IUnityContainer)ServiceLocator.Current.GetInstance(typeof(IUnityContainer));
+
+      try
+      {
+        testService.AbortExecution();
+      }
+      catch (WelreviaUserException ex2)
+      {
+        systemCheckViewModel.Abort();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(ex2.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        result = false;
+      }
+      catch (WelreviaException ex)
+      {
+        systemCheckViewModel.Abort();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotAbortSystemCheckProcess);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
+        result = false;
+      }
+
+      return result;
+    }
+
+    /// <summary>
+    /// Tries to abort maintenance service and if it fails, it will present a dialog to the user, tell them
+    /// what happened and cancel the wizard.  It will also log the exception so we know what happened.
+    /// </summary>
+    /// <returns>True if the abort succeeded, otherwise false</returns>
+    public static bool TryAbortMaintenanceService(IMaintenanceService maintenanceService, ISystemCheckViewModel systemCheckViewModel)
+    {
+      bool result = true;
+
+      IUnityContainer container =
+        (IUnityContainer)ServiceLocator.Current.GetInstance(typeof(IUnityContainer));
+
+      try
+      {
+        maintenanceService.AbortExecution();
+      }
+      catch (WelreviaUserException ex2)
+      {
+        systemCheckViewModel.Abort();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(ex2.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        result = false;
+      }
+      catch (WelreviaException ex)
+      {
+        systemCheckViewModel.Abort();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotAbortMaintenanceProcess);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
+        result = false;
+      }
+
+      return result;
+    }
+
+    public static bool TryAbortMaintenanceService(WorkflowPageViewModelBase maintenancePageViewModel, IMaintenanceService maintenanceService)
+    {
+      bool result = true;
+
+      IUnityContainer container =
+        (IUnityContainer)ServiceLocator.Current.GetInstance(typeof(IUnityContainer));
+
+      try
+      {
+        maintenanceService.AbortExecution();
+      }
+      catch (WelreviaUserException ex2)
+      {
+        maintenancePageViewModel.ResetInternalStates();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(ex2.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        result = false;
+      }
+      catch (WelreviaException ex)
+      {
+        maintenancePageViewModel.ResetInternalStates();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotAbortMaintenanceProcess);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
+        result = false;
+      }
+
+      return result;
+    }
+
+    /// <summary>
+    /// Tries to save the system test result and if it fails, it will present a dialog to the user, tell them
+    /// what happened and cancel the wizard.  It will also log the exception so we know what happened.
+    /// </summary>
+    /// <returns>True if the save succeeded, otherwise false</returns>
+    public static bool TrySaveSystemTestResult(ITestService testService, SystemTest systemTestResult, ISystemCheckViewModel systemCheckViewModel)
+    {
+      bool result = true;
+
+      IUnityContainer container =
+        (IUnityContainer)ServiceLocator.Current.GetInstance(typeof(IUnityContainer));
+
+      try
+      {
+        testService.SaveSystemTestLog(systemTestResult);
+      }
+      catch (WelreviaUserException ex2)
+      {
+        systemCheckViewModel.Abort();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(ex2.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        result = false;
+      }
+      catch (WelreviaException ex)
+      {
+        systemCheckViewModel.Abort();
+        IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
+        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotSaveSystemTestResult);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
+        result = false;
+      }
+
+      return result;
+    }
+  }
+}

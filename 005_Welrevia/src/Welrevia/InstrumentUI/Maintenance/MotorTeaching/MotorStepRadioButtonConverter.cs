@@ -1,0 +1,8 @@
+namespace Welrevia.InstrumentUI.Maintenance.MotorTeaching
+{
+  using Welrevia.Controls;
+
+  public class MotorStepRadioButtonConverter : RadioButtonConverter<MoveMotorStepSize>
+  {
+  }
+}

@@ -1,0 +1,9 @@
+namespace Welrevia.InstrumentUI.SystemCheck.MovementCheckPage
+{
+    public enum MovementCheckResultType
+    {
+        SensorResult,
+        OverallResult
+    }
+
+}

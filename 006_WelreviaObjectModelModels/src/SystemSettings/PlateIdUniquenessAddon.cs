@@ -1,0 +1,16 @@
+namespace Welrevia.ObjectModel.Models.SystemSettings
+{
+    ///<UsedImplicitly />
+    public enum PlateIdUniquenessAddon
+    {
+        /// <summary>
+        /// The plate ID will be appended by the time the sample was started.
+        /// </summary>
+        Time,
+        
+        /// <summary>
+        /// The plate ID will be appended by a counter (1...n).
+        /// </summary>
+        Counter,
+    }
+}

@@ -1,0 +1,24 @@
+namespace Welrevia.ObjectModel.Models.Utilities
+{
+    /// <summary>
+    /// With this enumeration the different kind of actions are differentiated, which can be performed during a run. 
+    /// </summary>
+    ///<UsedImplicitly />
+    public enum ActionTypeRun
+    {
+        /// <summary>
+        /// The action type, which describes the Purge action.
+        /// </summary>
+        Purge,
+        
+        /// <summary>
+        /// The action type, which describes the Inject action.
+        /// </summary>
+        Inject,
+        
+        /// <summary>
+        /// The action type, which describes the Separact action.
+        /// </summary>
+        Separate
+    }
+}

@@ -1,0 +1,23 @@
+namespace Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData
+{
+  /// <summary>Provides data for the LoggingError-Event.</summary>
+  public class LoggingErrorEventArgument
+  {
+    /// <summary>Stores the error message.</summary>
+    private string errorText;
+
+    /// <summary>Initializes a new instance of the <see cref="LoggingErrorEventArgument" /> class.</summary>
+    /// <param name="errorText">The message that descibes the error.</param>
+    public LoggingErrorEventArgument(string errorText)
+    {
+      this.ErrorText = errorText;
+    }
+
+    /// <summary>Gets the message that describes the error.</summary> 
+    public string ErrorText
+    {
+      get { return this.errorText; }
+      private set { this.errorText = value; }
+    }
+  }
+}

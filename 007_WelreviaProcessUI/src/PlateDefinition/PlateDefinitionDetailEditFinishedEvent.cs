@@ -1,0 +1,10 @@
+using Welrevia.Infrastructure.Events;
+
+namespace Welrevia.ProcessUI.PlateDefinition
+{
+    public class PlateDefinitionDetailEditFinishedEvent :
+        WelreviaEventBase<PlateDefinitionDetailEditFinishedEventArgument>
+    {
+    }
+
+}

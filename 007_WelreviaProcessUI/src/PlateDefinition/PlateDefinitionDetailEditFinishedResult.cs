@@ -1,0 +1,8 @@
+namespace Welrevia.ProcessUI.PlateDefinition
+{
+    public enum PlateDefinitionDetailEditFinishedResult
+    {
+        Success,
+        Cancel
+    }
+}

@@ -1,0 +1,16 @@
+using System.ComponentModel;
+using System.Windows;
+using Welrevia.Infrastructure.Interfaces;
+using Welrevia.Utility;
+
+namespace Welrevia.ProcessUI.PlateDefinition
+{
+    [LicenseProvider(typeof(LicenseProviderImpl))]
+    public class PlateDefinitionDetailEditInitializedEvent : Welrevia.Infrastructure.Events.WelreviaEventBase<EmptyEventArgument>
+    {
+        public PlateDefinitionDetailEditInitializedEvent()
+        {
+            LicenseManager.Validate(typeof (PlateDefinitionDetailEditInitializedEvent));
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Welrevia.ProcessUI.PlateDefinition
+{
+    public enum PlateDefinitionDetailEditKind
+    {
+        Unknown,
+        Initialized,
+        Add,
+        Insert,
+        Edit
+    }
+}

@@ -1,0 +1,14 @@
+namespace Welrevia.Utility.Collections
+{
+    /// <summary>
+    /// The WelreviaTransactionCompletedNotificationAction enumeration.
+    /// </summary>
+    public enum WelreviaTransactionCompletedNotificationAction
+    {
+        AddItemsCompleted,
+        RemoveItemsCompleted,
+        ReplaceItemsCompleted,
+        ResetCompleted,
+        MoveItemsCompleted
+    }
+}
