@@ -7,7 +7,7 @@ namespace Welrevia.Utility
     /// <summary>
     /// Utility functions for enabling of the <see cref="DataGridSafeCopy" />.
     /// </summary>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public static class GridSelection
     {
         /// <summary>

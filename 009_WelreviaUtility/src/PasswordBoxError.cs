@@ -9,7 +9,7 @@ namespace Welrevia.Utility
     /// <summary>
     /// Attached behavior for an error in the password box.
     /// </summary>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public static class PasswordBoxError
     {
         /// <summary>
@@ -94,7 +94,7 @@ namespace Welrevia.Utility
         /// Visualizes an error on a <see cref="PasswordBox"/> by changing
         /// its background and tool tip.
         /// </summary>
-        [LicenseProvider(typeof(WelreviaLicenseProvider))]
+        [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
         private class PasswordBoxErrorBehavior
         {
             /// <summary>

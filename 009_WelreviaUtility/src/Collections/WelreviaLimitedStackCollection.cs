@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Utility.Collections
 {
-  [LicenseProvider(typeof(ComponentLicenseProvider))]
+  [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class WelreviaLimitedStackCollection<T> : System.Collections.Generic.IEnumerable<T>, System.Collections.IEnumerable
     {
 	private System.Collections.Generic.List<T> _items;

@@ -11,7 +11,7 @@ namespace Welrevia.Utility.Collections
     /// Provides data for the events of lists that were created by the application
     /// and differ from the base collection of the list itself.
     /// </summary>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class WelreviaObservableCollectionEventArgs : EventArgs
     {
         /// <summary>
@@ -92,7 +92,7 @@ namespace Welrevia.Utility.Collections
     /// <typeparam name="T">
     /// The type of the notification action.
     /// </typeparam>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class WelreviaObservableCollectionGenericEventArgs<T> : WelreviaObservableCollectionEventArgs
     {
         /// <summary>
@@ -146,7 +146,7 @@ namespace Welrevia.Utility.Collections
     /// <summary>
     /// Provides a notification action on transaction committed/rollback.
     /// </summary>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class WelreviaObservableCollectionTransactionCompletedEventArgs : WelreviaObservableCollectionGenericEventArgs<WelreviaTransactionCompletedNotificationAction>
     {
         /// <summary>
@@ -171,6 +171,23 @@ namespace Welrevia.Utility.Collections
             : base(notificationAction, oldItem, newItem)
         {
             System.ComponentModel.LicenseManager.Validate(typeof(WelreviaObservableCollectionTransactionCompletedEventArgs));
+        }
+    }
+
+    /// <summary>
+    /// Provides a notification action before a change of the list starts.
+    /// </summary>
+    public class WelreviaObservableCollectionTransactionStartEventArgs : WelreviaObservableCollectionGenericEventArgs<WelreviaTransactionStartNotificationAction>
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="WelreviaObservableCollectionTransactionStartEventArgs" /> class with specific list objects.
+        /// </summary>
+        /// <param name="notificationAction">The action that is about to be executed.</param>
+        /// <param name="oldItemList">List of items to be removed.</param>
+        /// <param name="newItemList">List of items to be added.</param>
+        public WelreviaObservableCollectionTransactionStartEventArgs(WelreviaTransactionStartNotificationAction notificationAction, IEnumerable oldItemList, IEnumerable newItemList)
+            : base(notificationAction, oldItemList, newItemList)
+        {
         }
     }
 }

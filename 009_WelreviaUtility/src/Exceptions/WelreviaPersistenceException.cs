@@ -9,7 +9,7 @@ namespace Welrevia.Utility.Exceptions
     /// An exception for all problems while persisting objects into a data store.
     /// </summary>
     [Serializable]
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class WelreviaPersistenceException : WelreviaException
     {
         #region Constructors

@@ -5,7 +5,7 @@ using System.ComponentModel;
 namespace Welrevia.Utility.Exceptions
 {
     [Serializable]
-    [LicenseProvider(typeof (Welrevia.Utility.Licensing.LicenseProvider))]
+    [LicenseProvider(typeof (Welrevia.Utility.Licensing.InternalLicenseProvider))]
     public class WelreviaQCServiceException :
         WelreviaUserException
     {

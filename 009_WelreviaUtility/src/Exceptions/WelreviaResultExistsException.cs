@@ -9,7 +9,7 @@ namespace Welrevia.Utility.Exceptions
     /// An exception for a result that already exists.
     /// </summary>
     [Serializable]
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class WelreviaResultExistsException : WelreviaException
     {
         #region Constructors

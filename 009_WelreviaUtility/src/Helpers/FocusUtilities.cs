@@ -8,7 +8,7 @@ using System.Windows.Input;
 
 namespace Welrevia.Utility.Helpers
 {
-    [LicenseProvider(typeof(Welrevia.Utility.Licensing.LicenseProvider))]
+    [LicenseProvider(typeof(Welrevia.Utility.Licensing.InternalLicenseProvider))]
     public static class FocusUtilities
     {
         public static IInputElement FindFocusableChild(DependencyObject dependencyObject)

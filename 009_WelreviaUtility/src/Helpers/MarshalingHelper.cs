@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Welrevia.Utility.Helpers
 {
-    [LicenseProvider(typeof(Welrevia.Utility.Licensing.LicenseProvider))]
+    [LicenseProvider(typeof(Welrevia.Utility.Licensing.InternalLicenseProvider))]
     public sealed class MarshalingHelper
     {
         // disable creation of instances of this class
@@ -20,7 +20,7 @@ namespace Welrevia.Utility.Helpers
             int numElements = inputArray.Length;
             IntPtr intPtr = Marshal.AllocCoTaskMem(Marshal.SizeOf(typeof(T)) * numElements);
             for (int count = 0; count < numElements; count++)
-                Marshal.StructureToPtr(inputArray[count], new IntPtr(intPtr.ToInt32() + count * Marshal.SizeOf(inputArray[count])), false);
+                Marshal.StructureToPtr(inputArray[count], new IntPtr(intPtr.ToInt64() + count * Marshal.SizeOf(inputArray[count])), false);
             return intPtr;
         }
 
@@ -40,7 +40,7 @@ namespace Welrevia.Utility.Helpers
                 for (int countTwo = 0; countTwo < dimTwo; ++countTwo)
                 {
                     Marshal.StructureToPtr(inputArray[countOne, countTwo],
-                                           new IntPtr(intPtr.ToInt32() +
+                                           new IntPtr(intPtr.ToInt64() +
                                                       (countOne * dimTwo + countTwo) *
                                                       Marshal.SizeOf(
                                                           inputArray[countOne,
@@ -63,7 +63,7 @@ namespace Welrevia.Utility.Helpers
             int elSize = Marshal.SizeOf(outValue[0]);
             for (int count = 0; count < size; count++)
             {
-                IntPtr elementPtr = new IntPtr(count * elSize + el.ToInt32());
+                IntPtr elementPtr = new IntPtr(count * elSize + el.ToInt64());
                 outValue[count] =
                     (T)Marshal.PtrToStructure(elementPtr,
                     typeof(T));

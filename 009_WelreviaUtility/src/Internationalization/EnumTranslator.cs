@@ -43,7 +43,7 @@ namespace Welrevia.Utility.Internationalization
             System.Reflection.FieldInfo field = type.GetField(enumValue.ToString());
             if (field == null)
             {
-                throw new ArgumentException(StringFormatter.Format(Messages.EnumTranslator_InvalidEnumValue, type.FullName));
+                throw new ArgumentException(StringFormatter.Format(Messages.EnumTranslator_InvalidEnumValue, enumValue, type.FullName));
             }
 
             object[] attributes = field.GetCustomAttributes(typeof(EnumDisplayNameAttribute), false);

@@ -646,7 +646,7 @@ namespace Welrevia.Utility.Logging
                     }
 
                     logFileName = StringFormatter.Format(
-                        "{0} logs - {1}.log", destination.ToString());
+                        "{0} logs - {1}.log", destination.ToString(), DateTime.Now.ToString(DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture));
 
                     // Create an instance of our listener which does custom log roll.
                     listener = new WelreviaRollingFlatFileTraceListener(

@@ -12,14 +12,13 @@ namespace Welrevia.Utility.Logging
     using Microsoft.Practices.EnterpriseLibrary.Logging.Configuration;
     using Microsoft.Practices.EnterpriseLibrary.Logging.Formatters;
     using Microsoft.Practices.EnterpriseLibrary.PolicyInjection.CallHandlers.Logging;
-    using Welrevia.Utility.Globalization;
     using Welrevia.Utility.Internationalization;
 
     /// <summary>
     /// Formats LogEntries for the LogFile Listener.
     /// </summary>
     [ConfigurationElementType(typeof(CustomFormatterData))]
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class LogFileFormatter : LogFormatter
     {
         /// <summary>
@@ -176,8 +175,8 @@ namespace Welrevia.Utility.Logging
             // not much we can influence here without loosing the LibVersion infos.
             // The formatting makes it possible to parse the log with the test bug report tool.
             return StringFormatter.Format(
-                "[{0} {1}{2}:{3}:{4}:{5} {6}]{7} {8}",
-                logTime,
+                "[{0} {1}{2}:{3}:{4}:{5}]{6} {7}",
+                logTime.ToString("dd.MM.yyyy HH:mm:ss:fff", System.Globalization.CultureInfo.InvariantCulture),
                 symbol,
                 timeZoneOffset.Hours,
                 timeZoneOffset.Minutes,
@@ -203,6 +202,7 @@ namespace Welrevia.Utility.Logging
 
             if (!String.IsNullOrEmpty(line))
             {
+                line = line.TrimStart('[');
                 // the line has to be long enough to contain all the characters of the dateformat in it
                 if (line.Length >= format.Length)
                 {
@@ -241,7 +241,7 @@ namespace Welrevia.Utility.Logging
             {
                 if (LogFileFormatter._LengthLongestCategory == 0)
                 {
-                    foreach (string cat in Enum.GetNames(typeof(WelreviaCategory)))
+                    foreach (string cat in Enum.GetNames(typeof(LogCategory)))
                     {
                         LogFileFormatter._LengthLongestCategory = Math.Max(LogFileFormatter._LengthLongestCategory, cat.Length);
                     }    
@@ -263,7 +263,7 @@ namespace Welrevia.Utility.Logging
             {
                 if (LogFileFormatter._LengthLongestPriority == 0)
                 {
-                    foreach (string prio in Enum.GetNames(typeof(WelreviaCategory)))
+                    foreach (string prio in Enum.GetNames(typeof(LogCategory)))
                     {
                         LogFileFormatter._LengthLongestPriority = Math.Max(LogFileFormatter._LengthLongestPriority, prio.Length);
                     }

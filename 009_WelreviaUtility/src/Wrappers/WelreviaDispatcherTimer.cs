@@ -4,13 +4,12 @@ namespace Welrevia.Utility.Wrappers
     using System.ComponentModel;
     using System.Diagnostics.CodeAnalysis;
     using System.Windows.Threading;
-    using Welrevia.Utility.Diagnostics;
 
     /// <summary>
     /// Wrapper for System.Windows.Threading.DispatcherTimer which is testable
     /// and allows for changing the priority after instantiation.
     /// </summary>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Licensing.InternalLicenseProvider))]
     public class WelreviaDispatcherTimer : IWelreviaDispatcherTimer
     {
         /// <summary>

@@ -36,5 +36,58 @@ namespace iCFXCAGQcK2p8IyoU6 {
 
             return (string)ft(output);
         }
+
+        /// <summary>
+        /// Grants a licence only when the program's IntelliLock licence has status Licensed.
+        /// </summary>
+        public override License GetLicense(LicenseContext context, System.Type type, object instance, bool allowExceptions)
+        {
+            return new global::Licensing.DesignTimeLicenseProvider().GetLicense(context, type, instance, allowExceptions);
+        }
+
+        private static void hx(SymmetricAlgorithm algorithm, CipherMode mode)
+        {
+            algorithm.Mode = mode;
+        }
+
+        private static object ht(SymmetricAlgorithm algorithm, byte[] key, byte[] iv)
+        {
+            return algorithm.CreateDecryptor(key, iv);
+        }
+
+        private static object hk()
+        {
+            return new System.Func<string, byte[]>(System.Convert.FromBase64String);
+        }
+
+        private static object gn(object decoder, string encoded)
+        {
+            return ((System.Func<string, byte[]>)decoder)(encoded);
+        }
+
+        private static void hw(Stream stream, byte[] buffer, int offset, int count)
+        {
+            stream.Write(buffer, offset, count);
+        }
+
+        private static void fq(CryptoStream stream)
+        {
+            stream.FlushFinalBlock();
+        }
+
+        private static object fr(MemoryStream stream)
+        {
+            return stream.ToArray();
+        }
+
+        private static void fs(Stream stream)
+        {
+            stream.Close();
+        }
+
+        private static object ft(byte[] bytes)
+        {
+            return System.Text.Encoding.UTF8.GetString(bytes);
+        }
     }
 }

@@ -1,0 +1,2 @@
+[assembly: Xunit.TestFramework("Welrevia.Tests.LicensedTestFramework", "Welrevia.Tests")]
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
