@@ -49,25 +49,33 @@ namespace Welrevia.Utility.Wrappers
         /// <inheritdoc />
         public object Invoke(DispatcherPriority priority, Delegate method)
         {
-            return this.dispatcher.Invoke(method, priority);
+            return this.dispatcher.CheckAccess() ? method.DynamicInvoke() : this.dispatcher.Invoke(method, priority);
         }
 
         /// <inheritdoc />
         public object Invoke(Delegate method, params object[] args)
         {
-            return this.dispatcher.Invoke(method, args);
+            return this.dispatcher.CheckAccess() ? method.DynamicInvoke(args) : this.dispatcher.Invoke(method, args);
         }
 
         /// <inheritdoc />
         public DispatcherOperation BeginInvoke(Delegate method, params object[] args)
         {
-            return this.dispatcher.BeginInvoke(method, args);
+            return this.BeginInvoke(DispatcherPriority.Normal, method, args);
         }
 
         /// <inheritdoc />
         public DispatcherOperation BeginInvoke(DispatcherPriority priority, Delegate method, params object[] args)
         {
-            return this.dispatcher.BeginInvoke(priority, method, args);
+            switch (args == null ? 0 : args.Length)
+            {
+                case 0:
+                    return this.dispatcher.BeginInvoke(priority, method);
+                case 1:
+                    return this.dispatcher.BeginInvoke(priority, method, args[0]);
+                default:
+                    return this.dispatcher.BeginInvoke(method, priority, args);
+            }
         }
     }
 }
