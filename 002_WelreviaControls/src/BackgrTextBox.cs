@@ -13,7 +13,7 @@ using Color = System.Drawing.Color;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(QX_WelreviaLicense_V20110730))]
+    [LicenseProvider(typeof(Controls_License))]
     public class BackgrTextBox : TextBox, INotifyPropertyChanged
     {
         private System.Windows.Media.ImageBrush m_WarningBackground;
@@ -29,8 +29,8 @@ namespace Welrevia.Controls
             this.MaximalLength = 30;
             TypeConverter normalConverter = TypeDescriptor.GetConverter(m_NormalBackgroundColor);
             TypeConverter errorConverter = TypeDescriptor.GetConverter(m_ErrorBackgroundColor);
-            m_NormalBackgroundColor = (Color)normalConverter.ConvertFromString(c.VFngko406hetLXChbm.U324YUp8t(20578));
-            m_ErrorBackgroundColor = (Color)errorConverter.ConvertFromString(c.VFngko406hetLXChbm.U324YUp8t(20600));
+            m_NormalBackgroundColor = (Color)normalConverter.ConvertFromString("#FFFFFFFF");
+            m_ErrorBackgroundColor = (Color)errorConverter.ConvertFromString("LightPink");
         }
 
 
@@ -145,7 +145,7 @@ namespace Welrevia.Controls
                     this.InvalidateVisual();
                     this.InvalidateMeasure();
                     this.InvalidateArrange();
-                    this.OnPropertyChanged(c.VFngko406hetLXChbm.U324YUp8t(20622));
+                    this.OnPropertyChanged("BackgroundEdge");
                 }
             }
         }
@@ -187,7 +187,7 @@ namespace Welrevia.Controls
 
         static BackgrTextBox()
         {
-            m_ReadOnlyBackground = new SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(c.VFngko406hetLXChbm.U324YUp8t(20654)));
+            m_ReadOnlyBackground = new SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString("White"));
         }
     }
 }

@@ -6,7 +6,7 @@ using Welrevia.Controls.Resources;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(Welrevia.Utility.Licensing.WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class BindingRW : Binding
     {
         #region Constructors

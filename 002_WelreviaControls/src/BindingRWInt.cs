@@ -1,12 +1,11 @@
 using System.Windows.Data;
 using System.Windows.Controls;
-using Welrevia.Model;
 using System.ComponentModel;
 
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(Provider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class BindingRWInt : Binding
     {
         public BindingRWInt()

@@ -10,7 +10,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Converter that inverses the bool value.
     /// </summary>
-    [LicenseProvider(typeof(SelfManagedLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class BoolToOppositeBoolConverter : IValueConverter
     {
         #region Constructor(s)

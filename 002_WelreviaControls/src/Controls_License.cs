@@ -1500,5 +1500,57 @@ namespace Welrevia.Controls
                 }
             }
         }
+
+        #region Fields set by the static constructor
+
+        private static byte[] ae;
+        private static byte[] ryKoGEwyWr;
+        private static byte[] fmToLQ5Afi;
+        private static string bUxoxBdhs8;
+        private static string qSToF3sCgQ;
+        private static string DGDoujYbEI;
+        private static string HDLEDAEPCADKOFBPEDGDEEHGOJNIMGGKMLCC;
+        private static string LNGAHCMEOJJGNCGMHPHJMLKNCNBOFNHGKCCG;
+        private static string MGGDJFHNPLDLADEANFKOOMOCKOGMBCENGFJM;
+        private static string BKLIAACMBJDHNHMNODNDEGGONAAJBIKLKKHL;
+        private static string ADHDBONDKPMDCEHLEMIDJEJKHHPHIFLMOMIO;
+        private static string EOJEMKKAFMFIDODMIHNCDCMPNMOOOOFDPGAL;
+        private static bool AIMNKKEDOMDHAIIPJPNJFANOLMPGLEEKPJEM;
+        private static bool GJPHIGHKNHBNALHGKFIMGHDICMDAAIDMKCDI;
+        private static bool CMJBPBPJGOKEHPAICCAALELKHDPOCALMDBCH;
+        private static bool EIKBAIHGKNBBIHEHEPKDGDEBKBONEIIGJGHH;
+        private static bool GFELNBJIAOACBJKCHCNOLICJCEOGILPMODMG;
+        private static bool MFFKPNGKEGCFNKJBCDLFFPBCFJKEBHFLHAMP;
+        private static object SSfoomFuDl;
+        private static object VKZomyB4Et;
+        private static object JGLJKJGIGAKGAFEAENDEDPMNELPNOLJEEGDB;
+        private static SortedList NEOGOPBKMKLGDAOLEEKIEFENMONCMMHILEEJ;
+        private static SortedList KJMIDLDKAEJGOOKOLOPKLINHIMDKMIKJEIGH;
+
+        #endregion
+
+        /// <summary>
+        /// Grants a licence only when the program's IntelliLock licence has status Licensed.
+        /// </summary>
+        public override License GetLicense(LicenseContext context, System.Type type, object instance, bool allowExceptions)
+        {
+            return new global::Licensing.DesignTimeLicenseProvider().GetLicense(context, type, instance, allowExceptions);
+        }
+
+        /// <summary>
+        /// The branch predicate of the static constructor that holds: its states fill both key tables and reach the end.
+        /// </summary>
+        private static bool DHDDMPMBFOFEOFJJDLELKJNIFNHJPJLKDAFM()
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The branch predicate of the static constructor that never holds.
+        /// </summary>
+        private static bool HMDPOEFDIBJKGAIIKODAJBEOOKPIKBLDDPLL()
+        {
+            return false;
+        }
     }
 }

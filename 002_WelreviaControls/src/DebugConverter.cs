@@ -9,7 +9,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(Provider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class DebugConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

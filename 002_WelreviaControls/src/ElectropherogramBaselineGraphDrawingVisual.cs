@@ -1,13 +1,12 @@
 using System.ComponentModel;
 using Welrevia.Utility.BaseClasses;
-using ObjectModel = Welrevia.Utility.ObjectModel;
 
 namespace Welrevia.Controls
 {
     /// <summary>
     /// Draws the baseline of the electropherogram in a visual.
     /// </summary>
-    [LicenseProvider(typeof(SelfManagedLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class ElectropherogramBaselineGraphDrawingVisual : ElectropherogramGraphDrawingVisual, INotifyPropertyChanged
     {
         #region Private Fields
@@ -55,7 +54,7 @@ namespace Welrevia.Controls
             SampleData updatedSampleData = sender as SampleData;
             if (updatedSampleData != null)
             {
-               if (e.PropertyName == "BaselinePoints")
+               if (e.PropertyName == "BaselinePointValues")
                 {
                     DataValues = updatedSampleData.BaselinePointValues;
                 }

@@ -11,7 +11,7 @@ namespace Welrevia.Controls
 	/// <summary>
 	/// Represents a ElectropherogramBaselineGraphHost...
 	/// </summary>
-	[LicenseProvider(typeof(LicenseProvider))]
+	[LicenseProvider(typeof(Controls_License))]
 	
 	public class ElectropherogramBaselineGraphHost : FrameworkElement
 	

@@ -14,7 +14,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Defines an abstract class for a specialized drawing visual that draws an electropherogram graph.
     /// </summary>
-    [LicenseProvider(typeof(SelfManagedLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public abstract class ElectropherogramGraphDrawingVisual : DrawingVisual
     {
         #region Private Fields
@@ -450,7 +450,7 @@ namespace Welrevia.Controls
             {
                 if (this.Electropherogram != null && this.Electropherogram.Viewport != null)
                 {
-                    if (this.GraphDrawingMode == ElectropherogramGraphDrawingMode.Normal || this.GraphDrawingMode == ElectropherogramGraphDrawingMode.NormalTransformOptimizedViewport)
+                    if (this.GraphDrawingMode == ElectropherogramGraphDrawingMode.NormalTransform || this.GraphDrawingMode == ElectropherogramGraphDrawingMode.NormalTransformOptimizedViewport)
                     {
                         this.CreateGraphGeometryAndTransform(geometryContext, this.Electropherogram.Viewport);
                     }
@@ -489,7 +489,7 @@ namespace Welrevia.Controls
                 return;
             }
 
-            if (this.GraphDrawingMode == ElectropherogramGraphDrawingMode.Normal)
+            if (this.GraphDrawingMode == ElectropherogramGraphDrawingMode.NormalTransform)
             {
                 CreateGraphGeometryFromPointCollection(graphGeometryContext, this.DataValues);
             }

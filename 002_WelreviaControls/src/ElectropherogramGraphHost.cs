@@ -12,7 +12,7 @@ namespace Welrevia.Controls
         private System.Collections.ObjectModel.ObservableCollection<ElectropherogramGraphDrawingVisual> rfuGraphs;
         private global::Welrevia.Controls.IElectropherogramPrimitive electropherogram;
         private global::System.Windows.Media.VisualCollection visualChildren;
-        private global::System.Collections.Generic.Dictionary<Welrevia.Utility.Data.SampleData, global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual> rfuGraphMap;
+        private global::System.Collections.Generic.Dictionary<Welrevia.Controls.SampleData, global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual> rfuGraphMap;
 
         #endregion
         #region called by derived Class
@@ -25,7 +25,7 @@ namespace Welrevia.Controls
         {
             SetElectropherogramCallback(electropheorgramPrimitve);
             
-            rfuGraphMap = new global::System.Collections.Generic.Dictionary<global::Welrevia.Utility.Data.SampleData, global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual>();
+            rfuGraphMap = new global::System.Collections.Generic.Dictionary<global::Welrevia.Controls.SampleData, global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual>();
             visualChildren = new global::System.Windows.Media.VisualCollection(this);
 		    this.IsHitTestVisible = false;
 		    rfuGraphs = new global::System.Collections.ObjectModel.ObservableCollection<global::Welrevia.Controls.ElectropherogramGraphDrawingVisual>();
@@ -164,14 +164,14 @@ namespace Welrevia.Controls
             ClearGraphs();
             if (sampleDataList != null)
             {
-                foreach (global::Welrevia.Utility.Data.SampleData newData in sampleDataList)
+                foreach (global::Welrevia.Controls.SampleData newData in sampleDataList)
                 {
                     AddSample(newData);
                 }
             }
         }
 
-        internal void AddSample(global::Welrevia.Utility.Data.SampleData newSampleData)
+        internal void AddSample(global::Welrevia.Controls.SampleData newSampleData)
         {
             global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual newGraph = CreateGraphFromSample(newSampleData);
             rfuGraphMap.Add(newSampleData, newGraph);
@@ -179,7 +179,7 @@ namespace Welrevia.Controls
             VisualChildren.Add(newGraph);
         }
 
-        internal void RemoveSample(global::Welrevia.Utility.Data.SampleData oldSampleData)
+        internal void RemoveSample(global::Welrevia.Controls.SampleData oldSampleData)
         {
             global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual oldGraph = rfuGraphMap[oldSampleData];
             VisualChildren.Remove(oldGraph);
@@ -188,7 +188,7 @@ namespace Welrevia.Controls
             oldGraph.Detach();
         }
 
-        private global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual CreateGraphFromSample(global::Welrevia.Utility.Data.SampleData newValue)
+        private global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual CreateGraphFromSample(global::Welrevia.Controls.SampleData newValue)
         {
             global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual newGraph;
             newGraph = new global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual(newValue, electropherogram);
@@ -225,7 +225,7 @@ namespace Welrevia.Controls
         /// </summary>
         /// <param name="sampleData">The sample data.</param>
         /// <returns>the visual sample graph just set active; null if the graph had been inactive before</returns>
-        public global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual SetSampleActive(global::Welrevia.Utility.Data.SampleData sampleData)
+        public global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual SetSampleActive(global::Welrevia.Controls.SampleData sampleData)
         {
             global::Welrevia.Controls.ElectropherogramRfuGraphDrawingVisual activeGraph = null;
             if (null != sampleData && rfuGraphMap.ContainsKey(sampleData))
@@ -295,7 +295,7 @@ namespace Welrevia.Controls
         /// </summary>
         protected void ActiveRfuGraphToFront()
         {
-            if (Welrevia.Controls.ElectropherogramGraph.DEBUG_RFU_LINE_COLORS)
+            if (Welrevia.Controls.ElectropherogramPrimitive.DEBUG_RFU_LINE_COLORS)
             {
                 return;
             }

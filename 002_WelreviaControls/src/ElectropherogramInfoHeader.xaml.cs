@@ -10,7 +10,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Displays the electropherogram information.
     /// </summary>
-    [LicenseProvider]
+    [LicenseProvider(typeof(Controls_License))]
     public partial class ElectropherogramInfoHeader
     {
         #region Constructors

@@ -63,6 +63,19 @@ public class ElectropherogramPeakCursor : FrameworkElement
 
 	public static readonly DependencyProperty PeakCursorValidStateProperty;
 
+	public ElectropherogramPeakCursor(IElectropherogramPrimitive electropherogramPrimitive)
+	{
+		SetElectropherogramCallback(electropherogramPrimitive);
+		_validFillBrush = Brushes.LightGreen;
+		_validBorderBrush = Brushes.Green;
+		_invalidFillBrush = Brushes.LightPink;
+		_invalidBorderBrush = Brushes.Red;
+		_peakStartLabelFillBrush = Brushes.LightBlue;
+		_peakStartLabelBorderBrush = Brushes.Blue;
+		_textBrush = Brushes.Black;
+		IsHitTestVisible = false;
+	}
+
 	public void Detach()
 	{
 	}

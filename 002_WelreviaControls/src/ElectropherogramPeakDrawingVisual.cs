@@ -8,7 +8,7 @@ namespace Welrevia.Controls
    /// <summary>
    /// Specialized DrawingVisual class for rendering peaks.
    /// </summary>
-   [LicenseProvider(typeof(PrirevioSoftwareServicesLicenseProvider))]
+   [LicenseProvider(typeof(Controls_License))]
    public class ElectropherogramPeakDrawingVisual : DrawingVisual
    {
       #region const

@@ -14,7 +14,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Draws start, maximum and end Peak labels and marker on an electropheorgram.
     /// </summary>
-    [LicenseProvider(typeof(Welrevia.Licensing.WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class ElectropherogramPeakHost : FrameworkElement
     {
         #region Private Constants
@@ -813,59 +813,59 @@ namespace Welrevia.Controls
             {
                 if (peakArea.BasePairSize == 0)
                 {
-                    label = Welrevia.Resources.Labels.Peak_NotApplicable;
+                    label = Welrevia.Controls.Resources.Labels.Peak_NotApplicable;
                 }
                 else
                 {
                     label = StringFormatter.Format(
                         "{0} {1}", //Don't change! Format for basepairs.
                         peakArea.BasePairSize,
-                        Welrevia.Resources.Labels.Electropherogram_UnitBP);
+                        Welrevia.Controls.Resources.Labels.Electropherogram_UnitBP);
                 }
             }
             else if (PeakLabelType == ElectropherogramPeakLabelType.Nucleotide)
             {
                 if (peakArea.BasePairSize == 0)
                 {
-                    label = Welrevia.Resources.Labels.Peak_NotApplicable;
+                    label = Welrevia.Controls.Resources.Labels.Peak_NotApplicable;
                 }
                 else
                 {
                     label = StringFormatter.Format(
                         "{0} {1}", //Don't change! Format for nucleotides.
                         peakArea.BasePairSize,
-                        Welrevia.Resources.Labels.Electropherogram_UnitNT);
+                        Welrevia.Controls.Resources.Labels.Electropherogram_UnitNT);
                 }
             }
             else
             {
-                if (PeakLabelType == ElectropherogramPeakLabelType.RelativeFluorescenceUnits)
+                if (PeakLabelType == ElectropherogramPeakLabelType.Time)
                 {
                     if (peakArea.Maximum == 0)
                     {
-                        label = Welrevia.Resources.Labels.Peak_NotApplicable;
+                        label = Welrevia.Controls.Resources.Labels.Peak_NotApplicable;
                     }
                     else
                     {
                         if (IsAligned)
                         {
                             label = StringFormatter.Format(
-                                Welrevia.Resources.Labels.Electropherogram_RfuValueLabelWithDesignator, //Don't change! Format for peak label.
+                                Welrevia.Controls.Resources.Labels.Electropherogram_RfuValueLabelWithDesignator, //Don't change! Format for peak label.
                                 StringFormatter.FormatDoubleWithStandardDecimalPlaces(peakArea.Maximum));
                         }
                         else
                         {
                             label = StringFormatter.Format(
-                                Welrevia.Resources.Labels.Electropherogram_RfuValueLabel, //Don't change! Format for peak label.
+                                Welrevia.Controls.Resources.Labels.Electropherogram_RfuValueLabel, //Don't change! Format for peak label.
                                 StringFormatter.FormatDoubleWithStandardDecimalPlaces(peakArea.Maximum),
-                                Welrevia.Resources.Labels.Electropherogram_UnitMinutes
+                                Welrevia.Controls.Resources.Labels.Electropherogram_UnitMinutes
                                 );
                         }
                     }
                 }
                 else
                 {
-                    throw new WelreviaException(Welrevia.Resources.Messages.Exception_EnumValueNotExpected);
+                    throw new WelreviaException(Welrevia.Controls.Resources.Messages.Exception_EnumValueNotExpected);
                 }
             }
             return label;

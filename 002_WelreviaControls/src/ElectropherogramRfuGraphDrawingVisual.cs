@@ -1,13 +1,12 @@
 using System.ComponentModel;
 using Welrevia.Utility.BaseClasses;
-using ObjectModel = Welrevia.Utility.ObjectModel;
 
 namespace Welrevia.Controls
 {
     /// <summary>
     /// The drawing visual for the RFU curve of the electropherogram.
     /// </summary>
-    [LicenseProvider(typeof(SelfManagedLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class ElectropherogramRfuGraphDrawingVisual : ElectropherogramGraphDrawingVisual, INotifyPropertyChanged
     {
         #region Private Fields
@@ -80,14 +79,14 @@ namespace Welrevia.Controls
             {
                 if (this.Electropherogram != null && this.Electropherogram.IsCChannelElectropherogram)
                 {
-                    if (e.PropertyName != "CChannelRfuPoints")
+                    if (e.PropertyName != "CChannelPointValues")
                     {
                         return;
                     }
 
                     this.SetDataValues(updatedSampleData);
                 }
-                else if (e.PropertyName == "RfuPoints")
+                else if (e.PropertyName == "RfuPointValues")
                 {
                     this.SetDataValues(updatedSampleData);
                 }

@@ -21,7 +21,7 @@ namespace Welrevia.Controls
     /// 
     /// Furthermore, this Adorner class is not thread safe.
     /// </remarks>
-    [LicenseProvider(typeof(QcxLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class ElectropherogramRubberbandAdorner : Adorner
     {
         /// <summary>
@@ -34,6 +34,27 @@ namespace Welrevia.Controls
         private UIElement child;
         private Rect rubberBandSelectRect;
         private Point anchorPoint;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ElectropherogramRubberbandAdorner"/> class.
+        /// </summary>
+        /// <param name="adornedElement">The electropherogram control that the rubberband is drawn on.</param>
+        public ElectropherogramRubberbandAdorner(UIElement adornedElement)
+            : base(adornedElement)
+        {
+            LicenseManager.Validate(typeof(ElectropherogramRubberbandAdorner));
+            this.child = adornedElement;
+            this.rect = new RectangleGeometry();
+            this.rubberband = new Path();
+            this.rubberband.Data = this.rect;
+            this.rubberband.Stroke = Brushes.Black;
+            this.rubberband.StrokeThickness = 1.0;
+            this.rubberband.Fill = new SolidColorBrush(Color.FromArgb(48, 0, 0, 255));
+            this.rubberband.Visibility = Visibility.Hidden;
+            this.AddVisualChild(this.rubberband);
+            this.MouseMove += new MouseEventHandler(this.DrawSelection);
+            this.MouseLeftButtonUp += new MouseButtonEventHandler(this.EndSelection);
+        }
 
         #region Properties
         /// <summary>

@@ -13,7 +13,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Takes a min and max scale value and calculates the scaling points.
     /// </summary>
-    [LicenseProvider]
+    [LicenseProvider(typeof(Controls_License))]
     public class ElectropherogramScaleCalculator : DependencyObject
     {
         #region Private Member Variables

@@ -10,7 +10,7 @@ using Welrevia.Utility.Internationalization;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(QX_WelreviaLicense_V20110730))]
+    [LicenseProvider(typeof(Controls_License))]
     public class ElectropherogramThresholdDragDrawingVisual : DrawingVisual
     {
         #region [DEFINES]
@@ -213,7 +213,7 @@ namespace Welrevia.Controls
         private void SampleData_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             SampleData sampleData = sender as SampleData;
-            if (sampleData != null && e.PropertyName == c.VFngko406hetLXChbm.U324YUp8t(20356))
+            if (sampleData != null && e.PropertyName == "ThresholdPointValues")
                 this.DataValues = sampleData.ThresholdPointValues;
         }
 

@@ -10,7 +10,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Represents a drag-sensitive axis control for the X-axis coordinate system inside an <see cref="ElectropherogramPrimitive" />.
     /// </summary>
-    [LicenseProvider(typeof(QcxLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class ElectropherogramXAxis : ElectropherogramAxis
     {
         #region Constructors
@@ -62,7 +62,7 @@ namespace Welrevia.Controls
         /// Identifies the <see cref="UnitText" /> dependency property.
         /// </summary>
         public static readonly DependencyProperty UnitTextProperty =
-            DependencyProperty.Register(CodeAnalysisSupressionStruct.suggestion, typeof(string), typeof(ElectropherogramXAxis), new FrameworkPropertyMetadata(UnitTextDefault, FrameworkPropertyMetadataOptions.AffectsRender));
+            DependencyProperty.Register("UnitText", typeof(string), typeof(ElectropherogramXAxis), new FrameworkPropertyMetadata(UnitTextDefault, FrameworkPropertyMetadataOptions.AffectsRender));
 
         /// <summary>
         /// Gets or sets the unit text, for instance "min" for minutes.

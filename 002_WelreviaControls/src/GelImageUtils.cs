@@ -9,8 +9,9 @@ namespace Welrevia.Controls
     using System.Windows.Shapes;
     using Welrevia.Controls.Resources;
     using Welrevia.Utility.Exceptions;
+    using Welrevia.Utility.Internationalization;
 
-    [LicenseProvider(typeof(LicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     internal static class GelImageUtils
     {
         public static Byte RfuValueToByteValue(
@@ -25,7 +26,7 @@ namespace Welrevia.Controls
             if (maxRfuValue < minRfuValue)
             {
                 String e = "GetByteFromRfuValue - maxRfuValue < minRfuValue.";
-                throw new ArgumentOutOfRangeException(Messages.GelImageArgumentExceptionMinValueLargerThanMaxValue, e);
+                throw new ArgumentOutOfRangeException(e, StringFormatter.Format(Messages.GelImageArgumentExceptionMinValueLargerThanMaxValue, minRfuValue, maxRfuValue));
             }
 
 			//Min and max RFU values can fall outside reading range.
@@ -51,7 +52,7 @@ namespace Welrevia.Controls
 
             Double iSpan = (value + io) / rectMinusROI;
 
-            Double thresholdSpan = rectMinusROI * NoiseCutoffScaleFunction(NormalizeNoiseCutoffValue(noiseCutoff)); // multiplier is 0-1 scale
+            Double thresholdSpan = NoiseCutoffScaleFunction(NormalizeNoiseCutoffValue(noiseCutoff)); // multiplier is 0-1 scale, as iSpan
 
             // Multiply, apply gain and gamma, convert back to 0-255 bit value.
             Double c = (100 + contrast) / (100.0);

@@ -9,7 +9,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(Provider))]
+    [LicenseProvider(typeof(Controls_License))]
     [TemplatePart(Name = "PART_IconHost", Type = typeof(Image))]
     [ContentProperty("Text")]
     [Localizability(LocalizationCategory.Text)]
@@ -35,6 +35,9 @@ namespace Welrevia.Controls
 
         static IconTextBox()
         {
+            // The template with PART_IconHost is the style in Themes/Generic.xaml.
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(IconTextBox), new FrameworkPropertyMetadata(typeof(IconTextBox)));
+
             IsEnabledIconProperty = DependencyProperty.Register(nameof(IsEnabledIcon), typeof(ImageSource), typeof(IconTextBox),
                 new FrameworkPropertyMetadata((ImageSource)null));
 

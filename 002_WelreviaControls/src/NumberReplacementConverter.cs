@@ -6,7 +6,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(Welrevia.Utility.Licensing.WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class NumberReplacementConverter : IValueConverter
     {
         private Dictionary<double, string> replacements;

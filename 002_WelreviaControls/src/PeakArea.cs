@@ -2,7 +2,7 @@ namespace Welrevia.Controls
 {
     using System.ComponentModel;
 
-    [LicenseProvider(typeof(LicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
 	
 	public class PeakArea
 	{

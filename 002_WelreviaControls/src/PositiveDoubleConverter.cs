@@ -11,7 +11,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Converter for <see cref="Double" /> and <see cref="Int32" /> to <see cref="Double" />.
     /// </summary>
-    [LicenseProvider(typeof(QcxLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class PositiveDoubleConverter : IValueConverter
     {
         /// <summary>

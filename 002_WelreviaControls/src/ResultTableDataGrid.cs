@@ -9,14 +9,11 @@ using System.Windows.Shapes;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Controls;
-using Microsoft.Windows.Controls;
 using System.ComponentModel;
 using System.Windows.Documents;
 using System.Windows.Controls.Primitives;
-using Microsoft.Windows.Controls.Primitives;
 using Welrevia.Utility.Licensing;
 using Welrevia.Utility.Internationalization;
-using Welrevia.Utility.Internationalization.Localization;
 
 namespace Welrevia.Controls
 {
@@ -26,7 +23,7 @@ namespace Welrevia.Controls
     /// Class that provide a datagrid use for result table display.
     /// Use it like a wpf datagrid. Columns woth attached display property will not be display but binded to the associted result table.
     /// </summary>
-    [LicenseProvider(typeof(LocalizedLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class ResultTableDataGrid : DataGrid
     {
         #region private members
@@ -75,6 +72,48 @@ namespace Welrevia.Controls
 
         // Hold the previously selected rows
         private IList _prevSelectedItems;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ResultTableDataGrid"/> class: creates the context menu items
+        /// to hide, show and restore columns and registers the handlers of the grid.
+        /// </summary>
+        public ResultTableDataGrid()
+        {
+            LicenseManager.Validate(typeof(ResultTableDataGrid));
+
+            _boolToVisibilityConverter = new BoolToVisibilityConverter();
+
+            _hideColumnMenuItem = new MenuItem();
+            _hideColumnMenuItem.Header = Welrevia.Controls.Resources.Labels.ResultTableDataGrid_HideColumn;
+            _hideColumnMenuItem.PreviewMouseUp += new MouseButtonEventHandler(OnHideColumnMenuItem_PreviewMouseUp);
+
+            _showColumnsMenuItem = new MenuItem();
+            _showColumnsMenuItem.Header = Welrevia.Controls.Resources.Labels.ResultTableDataGrid_ShowColumn;
+
+            _showAllColumnsMenuItem = new MenuItem();
+            _showAllColumnsMenuItem.Header = Welrevia.Controls.Resources.Labels.ResultTableDataGrid_ShowAllColumns;
+            _showAllColumnsMenuItem.PreviewMouseDown += new MouseButtonEventHandler(OnShowAllColumnsMenuItem_PreviewMouseDown);
+
+            _restoreColumnsMenuItem = new MenuItem();
+            _restoreColumnsMenuItem.Header = Welrevia.Controls.Resources.Labels.ResultTableDataGrid_RestoreColumns;
+            _restoreColumnsMenuItem.PreviewMouseDown += new MouseButtonEventHandler(OnRestoreColumnsMenuItem_PreviewMouseDown);
+
+            HeaderContextMenu = new ContextMenu();
+            HeaderContextMenu.Items.Add(_showColumnsMenuItem);
+            HeaderContextMenu.Items.Add(_hideColumnMenuItem);
+            HeaderContextMenu.Items.Add(_showAllColumnsMenuItem);
+
+            Loaded += new RoutedEventHandler(OnResultTableDataGrid_Loaded);
+            ItemContainerGenerator.StatusChanged += new EventHandler(OnItemContainerGenerator_StatusChanged);
+            ColumnReordered += new EventHandler<DataGridColumnEventArgs>(OnResultTableDataGrid_ColumnReordered);
+            ColumnHeaderDragCompleted += new EventHandler<DragCompletedEventArgs>(OnResultTableDataGrid_ColumnHeaderDragCompleted);
+            SelectedCellsChanged += new SelectedCellsChangedEventHandler(OnResultTableDataGrid_SelectedCellsChanged);
+            SelectionChanged += new SelectionChangedEventHandler(OnResultTableDataGrid_SelectionChanged);
+        }
 
         #endregion
 

@@ -13,7 +13,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Rubber Band Adorner Class
     /// </summary>
-    [LicenseProvider]
+    [LicenseProvider(typeof(Controls_License))]
     public class RubberBandAdorner : Adorner
     {
         #region Member Variables        

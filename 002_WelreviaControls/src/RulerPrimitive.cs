@@ -9,7 +9,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 namespace Welrevia.Controls;
 
-[LicenseProvider(typeof(Provider))]
+[LicenseProvider(typeof(Controls_License))]
 public class RulerPrimitive : Adorner
 {
 	[SuppressMessage("Microsoft.Performance", "CA1810:InitializeReferenceTypeStaticFieldsInline", Justification = "MB: Complex initialization required.")]

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(QX_WelreviaLicense_V20110730))]
+    [LicenseProvider(typeof(Controls_License))]
     public class SampleCoordinate
     {
         private int m_Row = -1;

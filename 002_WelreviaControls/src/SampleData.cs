@@ -14,7 +14,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// A class containing sample values. This should bevcome the data source for an <see cref="ElectropherogramPrimitive" /> instance.
     /// </summary>
-    [LicenseProvider(typeof (QcxLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class SampleData : ValidationBase
     {
         #region Constructors

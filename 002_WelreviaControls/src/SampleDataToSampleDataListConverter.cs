@@ -1,4 +1,3 @@
-using Welrevia.Data;
 using System;
 using System.Collections;
 using System.Collections.Generic;

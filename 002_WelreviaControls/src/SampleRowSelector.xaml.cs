@@ -100,7 +100,7 @@ namespace Welrevia.Controls
                 "AdditionalMarkerSampleCoordinates",
                 typeof(WelreviaObservableList<SampleCoordinate>),
                 typeof(SampleRowSelector),
-                new FrameworkPropertyMetadata(new WelreviaObservableList<SampleCoordinate>(new List<SampleCoordinate>()), OnAdditionalMarkerSampleCoordinatesChanged));
+                new FrameworkPropertyMetadata(null, OnAdditionalMarkerSampleCoordinatesChanged));
 
         /// <summary>
         /// Identifies the DemandedMarkerSampleCoordinates dependency property.
@@ -110,7 +110,7 @@ namespace Welrevia.Controls
                 "DemandedMarkerSampleCoordinates",
                 typeof(WelreviaObservableList<SampleCoordinate>),
                 typeof(SampleRowSelector),
-                new FrameworkPropertyMetadata(new WelreviaObservableList<SampleCoordinate>(new List<SampleCoordinate>()), OnDemandedMarkerSampleCoordinatesChanged));
+                new FrameworkPropertyMetadata(null, OnDemandedMarkerSampleCoordinatesChanged));
 
         /// <summary>
         /// Identifies the LastRightClickedSample dependency property.

@@ -13,7 +13,7 @@ namespace Welrevia.Controls
     /// Container for all <see cref="SampleRowSelectorRow"/> and <see cref="SampleRowSelectorSample"/> instances being used together with the view.
     /// Allows to iterate over all interactions.
     /// </summary>
-    [LicenseProvider(typeof(Welrevia.Utility.Licensing.WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     [SuppressMessage("Microsoft.Naming", "CA1710:IdentifiersShouldHaveCorrectSuffix", Justification = "TK: The collection behaviour is not the premier focus of this object. Plate matches much better.")]
     internal class SampleRowSelectorPlate : PropertyChangedBase, IEnumerable<SampleRowSelectorSample>
     {

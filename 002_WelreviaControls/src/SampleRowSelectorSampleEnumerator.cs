@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(QX_WelreviaLicense_V20110730))]
+    [LicenseProvider(typeof(Controls_License))]
     public sealed class SampleRowSelectorSampleEnumerator : IEnumerator<SampleRowSelectorSample>
     {
         private IEnumerator m_RowEnumerator;

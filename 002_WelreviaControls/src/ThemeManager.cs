@@ -20,7 +20,7 @@ namespace Welrevia.Controls
     /// ]]>
     /// </code>
     /// </example>
-    [LicenseProvider(typeof (QcxLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public static class ThemeManager
     {
         /// <summary>
@@ -33,7 +33,7 @@ namespace Welrevia.Controls
         /// The uri provides the theme that has been ported from Opera.
         /// We are using it as the default right now.
         /// </summary>
-        private static readonly Uri opearDerivedThemeUri = new Uri("/Q24.Utility.Themes;component/Default.xaml", UriKind.RelativeOrAbsolute);
+        private static readonly Uri opearDerivedThemeUri = new Uri("/Welrevia.Controls;component/Themes/Generic.xaml", UriKind.RelativeOrAbsolute);
         private static bool forceOriginalThemeUri = false;
 
         /// <summary>

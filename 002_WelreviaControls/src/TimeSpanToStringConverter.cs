@@ -69,6 +69,11 @@ namespace Welrevia.Controls
                 {
                     return string.Empty;
                 }
+                else
+                {
+                    // Under one second
+                    return Labels.ProgressTimeSpan_AboutOneSecond;
+                }
             }
 
             WelreviaAssertion.Assert(false);

@@ -21,7 +21,7 @@ namespace Welrevia.Controls
     /// in the screen turning red and an error context which displays the exception
     /// message.  The exception message is configurable as the error message.
     /// </summary>
-    [LicenseProvider(typeof(LicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
 
     public class ValidationRuleInt : ValidationRuleView
     {

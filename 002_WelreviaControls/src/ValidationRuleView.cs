@@ -7,7 +7,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// Defines a class for binding validation support.
     /// </summary>
-    [LicenseProvider(typeof(SelfManagedLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public abstract class ValidationRuleView : ValidationRule
     {
         #region Constructor(s)

@@ -8,7 +8,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(Welrevia.Utility.Licensing.WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(Controls_License))]
     public class WelreviaBoolToStringConverter : IValueConverter
     {
         public WelreviaBoolToStringConverter()

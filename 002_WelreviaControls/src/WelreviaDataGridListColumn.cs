@@ -3,7 +3,7 @@ namespace Welrevia.Controls
     /// <summary>
     /// A DataGrid column class suited for the lists within the display grid (A1, A2, ...)
     /// </summary>
-        public class WelreviaDataGridListColumn : Microsoft.Windows.Controls.DataGridTextColumn
+        public class WelreviaDataGridListColumn : System.Windows.Controls.DataGridTextColumn
     {
         public WelreviaDataGridListColumn() 
         {

@@ -39,10 +39,23 @@ namespace Welrevia.Tests
             string folder = Path.GetDirectoryName(typeof(LicensedTestFramework).Assembly.Location);
             foreach (string file in Directory.GetFiles(folder, "Welrevia.*.dll").Concat(Directory.GetFiles(folder, "CheckSignTool.exe")))
             {
-                foreach (Type type in Assembly.LoadFrom(file).GetTypes().Where(IsProvider))
+                foreach (Type type in LoadableTypes(Assembly.LoadFrom(file)).Where(IsProvider))
                 {
                     instances[type] = new GrantingProvider();
                 }
+            }
+        }
+
+        private static Type[] LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException ex)
+            {
+                // Types that need WPF, which Mono lacks, do not load; the others do.
+                return ex.Types.Where(type => type != null).ToArray();
             }
         }
 

@@ -1,7 +1,7 @@
 namespace Welrevia.Controls.Resources {
     using System.ComponentModel;
 
-    [System.Diagnostics.DebuggerNonUserCodeAttribute(), System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0"), LicenseProvider(typeof(iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
+    [System.Diagnostics.DebuggerNonUserCodeAttribute(), System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0"), LicenseProvider(typeof(Controls_License))]
     public class Labels {
 
         private static global::System.Resources.ResourceManager resourceMan;
@@ -11,7 +11,6 @@ namespace Welrevia.Controls.Resources {
         [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Performance", "CA1811:AvoidUncalledPrivateCode")]
         internal Labels() {
             LicenseManager.Validate(typeof(global::Welrevia.Controls.Resources.Labels));
-            BmPGJKTmnOSi4UZGSH.yvlUlhYI2iCwI8t8s6.SLV0fFIsptsZtjvFft17();
         }
 
         [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
@@ -37,259 +36,271 @@ namespace Welrevia.Controls.Resources {
 
         public static string Electropheorgram_InfoHeaderRepeatAbbreviation {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9380), resourceCulture);
+                return ResourceManager.GetString("Electropheorgram_InfoHeaderRepeatAbbreviation", resourceCulture);
+            }
+        }
+
+        public static string Electropherogram_RfuValueLabel {
+            get {
+                return ResourceManager.GetString("Electropherogram_RfuValueLabel", resourceCulture);
+            }
+        }
+
+        public static string Electropherogram_RfuValueLabelWithDesignator {
+            get {
+                return ResourceManager.GetString("Electropherogram_RfuValueLabelWithDesignator", resourceCulture);
             }
         }
 
         public static string Electropherogram_ThresholdOffset {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9474), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_ThresholdOffset", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnitBP {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9542), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnitBP", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnitMinutes {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9592), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnitMinutes", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnitNT {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9652), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnitNT", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnitRFU {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9702), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnitRFU", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnitRFULong {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9754), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnitRFULong", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnitRFUShort {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9814), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnitRFUShort", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnituA {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9876), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnituA", resourceCulture);
             }
         }
 
         public static string Electropherogram_UnituALong {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9926), resourceCulture);
+                return ResourceManager.GetString("Electropherogram_UnituALong", resourceCulture);
             }
         }
 
         public static string GelImageAxis_BasePairLabel {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(9984), resourceCulture);
+                return ResourceManager.GetString("GelImageAxis_BasePairLabel", resourceCulture);
             }
         }
 
         public static string GelLane_FirstLineInformation {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10040), resourceCulture);
+                return ResourceManager.GetString("GelLane_FirstLineInformation", resourceCulture);
             }
         }
 
         public static string Peak_NotApplicable {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10100), resourceCulture);
+                return ResourceManager.GetString("Peak_NotApplicable", resourceCulture);
             }
         }
 
         public static string ProgressTimeSpan_AboutMinutes {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10140), resourceCulture);
+                return ResourceManager.GetString("ProgressTimeSpan_AboutMinutes", resourceCulture);
             }
         }
 
         public static string ProgressTimeSpan_AboutOneMinute {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10202), resourceCulture);
+                return ResourceManager.GetString("ProgressTimeSpan_AboutOneMinute", resourceCulture);
             }
         }
 
         public static string ProgressTimeSpan_AboutOneSecond {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10268), resourceCulture);
+                return ResourceManager.GetString("ProgressTimeSpan_AboutOneSecond", resourceCulture);
             }
         }
 
         public static string ProgressTimeSpan_AboutSeconds {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10334), resourceCulture);
+                return ResourceManager.GetString("ProgressTimeSpan_AboutSeconds", resourceCulture);
             }
         }
 
         public static string ProgressTimeSpan_LessThanOneMinute {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10396), resourceCulture);
+                return ResourceManager.GetString("ProgressTimeSpan_LessThanOneMinute", resourceCulture);
             }
         }
 
         public static string ResultTableDataGrid_HideColumn {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10468), resourceCulture);
+                return ResourceManager.GetString("ResultTableDataGrid_HideColumn", resourceCulture);
             }
         }
 
         public static string ResultTableDataGrid_RestoreColumns {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10532), resourceCulture);
+                return ResourceManager.GetString("ResultTableDataGrid_RestoreColumns", resourceCulture);
             }
         }
 
         public static string ResultTableDataGrid_ShowAllColumns {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10604), resourceCulture);
+                return ResourceManager.GetString("ResultTableDataGrid_ShowAllColumns", resourceCulture);
             }
         }
 
         public static string ResultTableDataGrid_ShowColumn {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10676), resourceCulture);
+                return ResourceManager.GetString("ResultTableDataGrid_ShowColumn", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_1 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10740), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_1", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_10 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10794), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_10", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_11 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10850), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_11", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_12 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10906), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_12", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_2 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(10962), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_2", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_3 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11016), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_3", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_4 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11070), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_4", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_5 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11124), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_5", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_6 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11178), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_6", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_7 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11232), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_7", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_8 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11286), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_8", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_ColId_9 {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11340), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_ColId_9", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_A {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11394), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_A", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_B {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11448), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_B", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_C {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11502), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_C", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_D {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11556), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_D", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_E {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11610), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_E", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_F {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11664), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_F", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_G {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11718), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_G", resourceCulture);
             }
         }
 
         public static string SampleRowSelector_RowId_H {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11772), resourceCulture);
+                return ResourceManager.GetString("SampleRowSelector_RowId_H", resourceCulture);
             }
         }
 
         public static string ProcessCompleted {
             get {
-                return ResourceManager.GetString(c.VFngko406hetLXChbm.U324YUp8t(11826), resourceCulture);
+                return ResourceManager.GetString("ProcessCompleted", resourceCulture);
             }
         }
     }
