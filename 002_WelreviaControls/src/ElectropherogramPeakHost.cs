@@ -885,6 +885,13 @@ namespace Welrevia.Controls
         }
         protected override void OnMouseMove(MouseEventArgs e)
         {
+            base.OnMouseMove(e);
+            Point mousePosition = e.GetPosition(this);
+            bool hasMouseover = false;
+            foreach (ElectropherogramPeakDrawingVisual visual in this.drawingVisualToPeakAreaMap.Keys)
+            {
+                PeakHitTest(ref mousePosition, ref hasMouseover, visual);
+            }
         }
 
         private static void PeakHitTest(ref Point mousePosition, ref bool hasMouseover, ElectropherogramPeakDrawingVisual peak)

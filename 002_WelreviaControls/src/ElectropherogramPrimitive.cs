@@ -103,7 +103,7 @@ namespace Welrevia.Controls
         /// Identifies the <see cref="EnableThresholdDrag"/> dependency property.
         /// </summary>
         public static readonly DependencyProperty EnableThresholdDragProperty = DependencyProperty.Register(
-            "EnableThresholdDrag", typeof(bool), typeof(ElectropherogramPrimitive), new PropertyMetadata(false, OnPeakSettingChanged));
+            "EnableThresholdDrag", typeof(bool), typeof(ElectropherogramPrimitive), new PropertyMetadata(true, OnPeakSettingChanged));
 
         /// <summary>
         /// Identifies the <see cref="NewThreshold"/> dependency property.
@@ -407,8 +407,9 @@ namespace Welrevia.Controls
                 return;
             }
 
+            // A click on a peak marker activates the peak (ElectropherogramPeakHost) and draws no zoom rectangle.
             AdornerLayer adornerLayer = AdornerLayer.GetAdornerLayer(this);
-            if (this.IsZoomEnabled && this.coordinateTransform != null && adornerLayer != null)
+            if (this.IsZoomEnabled && this.coordinateTransform != null && adornerLayer != null && !(e.OriginalSource is ElectropherogramPeakHost))
             {
                 if (this.rubberbandAdorner == null)
                 {

@@ -35,9 +35,6 @@ namespace Welrevia.Controls
 
         static IconTextBox()
         {
-            // The template with PART_IconHost is the style in Themes/Generic.xaml.
-            DefaultStyleKeyProperty.OverrideMetadata(typeof(IconTextBox), new FrameworkPropertyMetadata(typeof(IconTextBox)));
-
             IsEnabledIconProperty = DependencyProperty.Register(nameof(IsEnabledIcon), typeof(ImageSource), typeof(IconTextBox),
                 new FrameworkPropertyMetadata((ImageSource)null));
 

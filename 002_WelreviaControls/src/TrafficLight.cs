@@ -22,12 +22,6 @@ namespace Welrevia.Controls
       }
     }
 
-    static TrafficLight()
-    {
-      // The look of the light is its style in Themes/Generic.xaml.
-      DefaultStyleKeyProperty.OverrideMetadata(typeof(TrafficLight),new FrameworkPropertyMetadata(typeof(TrafficLight)));
-    }
-
     /// <summary>
     /// Constructs a TrafficLight
     /// </summary>
