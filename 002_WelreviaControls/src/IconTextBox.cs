@@ -9,7 +9,7 @@ using System.Windows.Controls.Primitives;
 
 namespace Welrevia.Controls
 {
-    [LicenseProvider(typeof(Provider))]
+    [LicenseProvider(typeof(Controls_License))]
     [TemplatePart(Name = "PART_IconHost", Type = typeof(Image))]
     [ContentProperty("Text")]
     [Localizability(LocalizationCategory.Text)]
