@@ -10,6 +10,7 @@ namespace Welrevia.Shell
     using Unity;
     using Unity.Lifetime;
     using Unity.ServiceLocation;
+    using Welrevia.Controls;
     using Welrevia.Utility.Logging;
     using Welrevia.Utility.Wrappers;
 
@@ -28,6 +29,7 @@ namespace Welrevia.Shell
             base.OnStartup(e);
             try
             {
+                this.ApplyTheme();
                 IUnityContainer container = new UnityContainer();
                 container.RegisterInstance<IUnityContainer>(container);
                 ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
