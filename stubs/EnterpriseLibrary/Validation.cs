@@ -123,18 +123,6 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation
         }
     }
 
-    /// <summary>Marks a type whose methods marked <see cref="SelfValidationAttribute"/> take part in its validation.</summary>
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, Inherited = false)]
-    public sealed class HasSelfValidationAttribute : Attribute
-    {
-    }
-
-    /// <summary>Marks a method <c>void M(ValidationResults)</c> that validates its object.</summary>
-    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
-    public sealed class SelfValidationAttribute : Attribute
-    {
-    }
-
     /// <summary>Builds validators for types.</summary>
     public static class ValidationFactory
     {
@@ -222,6 +210,18 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
     using System.Collections;
     using System.Globalization;
     using System.Reflection;
+
+    /// <summary>Marks a type whose methods marked <see cref="SelfValidationAttribute"/> take part in its validation.</summary>
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct, Inherited = false)]
+    public sealed class HasSelfValidationAttribute : Attribute
+    {
+    }
+
+    /// <summary>Marks a method <c>void M(ValidationResults)</c> that validates its object.</summary>
+    [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
+    public sealed class SelfValidationAttribute : Attribute
+    {
+    }
 
     /// <summary>Whether a range bound is part of the range.</summary>
     public enum RangeBoundaryType

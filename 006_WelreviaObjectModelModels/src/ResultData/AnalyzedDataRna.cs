@@ -1,7 +1,6 @@
 using System.Security.Permissions;
 using Welrevia.ObjectModel.BaseClasses;
 using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData;
-using Welrevia.ObjectModel.Models.Utilities.ChannelData;
 using Welrevia.Utility.Collections;
 
 namespace Welrevia.ObjectModel.Models.ResultData

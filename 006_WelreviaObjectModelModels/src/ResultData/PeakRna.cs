@@ -12,7 +12,7 @@ namespace Welrevia.ObjectModel.Models.ResultData
     /// </summary>
     [Serializable]
     [HasSelfValidation]
-    [LicenseProvider(typeof(WelreviaAssemblyLicenseProvider))]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     public class PeakRna : Peak
     {
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Welrevia.ObjectModel.Models.ResultData;
-using Welrevia.Utility.Data.Serialization;
 using Welrevia.Utility.Collections;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;

@@ -33,7 +33,7 @@ namespace Welrevia.ObjectModel.Models.ResultData
         public const string ResultTypeKey = "ResultType";
 
         private ResultType resultType;
-        private VisualizationSettings visualizationSettings;
+        private SettingsVisualization visualizationSettings;
         private WelreviaObservableList<RunPlate> runPlates;
         private LotInformation lotInformation;
         private double gammaValue;
@@ -146,7 +146,7 @@ namespace Welrevia.ObjectModel.Models.ResultData
         /// <summary>
         /// VisualizationSettings that were assigned to this result at the time of creation.
         /// </summary>
-        public VisualizationSettings VisualizationSettings
+        public SettingsVisualization VisualizationSettings
         {
             get => visualizationSettings;
             set

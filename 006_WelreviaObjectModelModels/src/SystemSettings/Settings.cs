@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Welrevia.ObjectModel.BaseClasses;
-using Welrevia.ObjectModel.WelreviaDescriptionAttribute.UIAttributes;
 using Welrevia.ObjectModel.Resources;
 using Welrevia.Utility.Collections;
 using Welrevia.Utility.Internationalization;
@@ -11,7 +10,7 @@ using Welrevia.Utility.Internationalization;
 namespace Welrevia.ObjectModel.Models.SystemSettings
 {
   [Serializable]
-  [LicenseProvider]
+  [LicenseProvider(typeof(SharedLicenseProvider))]
   public class Settings : ModelBase, IPersistable
   {
     public const string NameKey = "Name";

@@ -16,7 +16,7 @@ namespace Welrevia.ObjectModel.Models.SystemSettings
     /// class holds 21 CFR Part-11 related settings.
     /// </summary>
     [Serializable]
-    [LicenseProvider(typeof(RestrictedLicenseProvider))]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     public class Settings21Part11 : ModelBase
     {
         #region Member variables

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 using Welrevia.ObjectModel.BaseClasses;
-using Welrevia.ObjectModel.Models.Configuration;
 using Welrevia.ObjectModel.Models.Utilities;
 using Welrevia.Utility.Collections;
 using Welrevia.ObjectModel.Resources;

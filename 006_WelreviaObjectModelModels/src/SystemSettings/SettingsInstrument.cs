@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using Welrevia.ObjectModel.BaseClasses;
-using Welrevia.Utility.Data.Serialization;
 using Welrevia.ObjectModel.Models.Utilities;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Welrevia.ObjectModel.Resources;

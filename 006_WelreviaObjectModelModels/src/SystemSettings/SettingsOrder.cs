@@ -6,7 +6,7 @@ using Welrevia.ObjectModel.BaseClasses;
 namespace Welrevia.ObjectModel.Models.SystemSettings
 {
   [Serializable]
-  [LicenseProvider]
+  [LicenseProvider(typeof(SharedLicenseProvider))]
   public class SettingsOrder : ModelBase
   {
     private bool canUserProvideUsedBufferLotIds;

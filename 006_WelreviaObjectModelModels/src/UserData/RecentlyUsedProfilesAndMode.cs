@@ -15,7 +15,7 @@ namespace Welrevia.ObjectModel.Models.UserData
     /// Represents a the most recently used profiles and the mode.
     /// </summary>
     [Serializable]
-    [LicenseProviderAttribute(typeof(WelreviaAssemblyLicenseProvider))]
+    [LicenseProviderAttribute(typeof(SharedLicenseProvider))]
     [HasSelfValidation]
     public class RecentlyUsedProfilesAndMode : ModelBase, IPersistable
     {

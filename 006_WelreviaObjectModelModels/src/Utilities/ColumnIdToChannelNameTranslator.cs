@@ -4,7 +4,7 @@ using Welrevia.Utility.Internationalization;
 
 namespace Welrevia.ObjectModel.Models.Utilities
 {
-  [LicenseProviderAttribute]
+  [LicenseProviderAttribute(typeof(SharedLicenseProvider))]
   public sealed class ColumnIdToChannelNameTranslator
   {
     private static EnumTranslator<ColumnId> columnIdTranslator;

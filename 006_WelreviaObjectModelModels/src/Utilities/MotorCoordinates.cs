@@ -2,7 +2,6 @@ namespace Welrevia.ObjectModel.Models.Utilities
 {
     using Welrevia.Utility.Internationalization;
     using Messages = Welrevia.ObjectModel.Resources.Messages;
-    using Welrevia.ObjectModel.Messaging.Common;
 
     /// <summary>
     /// This class implements the data structure for the motor coordinates of the 

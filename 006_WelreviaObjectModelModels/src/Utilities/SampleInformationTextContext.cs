@@ -10,7 +10,7 @@ namespace Welrevia.ObjectModel.Models.Utilities
 {
   [Serializable]
   [HasSelfValidation]
-  [LicenseProvider]
+  [LicenseProvider(typeof(SharedLicenseProvider))]
   public class SampleInformationTextContext : ModelBase
   {
     #region Constants

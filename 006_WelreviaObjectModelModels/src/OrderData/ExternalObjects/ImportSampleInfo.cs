@@ -7,7 +7,7 @@ using Welrevia.ObjectModel.Resources;
 
 namespace Welrevia.ObjectModel.Models.OrderData.ExternalObjects
 {
-  [LicenseProvider]
+  [LicenseProvider(typeof(SharedLicenseProvider))]
   public class ImportSampleInfo : ModelBase
   {
     private ColumnId columnId;

@@ -10,30 +10,16 @@ using Welrevia.Utility.Internationalization;
 
 namespace Welrevia.ObjectModel.Models.OrderData.ExternalObjects
 {
-  [LicenseProvider]
+  [LicenseProvider(typeof(SharedLicenseProvider))]
   [HasSelfValidation]
-  public class InfoRow : ModelBase
+  public partial class InfoRow : ModelBase
   {
-    private RowId rowId;
     private List<ImportSampleInfo> importSampleInfos;
 
     public InfoRow()
     {
       LicenseManager.Validate(GetType());
       importSampleInfos = new List<ImportSampleInfo>();
-    }
-
-    public RowId RowId
-    {
-      get
-      {
-        return rowId;
-      }
-      set
-      {
-        if(rowId != value)
-          rowId = value;
-      }
     }
 
     public List<ImportSampleInfo> ImportSampleInfos

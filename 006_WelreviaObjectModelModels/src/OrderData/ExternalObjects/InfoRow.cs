@@ -13,7 +13,7 @@ namespace Welrevia.ObjectModel.Models.OrderData.ExternalObjects
     /// <summary>
     /// Encapsulates a row on WelreVia InfoPlate.
     /// </summary>
-    public sealed class InfoRow : ModelBase
+    public sealed partial class InfoRow : ModelBase
     {
         public const int MaxLabelLength = 12;
 
@@ -22,13 +22,6 @@ namespace Welrevia.ObjectModel.Models.OrderData.ExternalObjects
         private string rowLabel;
         private int labelHeight;
         #endregion
-
-        /// <summary>
-        /// Initializes a new instance of the InfoRow class
-        /// </summary>
-        public InfoRow()
-        {
-        }
 
         /// <summary>
         /// Gets or sets the row id 

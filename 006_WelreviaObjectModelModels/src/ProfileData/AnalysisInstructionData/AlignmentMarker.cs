@@ -2,10 +2,8 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 {
     using System;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
-    using Microsoft.Practices.EnterpriseLibrary.Validation.Configuration;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     using Welrevia.ObjectModel.BaseClasses;
-    using Welrevia.ObjectModel.Messaging.Common;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.Utility.Internationalization;
     using Messages = Welrevia.ObjectModel.Resources.Messages;

@@ -12,7 +12,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
     /// </summary>
     [Serializable]
     [HasSelfValidation]
-    [LicenseProviderAttribute(typeof(WelreviaAssemblyLicenseProvider))]
+    [LicenseProviderAttribute(typeof(SharedLicenseProvider))]
     public class AnalysisRna : NormalAnalysis
     {
         /// <summary>

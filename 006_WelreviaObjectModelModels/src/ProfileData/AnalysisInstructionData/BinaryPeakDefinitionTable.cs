@@ -13,7 +13,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
     /// BinaryPeakDefinition will be a list of entries for either Reltime or Size  
     /// </summary>
     [Serializable]
-    [LicenseProviderAttribute(typeof(WelreviaAssemblyLicenseProvider))]
+    [LicenseProviderAttribute(typeof(SharedLicenseProvider))]
     [HasSelfValidation]
     public class BinaryPeakDefinitionTable : ElectronicRecord
     {

@@ -1,7 +1,6 @@
 using System;
 using Welrevia.ObjectModel.Models.Utilities;
 using Welrevia.ObjectModel.Models.ResultData;
-using Welrevia.Utility.Data.Serialization;
 using System.Xml.Serialization;
 using Welrevia.ObjectModel.BaseClasses;
 

@@ -1,5 +1,4 @@
 using System;
-using Welrevia.Utility.Data.Serialization;
 using Welrevia.ObjectModel.Models.Utilities;
 using Welrevia.ObjectModel.BaseClasses;
 using System.Xml.Serialization;

@@ -14,7 +14,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
     /// Defines the base abstact object for a normal analysis (adding a MarkerProfile to the inherited abstract analysis)
     /// </summary>
     [Serializable()]
-    [LicenseProvider()]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     [HasSelfValidation()]
 
     public abstract class NormalAnalysis : MarkerProfile
@@ -160,7 +160,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 
             if (this.AlignmentMarker != null && this.AlignmentMarker.MarkerTable != null)
             {
-                if (this.AlignmentMarker.AlignmentMarkerType == ObjectModel.Models.ProfileData.AnalysisInstructionData.Peaks.OnePeak && this.AlignmentMarker.MarkerTable.TableEntry.Count != 1)
+                if (this.AlignmentMarker.AlignmentMarkerType == ObjectModel.Models.ProfileData.AnalysisInstructionData.Peaks.OnePeaks && this.AlignmentMarker.MarkerTable.TableEntry.Count != 1)
                     results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.WrongAlignmentPeaks_txt, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).AlignmentMarker), string.Empty, null));
 
                 if (this.AlignmentMarker.AlignmentMarkerType == ObjectModel.Models.ProfileData.AnalysisInstructionData.Peaks.TwoPeaks && this.AlignmentMarker.MarkerTable.TableEntry.Count != 2)

@@ -8,7 +8,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
     /// Parameter to filter (smooth) the numerical data prior to data analysis
     /// </summary>
     [Serializable]
-    [LicenseProviderAttribute(typeof(WelreviaAssemblyLicenseProvider))]
+    [LicenseProviderAttribute(typeof(SharedLicenseProvider))]
     public class ParameterDataSmoothingFilter : ModelBase
     {
         /// <summary>

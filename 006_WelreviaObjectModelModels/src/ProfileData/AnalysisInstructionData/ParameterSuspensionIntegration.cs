@@ -10,7 +10,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
     /// Inherits from ModelBase
     /// </summary>
     [Serializable()]
-    [LicenseProvider()]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     public class ParameterSuspensionIntegration : ModelBase
     {
         public const string Name = "ParameterSuspensionIntegration";

@@ -4,13 +4,11 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
     using System.Collections.Generic;
     using System.Globalization;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
-    using Microsoft.Practices.EnterpriseLibrary.Validation.Configuration;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     using Welrevia.ObjectModel.BaseClasses;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.Utility.Collections;
     using Messages = Welrevia.ObjectModel.Resources.Messages;
-    using Welrevia.ObjectModel.Messaging.Common;
 
     /// <summary>
     /// This is a collection of table entries used to group related sample peaks.  This is an 

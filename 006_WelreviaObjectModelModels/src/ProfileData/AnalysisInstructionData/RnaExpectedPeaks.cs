@@ -7,7 +7,7 @@ using Welrevia.ObjectModel.Resources;
 namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 {
   [Serializable]
-  [LicenseProvider]
+  [LicenseProvider(typeof(SharedLicenseProvider))]
   public class RnaExpectedPeaks : ModelBase
   {
     private int alignmentMarkerTolerancePercent;

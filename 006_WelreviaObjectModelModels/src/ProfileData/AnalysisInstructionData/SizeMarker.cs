@@ -19,7 +19,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
     /// Defines the size marker.
     /// </summary>
     [Serializable]
-    [LicenseProvider(typeof(RestrictedLicenseProvider))]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     [HasSelfValidation]
     public class SizeMarker : ElectronicRecord
     {
@@ -28,7 +28,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
         /// <summary>
         /// Descriptor key for user defined SizeMarker type
         /// </summary>
-        public const string TypeKey = "SizeMarkerType";
+        public const string TypeKey = "RunMode";
 
         /// <summary>
         /// Defines the size marker table.

@@ -13,7 +13,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData
     /// Defines the object which stores the information regarding Report Configuration settings
     /// </summary>
     [Serializable()]
-    [LicenseProvider()]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     public class ReportConfiguration : ModelBase
     {
         private bool reportAsPdf;

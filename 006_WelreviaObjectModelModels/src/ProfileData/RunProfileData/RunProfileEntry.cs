@@ -15,7 +15,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.RunProfileData
     /// Defines the object which itches a sample on the plate with a right method
     /// </summary>
     [Serializable()]
-    [LicenseProvider()]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     [HasSelfValidation()]
     public class RunProfileEntry : ModelBase
     {

@@ -10,7 +10,7 @@ namespace Welrevia.ObjectModel.Models.ResultData.QCResultData
     /// Represents the detector counts for a channel detected after running a Detector Test experiment.
     /// </summary>
     [Serializable]
-    [LicenseProviderAttribute(typeof(WelreviaAssemblyLicenseProvider))]
+    [LicenseProviderAttribute(typeof(SharedLicenseProvider))]
     public class DetectorTestChannelResult : ModelBase
     {
         /// <summary>

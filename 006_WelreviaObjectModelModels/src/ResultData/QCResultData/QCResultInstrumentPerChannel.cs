@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Welrevia.ObjectModel.Resources;
-using Welrevia.Utility.Miscellaneous;
 
 namespace Welrevia.ObjectModel.Models.ResultData.QCResultData
 {
@@ -10,7 +9,7 @@ namespace Welrevia.ObjectModel.Models.ResultData.QCResultData
     /// Class to wrap the QC Results data
     /// </summary>
     [Serializable]
-    [LicenseProvider(typeof(RestrictedLicenseProvider))]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     public class QCResultInstrumentPerChannel : QCResultPerChannel
     {
         #region Member Variables

@@ -3,7 +3,6 @@ using System.Xml.Serialization;
 using Welrevia.ObjectModel.BaseClasses;
 using Welrevia.ObjectModel.Models.ResultData.QCResultData;
 using Welrevia.ObjectModel.Resources;
-using Welrevia.Utility.Data.Serialization;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Welrevia.ObjectModel.Models.Utilities;
 

@@ -1,6 +1,5 @@
 namespace Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData
 {
-    using Welrevia.ObjectModel.Messaging.Common;
     using Welrevia.ObjectModel.Models.ResultData.QCResultData;
 
     /// <summary>

@@ -1,6 +1,4 @@
 using System.Security.Permissions;
-using Welrevia.ObjectModel.Models.Utilities.AnalysisTaskData;
-using Welrevia.ObjectModel.Models.Utilities.MotorCommandData;
 using Welrevia.Utility.BaseClasses;
 
 namespace Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData

@@ -5,7 +5,7 @@ namespace Welrevia.ObjectModel.Models.Utilities.ReportExportEventData
     /// <summary>
     /// Class for additional parameters that will be passed to the ReportProgressChanged event.
     /// </summary>
-    [LicenseProviderAttribute(typeof(WelreviaAssemblyLicenseProvider))]
+    [LicenseProviderAttribute(typeof(SharedLicenseProvider))]
     public class ReportExportStatusEventArgument
     {
         #region Constructor

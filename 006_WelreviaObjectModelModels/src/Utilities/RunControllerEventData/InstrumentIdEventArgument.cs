@@ -7,7 +7,7 @@ namespace Welrevia.ObjectModel.Models.Utilities.RunControllerEventData
     /// <summary>
     /// Represents the instrument id event argument required for the event.
     /// </summary>
-    [LicenseProvider(typeof(RestrictedLicenseProvider))]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     public sealed class InstrumentIdEventArgument
     {
         #region Properties

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using System.Xml.Serialization;
 using Welrevia.ObjectModel.Models.Utilities;
@@ -10,6 +11,12 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData.QCAnal
 {
     public enum ResolutionCriteriaType
     {
+        /// <summary>
+        /// When this value is set, range limiter and criteria are defined in relative time. 
+        /// </summary>
+        [SuppressMessage("Microsoft.Naming", "CA1702", Justification = "Checking here is to strict; review by rmiller required (JK).")]
+        RelTime,
+
         [StringValue("ReadTf")]
         ReadTf,
 
@@ -28,7 +35,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData.QCAnal
     /// Inherits from ModelBase
     /// </summary>
     [Serializable()]
-    [LicenseProvider()]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     [XmlInclude(typeof(ResolutionTableCriteriaReltimeEntry))]
     [XmlInclude(typeof(ResolutionTableCriteriaNumberEntry))]
     public abstract class ResolutionTableCriteriaEntry : ModelBase

@@ -10,7 +10,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData.QCAnal
     /// Inherits from ResolutionTableCriteriaEntry
     /// </summary>
     [Serializable()]
-    [LicenseProvider()]
+    [LicenseProvider(typeof(SharedLicenseProvider))]
     public class ResolutionTableCriteriaNumberEntry : ResolutionTableCriteriaEntry
     {
         private int entryValue;

@@ -3,7 +3,6 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData.QCAnal
     using System;
     using Microsoft.Practices.EnterpriseLibrary.Validation;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-    using Welrevia.ObjectModel.Messaging.Common;
     using Messages = Welrevia.ObjectModel.Resources.Messages;
 
     /// <summary>

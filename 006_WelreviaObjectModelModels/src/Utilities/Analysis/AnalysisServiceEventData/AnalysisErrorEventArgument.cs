@@ -1,6 +1,5 @@
 using System;
 using System.Security.Permissions;
-using Welrevia.ObjectModel.Models.Utilities.AnalysisTaskData;
 using Welrevia.Utility.BaseClasses;
 using Welrevia.Utility.Exceptions;
 

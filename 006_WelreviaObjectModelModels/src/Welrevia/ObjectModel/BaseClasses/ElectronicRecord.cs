@@ -22,7 +22,7 @@ namespace Welrevia.ObjectModel.BaseClasses
 		/// <summary>
 		/// Last date this electronic record has been modified.
 		/// </summary>
-		public const string ModificationDateKey = "ModifiedDate";
+		public const string ModificationDateKey = "ModificationDate";
 
 		/// <summary>
 		/// The creation date of the electronic record.

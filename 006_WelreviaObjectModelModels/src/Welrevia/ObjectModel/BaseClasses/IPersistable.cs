@@ -1,4 +1,3 @@
-using Welrevia.ObjectModel.Descriptors;
 
 namespace Welrevia.ObjectModel.BaseClasses
 {

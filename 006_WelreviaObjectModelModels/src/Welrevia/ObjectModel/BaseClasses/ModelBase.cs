@@ -3,8 +3,10 @@ namespace Welrevia.ObjectModel.BaseClasses
     using System;
     using System.Collections;
     using System.Collections.Generic;
+    using System.ComponentModel;
     using System.Globalization;
     using System.IO;
+    using System.Linq.Expressions;
     using System.Reflection;
     using System.Text;
     using Welrevia.Utility.BaseClasses;
@@ -18,6 +20,42 @@ namespace Welrevia.ObjectModel.BaseClasses
 
         protected ModelBase()
         {
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the self-validations of this model are turned off.
+        /// </summary>
+        protected bool IsValidationTurnedOf { get; set; }
+
+        /// <summary>
+        /// Gets a value indicating whether the program's licence is valid for this model's type; the
+        /// self-validations that depend on it run only then.
+        /// </summary>
+        protected bool HasProperSerialNumber
+        {
+            get { return LicenseManager.IsValid(this.GetType()); }
+        }
+
+        /// <summary>
+        /// Gets the name of the property that the expression reads.
+        /// </summary>
+        /// <typeparam name="T">The type of the property.</typeparam>
+        /// <param name="property">An expression such as <c>() => this.Name</c>.</param>
+        /// <returns>The name of the property.</returns>
+        public string GetPropertyName<T>(Expression<Func<T>> property)
+        {
+            Expression body = property.Body is UnaryExpression unary ? unary.Operand : property.Body;
+            return ((MemberExpression)body).Member.Name;
+        }
+
+        /// <summary>
+        /// Calls the property changed event for the property that the expression reads.
+        /// </summary>
+        /// <typeparam name="T">The type of the property.</typeparam>
+        /// <param name="property">An expression such as <c>() => this.Name</c>.</param>
+        protected void OnPropertyChanged<T>(Expression<Func<T>> property)
+        {
+            this.OnPropertyChanged(this.GetPropertyName(property));
         }
 
         protected object Clone()
@@ -238,7 +276,7 @@ namespace Welrevia.ObjectModel.BaseClasses
                     if (!dictionary2.Contains(key))
                         return false;
             }
-            else if(collection1.GetType().Equals(typeof(System.Collections.Generic.HashSet<>)))
+            else if(collection1.GetType().IsGenericType && collection1.GetType().GetGenericTypeDefinition().Equals(typeof(System.Collections.Generic.HashSet<>)))
             {
                 foreach (object item1 in collection1)
                 {
