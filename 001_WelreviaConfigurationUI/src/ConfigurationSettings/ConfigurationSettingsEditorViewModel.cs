@@ -636,7 +636,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
 
             string localPath = string.Empty;
-            RunMode currentRunMode = RunMode.AlignmentTest;
+            RunMode currentRunMode = RunMode.Dna;
 
             try
             {

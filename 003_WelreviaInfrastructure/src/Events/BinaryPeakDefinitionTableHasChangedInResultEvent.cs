@@ -7,6 +7,6 @@ namespace Welrevia.Infrastructure.Events
     /// binary peak definition table is set.
     /// </summary>
     public class BinaryPeakDefinitionTableHasChangedInResultEvent :
-        WelreviaEventBase<BinaryPeakDefinitionTableHasChangedInResultEventArgument>	 
+        WelreviaEventBase<BinaryPeakDefinitionTableHasChangedEventArgument>	 
     { }
 }

@@ -23,7 +23,7 @@ namespace Welrevia.ObjectModel.Models.InterfaceObjects
         /// Elements cannot be added.
         /// </summary>
         [EnumDisplayName("Str_MarkerCompatibility_Red", typeof(Messages))]
-        Red,
+        RedCheckFailed,
         
         /// <summary>
         /// Elements whose colors are black cannot be added.

@@ -6,7 +6,7 @@ namespace Welrevia.ObjectModel.Models.SystemSettings
         /// <summary>
         /// The plate ID will be appended by the time the sample was started.
         /// </summary>
-        Time,
+        Timestamp,
         
         /// <summary>
         /// The plate ID will be appended by a counter (1...n).

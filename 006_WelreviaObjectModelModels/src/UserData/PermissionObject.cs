@@ -30,16 +30,16 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// </summary>
         CanEnterServiceEnvironment = 3,
 
-        IsRalsatraUser = 4,
+        Ralsatra = 4,
 
-        CanCreateIvdProfiles = 5,
+        CreateIvdProfiles = 5,
 
-        CanUseNonIvdProfiles = 6,
+        UseNonIvdProfiles = 6,
 
         /// <summary>
         /// The user can enter the profile manager.
         /// </summary>
-        CanEnterProfileManager = 7,
+        ProfileManagerAssessEnvironment = 7,
 
         /// <summary>
         /// The user can edit roles.
@@ -55,7 +55,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform maintenance check.
         /// </summary>
-        PerformMaintenanceCheck = 10,
+        CanRunMaintenance = 10,
 
         /// <summary>
         /// The user can change instrument ID.
@@ -76,7 +76,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform user manager.
         /// </summary>
-        PerformUserManager = 14,
+        UserManagerConfigurationEnvironment = 14,
 
         /// <summary>
         /// The user can perform run check.
@@ -86,7 +86,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform cartridge calibration.
         /// </summary>
-        PerformCartridgeCalibration = 16,
+        PerformCalibration = 16,
 
         /// <summary>
         /// The user can perform troubleshooting.
@@ -97,12 +97,12 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform process profile.
         /// </summary>
-        ProcessProfile = 18,
+        Run = 18,
 
         /// <summary>
         /// The user can perform QC profile.
         /// </summary>
-        CanPerformQCProfile = 19,
+        PerformQCProfile = 19,
 
         /// <summary>
         /// The user can perform research profile.
@@ -112,22 +112,22 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can insert and delete run profile entry.
         /// </summary>
-        CanInsertDeleteRunProfileEntry = 21,
+        EnterProfileEntry = 21,
 
         /// <summary>
         /// The user can modify number of repeats.
         /// </summary>
-        CanModifyNumberOfRepeats = 22,
+        EnterSampleCount = 22,
 
         /// <summary>
         /// The user can define size marker position.
         /// </summary>
-        CanDefineSizeMarkerPosition = 23,
+        InstrumentActionsSetSizeMarkerPosition = 23,
 
         /// <summary>
         /// The user can define rows num in run profile entry.
         /// </summary>
-        CanDefineRowsInRunProfileEntry = 24,
+        InstrumentActionsSelectSampleRows = 24,
 
         /// <summary>
         /// The user can perform export experiments.
@@ -142,7 +142,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform method.
         /// </summary>
-        Method = 27,
+        PCRMethods = 27,
 
         /// <summary>
         /// The user can perform analysis profile.
@@ -162,17 +162,17 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform reference marker.
         /// </summary>
-        ReferenceMarker = 31,
+        ReferenceMarkerTableProfile = 31,
 
         /// <summary>
         /// The user can perform report export parameters.
         /// </summary>
-        ReportExportParameters = 32,
+        ReportExport = 32,
 
         /// <summary>
         /// The user can perform binary peak defition table.
         /// </summary>
-        BinaryPeakDefitionTable = 33,
+        PeaKDefinitionTemplate = 33,
 
         /// <summary>
         /// The user can perform user.
@@ -212,7 +212,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can empty N2 bottle.
         /// </summary>
-        EmptyN2Bottle = 41,
+        MaintenanceEmptyN2Bottle = 41,
 
         /// <summary>
         /// The system will insert cartridge.
@@ -237,12 +237,12 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform detector test.
         /// </summary>
-        PerformDetectorTest = 46,
+        DetectorTest = 46,
 
         /// <summary>
         /// The user can perform filter check.
         /// </summary>
-        PerformFilterCheck = 47,
+        FilterCheckInSystemCheckToolBox = 47,
 
         /// <summary>
         /// The user can perform HV purge.
@@ -257,7 +257,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform leakage test.
         /// </summary>
-        PerformLeakageTest = 50,
+        SystemCheckLeakageTest = 50,
 
         /// <summary>
         /// The user can perform motor teaching.
@@ -277,7 +277,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform system check.
         /// </summary>
-        PerformSystemCheck = 54,
+        CompleteSystemCheckExecution = 54,
 
         /// <summary>
         /// The system will remove cartridge.
@@ -292,24 +292,24 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// Permits listing yellow reference markers.
         /// </summary>
-        CanUseYellowReferenceMarker = 57,
+        UseYellowReferenceMarkerTable = 57,
 
         /// <summary>
         /// Permits listing red reference markers.
         /// </summary>
-        CanUseRedReferenceMarker = 58,
+        UseRedReferenceMarkerTable = 58,
 
         /// <summary>
         /// Allows using the enhanced process profile in enviroment or CLI.
         /// </summary>
-        EnhancedProcessProfile = 59,
+        UseEnhancedFilter = 59,
 
         /// <summary>
         /// Allows user to reprocess data with wrong check sums and run it again
         /// </summary>
         [SuppressMessage("Microsoft.Naming", "CA1702", Justification = "Checksum would be better, but it is already used as is in different methods."
         )]
-        CanLoadBrokenCheckSumProfiles = 60,
+        LoadBrokenChecksumProfiles = 60,
 
         /// <summary>
         /// Allow using a not calibrated cartridge
@@ -344,7 +344,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// The user can perform cartridge calibration profile.
         /// </summary>
-        CartridgeCalibrationProfile = 67,
+        CalibrationData = 67,
 
         /// <summary>
         /// The user can perform cartridge quality control.
@@ -364,7 +364,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// Show available PPs in the process environment wizard mode.
         /// </summary>
-        CanSelectFromStepBar = 71,
+        STEP_BAR = 71,
 
         /// <summary>
         /// The user can analyse in AE.

@@ -8,7 +8,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         /// <summary>
         /// General settings.
         /// </summary>
-        General,
+        Global,
 
         /// <summary>
         /// Private settings.

@@ -19,6 +19,21 @@ namespace Welrevia.ObjectModel.Models.Utilities
         /// <summary>
         /// The action type, which describes the Separact action.
         /// </summary>
-        Separate
+        Separate,
+
+        /// <summary>
+        /// No action.
+        /// </summary>
+        ActionNone,
+
+        /// <summary>
+        /// An action that applies a constant electric current.
+        /// </summary>
+        ActionConstantCurrent,
+
+        /// <summary>
+        /// An action that waits for its duration.
+        /// </summary>
+        ActionTimer
     }
 }

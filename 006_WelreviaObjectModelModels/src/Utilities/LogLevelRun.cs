@@ -9,7 +9,7 @@ namespace Welrevia.ObjectModel.Models.Utilities
         /// <summary>
         /// Fatal error has occured (Level 0).
         /// </summary>
-        FatalError = 0,
+        Fatal = 0,
 
         /// <summary>
         /// An error has occured (Level 1).
@@ -24,11 +24,11 @@ namespace Welrevia.ObjectModel.Models.Utilities
         /// <summary>
         /// Information is logged (Level 3).
         /// </summary>
-        Information = 3,
+        Info = 3,
 
         /// <summary>
         /// Even more information is logged (Level 4).
         /// </summary>
-        Verbose = 4
+        Trace = 4
     }
 }

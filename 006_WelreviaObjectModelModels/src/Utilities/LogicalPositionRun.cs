@@ -11,32 +11,32 @@ namespace Welrevia.ObjectModel.Models.Utilities
         /// <summary>
         /// Waterpark value: 0.
         /// </summary>
-        Waterpark = 0,
+        LogicalPositionWaterpark = 0,
 
         /// <summary>
         /// WaterInject value: 1.
         /// </summary>
-        WaterInject = 1,
+        LogicalPositionWaterinject = 1,
 
         /// <summary>
         /// Buffer value: 2.
         /// </summary>
-        Buffer = 2,
+        LogicalPositionBuffer = 2,
 
         /// <summary>
         /// Marker1 value: 3.
         /// </summary>
-        Marker1 = 3,
+        LogicalPositionMarkerA = 3,
 
         /// <summary>
         /// Marker2 value: 4.
         /// </summary>
-        Marker2 = 4,
+        LogicalPositionMarkerH = 4,
 
         /// <summary>
         /// RowA value: 5.
         /// </summary>
-        RowA = 5,
+        LogicalPositionRowA = 5,
 
         /// <summary>
         /// RowB value: 6.
@@ -71,6 +71,31 @@ namespace Welrevia.ObjectModel.Models.Utilities
         /// <summary>
         /// RowH value: 12.
         /// </summary>
-        RowH = 12
+        LogicalPositionRowH = 12,
+
+        /// <summary>
+        /// The extra buffer.
+        /// </summary>
+        LogicalPositionBufferEx = 13,
+
+        /// <summary>
+        /// The capillary load position.
+        /// </summary>
+        LogicalPositionCapillaryLoad = 14,
+
+        /// <summary>
+        /// The capillary out position of the analysis.
+        /// </summary>
+        LogicalPositionCapillaryOut = 15,
+
+        /// <summary>
+        /// The capillary out position of the separation.
+        /// </summary>
+        LogicalPositionCapillarySeparation = 16,
+
+        /// <summary>
+        /// The height position.
+        /// </summary>
+        LogicalPositionHeight = 17
     }
 }

@@ -135,19 +135,19 @@ namespace Welrevia.ObjectModel.Models.Utilities
                                                     " - C: RNA Quality Control.\n" +
                                                     " - 1: DNA Fast Analysis (HLA).\n" +
                                                     " - Z: Purge Insert.")]
-        Serial = 20,
+        CartridgeSerialNumber = 20,
 
         /// <summary>
         /// The eeprom data key regular runs left counter.
         /// </summary>
         [MockPropertyInfo(typeof(int), "Regular Runs", "Cartridge datakey: Regular runs left counter.")]
-        RegularRuns = 21,
+        CartridgeRemainingRuns = 21,
 
         /// <summary>
         /// The eeprom data key calibration runs left counter.
         /// </summary>
         [MockPropertyInfo(typeof(int), "Calibration Runs", "Cartridge datakey: Calibration runs left counter.")]
-        CalibrationRuns = 22,
+        CartridgeRemainingCalibrationRuns = 22,
 
         /// <summary>
         /// Motor rotation (moving) state.
@@ -200,7 +200,7 @@ namespace Welrevia.ObjectModel.Models.Utilities
         /// Device id string.
         /// </summary>
         [MockPropertyInfo(typeof(string), "Device Id", "Device Id. Serial number of instrument.")]
-        Id = 31,
+        InstrumentSerialNumber = 31,
 
         /// <summary>
         /// Type of data to be generated.

@@ -1831,20 +1831,20 @@ namespace Welrevia.ProcessUI.StatusInformation
             CurrentAction = translator.Translate(e.Action).Translation;
 
             // Set both the process and physical rows
-            PhysicalRowA.IsCurrentlyProcessed = e.Position == Position.RowA;
-            PhysicalRowB.IsCurrentlyProcessed = e.Position == Position.RowB;
-            PhysicalRowC.IsCurrentlyProcessed = e.Position == Position.RowC;
-            PhysicalRowD.IsCurrentlyProcessed = e.Position == Position.RowD;
-            PhysicalRowE.IsCurrentlyProcessed = e.Position == Position.RowE;
-            PhysicalRowF.IsCurrentlyProcessed = e.Position == Position.RowF;
-            PhysicalRowG.IsCurrentlyProcessed = e.Position == Position.RowG;
-            PhysicalRowH.IsCurrentlyProcessed = e.Position == Position.RowH;
+            PhysicalRowA.IsCurrentlyProcessed = e.Position == Position.A;
+            PhysicalRowB.IsCurrentlyProcessed = e.Position == Position.B;
+            PhysicalRowC.IsCurrentlyProcessed = e.Position == Position.C;
+            PhysicalRowD.IsCurrentlyProcessed = e.Position == Position.D;
+            PhysicalRowE.IsCurrentlyProcessed = e.Position == Position.E;
+            PhysicalRowF.IsCurrentlyProcessed = e.Position == Position.F;
+            PhysicalRowG.IsCurrentlyProcessed = e.Position == Position.G;
+            PhysicalRowH.IsCurrentlyProcessed = e.Position == Position.H;
 
-            PositionModelWP.IsCurrentlyProcessed = e.Position == Position.Waterpark;
-            PositionModelWI.IsCurrentlyProcessed = e.Position == Position.WaterIntermediate;
-            PositionModelBuf.IsCurrentlyProcessed = e.Position == Position.Buffer;
-            PositionModelM1.IsCurrentlyProcessed = e.Position == Position.Module1;
-            PositionModelM2.IsCurrentlyProcessed = e.Position == Position.Module2;
+            PositionModelWP.IsCurrentlyProcessed = e.Position == Position.WP;
+            PositionModelWI.IsCurrentlyProcessed = e.Position == Position.WI;
+            PositionModelBuf.IsCurrentlyProcessed = e.Position == Position.Buf;
+            PositionModelM1.IsCurrentlyProcessed = e.Position == Position.M1;
+            PositionModelM2.IsCurrentlyProcessed = e.Position == Position.M2;
         }
 
         /// <summary>

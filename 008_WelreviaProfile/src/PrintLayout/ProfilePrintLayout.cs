@@ -707,13 +707,13 @@ namespace Welrevia.Profile.PrintLayout
 
             switch (normalAnalysis.MarkerMode)
             {
-                case MarkerMode.Size:
+                case MarkerMode.SideBySide:
                     {
                         CreateSizeMarkerPrintLayout(normalAnalysis.SizeMarker, string.Empty);
                         CreateAlignmentMarkerPrintLayout(normalAnalysis.AlignmentMarker, string.Empty);
                         break;
                     }               
-                case MarkerMode.Reference:
+                case MarkerMode.ReferencMarkerTable:
                     {
                         CreateReferenceMarkerPrintLayout(normalAnalysis.MatchedReferenceMarkerTable, string.Empty);
                         break;
@@ -1127,7 +1127,7 @@ namespace Welrevia.Profile.PrintLayout
             AddCell(overviewFieldsTable, Messages.Report_GelOverview, 2, 0);
             AddCell(overviewFieldsTable, Messages.Report_ElectropherogramOverview, 3, 0);
 
-            if (reportExportProfileType == ReportExportProfileType.DnaReport)
+            if (reportExportProfileType == ReportExportProfileType.Dna)
             {
                 AddCell(overviewFieldsTable, Messages.Report_BinaryPeakResultTable, 4, 0);
             }
@@ -1276,7 +1276,7 @@ namespace Welrevia.Profile.PrintLayout
             // Show Wash Buffer Lot number
             AddCell(reportFieldsTable, Messages.Report_WashBufferLotNumber, 13, 0);
 
-            if (reportExportProfileType == ReportExportProfileType.DnaQCReport)
+            if (reportExportProfileType == ReportExportProfileType.QCCartridgeDna)
             {
                 // Show Materials Lot number
                 AddCell(reportFieldsTable, Messages.Report_MaterialLotNumber, 14, 0);
@@ -1299,7 +1299,7 @@ namespace Welrevia.Profile.PrintLayout
 
                 AddCell(reportFieldsTable, dnaQCReportContent.ShowPeakResolution.ToString(CultureInfo.CurrentCulture), 16, 1);
             }
-            else if (reportExportProfileType == ReportExportProfileType.RnaQCReport)
+            else if (reportExportProfileType == ReportExportProfileType.QCCartridgeRna)
             {
                 // Show Materials Lot number
                 AddCell(reportFieldsTable, Messages.Report_MaterialLotNumber, 14, 0);
@@ -1484,7 +1484,7 @@ namespace Welrevia.Profile.PrintLayout
             list.Add(reportExportConfig.ReportLayoutConfigurationOverviewContent.ShowGelOverview.ToString(CultureInfo.CurrentCulture));
             list.Add(reportExportConfig.ReportLayoutConfigurationOverviewContent.ShowElectropherogramOverview.ToString(CultureInfo.CurrentCulture));
 
-            if (reportExportProfileType == ReportExportProfileType.DnaReport)
+            if (reportExportProfileType == ReportExportProfileType.Dna)
             {
                 var dnaContent = (ReportLayoutConfigurationOverviewContentDna)reportExportConfig.ReportLayoutConfigurationOverviewContent;
                 if (dnaContent != null)
@@ -1539,8 +1539,8 @@ namespace Welrevia.Profile.PrintLayout
 
                 Add(table);
 
-                if (reportExportProfile.ReportExportProfileType == ReportExportProfileType.DnaReport
-                    || reportExportProfile.ReportExportProfileType == ReportExportProfileType.RnaReport)
+                if (reportExportProfile.ReportExportProfileType == ReportExportProfileType.Dna
+                    || reportExportProfile.ReportExportProfileType == ReportExportProfileType.Rna)
                 {
                     var normalReportExport = (NormalReportExport)reportExportProfile.ReportExportProfileContent;
                     if (normalReportExport != null)
@@ -1650,7 +1650,7 @@ namespace Welrevia.Profile.PrintLayout
             string thresholdType;
             switch (data.ParameterSetPositiveThreshold[0].ThresholdValueType)
             {
-                case ThresholdType.RelativeFluorescentUnit:
+                case ThresholdType.FixedLevel:
                     thresholdType = Messages.Report_RFU;
                     break;
                 case ThresholdType.Percentage:
@@ -1771,7 +1771,7 @@ namespace Welrevia.Profile.PrintLayout
             for (int i = 0; i < data.MarkerTable.TableEntry.Count; i++)
             {
                 string size;
-                if (data.AlignmentMarkerType == Peaks.Twin)
+                if (data.AlignmentMarkerType == Peaks.TwoPeaks)
                 {
                     size = data.MarkerTable.TableEntry[i].Size + " " + Messages.nt;
                 }
@@ -1938,7 +1938,7 @@ namespace Welrevia.Profile.PrintLayout
 
                 string cellContent = data.ResolutionTable[i].ResolutionCriteriaType.ToString();
                 table.AddTableEntry(new TableEntry(cellContent, ContentStyle.Text));
-                if (data.ResolutionTable[i].ResolutionCriteriaType == ResolutionCriteriaType.Height)
+                if (data.ResolutionTable[i].ResolutionCriteriaType == ResolutionCriteriaType.Number)
                 {
                     cellContent = ((ResolutionTableCriteriaNumberEntry)data.ResolutionTable[i]).EntryValue.ToString(CultureInfo.CurrentCulture);
                     table.AddTableEntry(new TableEntry(cellContent, ContentStyle.Numeric));

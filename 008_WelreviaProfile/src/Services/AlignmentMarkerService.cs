@@ -60,11 +60,11 @@ namespace Welrevia.Profile.Services
             profileTypeEntry.DescriptorKey = GeneralKeys.AlignmentMarkerProfileType;
             switch (this.GetSessionController().GetCurrentRunMode())
             {
-                case RunMode.DualChannel:
-                    profileTypeEntry.DescriptorValue = Peaks.Both.ToString();
+                case RunMode.Dna:
+                    profileTypeEntry.DescriptorValue = Peaks.TwoPeaks.ToString();
                     break;
-                case RunMode.SingleChannel:
-                    profileTypeEntry.DescriptorValue = Peaks.Green.ToString();
+                case RunMode.Rna:
+                    profileTypeEntry.DescriptorValue = Peaks.OnePeaks.ToString();
                     break;
                 default:
                     throw new WelreviaProfileServiceException(StringFormatter.Format(Messages.ProfileService_InvalidRunMode));

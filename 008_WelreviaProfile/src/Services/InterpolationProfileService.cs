@@ -705,7 +705,7 @@ namespace Welrevia.Profile.Services
                     suspensionIntegrationParameter.Start = GetSettingsService().GetSystemConstants().DefaultQcAnalysisProfileSuspendIntegrationStart;
                     suspensionIntegrationParameter.End = GetSettingsService().GetSystemConstants().DefaultQcAnalysisProfileSuspendIntegrationEnd;
                 }
-                else if (GetSessionController().GetCurrentRunMode() == RunMode.DnaClinical)
+                else if (GetSessionController().GetCurrentRunMode() == RunMode.Dna)
                 {
                     baselineParameter.Start = 0.0f;
                     baselineParameter.Window = GetSettingsService().GetSystemConstants().DefaultDnaAnalysisProfileBaselineWindow;
@@ -723,7 +723,7 @@ namespace Welrevia.Profile.Services
                     suspensionIntegrationParameter.Start = GetSettingsService().GetSystemConstants().DefaultDnaAnalysisProfileSuspendIntegrationStart;
                     suspensionIntegrationParameter.End = GetSettingsService().GetSystemConstants().DefaultDnaAnalysisProfileSuspendIntegrationEnd;
                 }
-                else if (GetSessionController().GetCurrentRunMode() == RunMode.RnaClinical)
+                else if (GetSessionController().GetCurrentRunMode() == RunMode.Rna)
                 {
                     baselineParameter.Start = 0.0f;
                     baselineParameter.Window = GetSettingsService().GetSystemConstants().DefaultRnaAnalysisProfileBaselineWindow;

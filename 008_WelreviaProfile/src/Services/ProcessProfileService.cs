@@ -67,15 +67,15 @@ namespace Welrevia.Profile.Services
                         case ProcessProfileType.CalibrationAnalysis:
                             analysisInstructions.MarkerProfile = new CalibrationAnalysis();
                             break;
-                        case ProcessProfileType.QCInstrument:
+                        case ProcessProfileType.InstrumentQC:
                             analysisInstructions.MarkerProfile = new QCAnalysisInstrument();
                             reportExportProfileType = ReportExportProfileType.QCInstrument;
                             break;
-                        case ProcessProfileType.QCCartridgeRna:
+                        case ProcessProfileType.CartridgeRnaQC:
                             analysisInstructions.MarkerProfile = new QCAnalysisCartridgeRna();
                             reportExportProfileType = ReportExportProfileType.QCCartridgeRna;
                             break;
-                        case ProcessProfileType.QCCartridgeDna:
+                        case ProcessProfileType.CartridgeDnaQC:
                             analysisInstructions.MarkerProfile = new QCAnalysisCartridgeDna();
                             reportExportProfileType = ReportExportProfileType.QCCartridgeDna;
                             break;

@@ -136,7 +136,7 @@ namespace Welrevia.Profile.Services
             Dictionary<string, EntityDescriptor> descriptors = GetPersistenceService().LoadDescriptors(GetEntityType(), filter);
 
             int validDays;
-            if (referenceMarkerTableType == RunMode.DnaStudio)
+            if (referenceMarkerTableType == RunMode.Dna)
             {
                 validDays = GetSettingsService().GetSystemConstants().DnaValidMarkerTime;
             }
@@ -285,7 +285,7 @@ namespace Welrevia.Profile.Services
             Dictionary<string, EntityDescriptor> descriptors = GetPersistenceService().LoadDescriptors(GetEntityType(), filter);
 
             int validDays;
-            if (referenceMarkerTableType == RunMode.DnaStudio)
+            if (referenceMarkerTableType == RunMode.Dna)
             {
                 validDays = GetSettingsService().GetSystemConstants().DnaValidMarkerTime;
             }
@@ -541,7 +541,7 @@ namespace Welrevia.Profile.Services
         [Tag("ServiceCall")]
         public bool HasCreatePermission()
         {
-            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.CreatePermission);
+            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.Create);
         }
 
         /// <summary>
@@ -692,7 +692,7 @@ namespace Welrevia.Profile.Services
         /// <returns>True if the current user is authorized.</returns>
         public override bool CanReadProfile()
         {
-            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.ReadPermission);
+            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.Read);
         }
 
         /// <summary>
@@ -701,7 +701,7 @@ namespace Welrevia.Profile.Services
         /// <returns>True if the current user is authorized.</returns>
         public override bool CanUpdateProfile()
         {
-            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.UpdatePermission);
+            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.Update);
         }
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace Welrevia.Profile.Services
         /// <returns>True if the current user is authorized.</returns>
         public override bool CanDeleteProfile()
         {
-            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.DeletePermission);
+            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.Delete);
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace Welrevia.Profile.Services
         /// <returns>True if the current user is authorized.</returns>
         public override bool CanExecuteProfile()
         {
-            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.ExecutePermission);
+            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.Execute);
         }
 
         /// <summary>
@@ -728,7 +728,7 @@ namespace Welrevia.Profile.Services
         /// <returns>True if the current user is authorized.</returns>
         public override bool CanWriteProfile()
         {
-            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.WritePermission);
+            return GetSessionController().HasCrudePermission(PermissionObject.ReferenceMarkerTableProfile, GrantType.Write);
         }
 
         /// <summary>

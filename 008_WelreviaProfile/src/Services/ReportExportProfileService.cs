@@ -47,7 +47,7 @@ namespace Welrevia.Profile.Services
                 profile.ReportExportProfileType = reportExportProfileType;
                 switch (profile.ReportExportProfileType)
                 {
-                    case ReportExportProfileType.QualityControlInstrumentRun:
+                    case ReportExportProfileType.QCInstrument:
                         {
                             profile.ReportExportProfileContent = new QCInstReportExportConfiguration();
                             var reportExportConfiguration = profile.ReportExportProfileContent as QCInstReportExportConfiguration;
@@ -69,15 +69,15 @@ namespace Welrevia.Profile.Services
                             reportExportConfiguration.ShowSaturationLimit = true;
                             break;
                         }
-                    case ReportExportProfileType.None:
-                    case ReportExportProfileType.NormalRun:
+                    case ReportExportProfileType.Dna:
+                    case ReportExportProfileType.Rna:
                         {
                             profile.ReportExportProfileContent = new NormalReportExport();
                             (profile.ReportExportProfileContent as NormalReportExport).ReportConfiguration.ReportAsPdf = true;
                             (profile.ReportExportProfileContent as NormalReportExport).ReportConfiguration.ShowDisplayReport = true;
                             break;
                         }
-                    case ReportExportProfileType.QualityControlDnaRun:
+                    case ReportExportProfileType.QCCartridgeDna:
                         {
                             profile.ReportExportProfileContent = new QCCartridgeDnaReportExportConfiguration();
                             var reportExportConfiguration = profile.ReportExportProfileContent as QCCartridgeDnaReportExportConfiguration;
@@ -99,7 +99,7 @@ namespace Welrevia.Profile.Services
                             reportExportConfiguration.CartridgeReportExportConfiguration.ShowMaterialNumber = true;
                             break;
                         }
-                    case ReportExportProfileType.QualityControlRnaRun:
+                    case ReportExportProfileType.QCCartridgeRna:
                         {
                             profile.ReportExportProfileContent = new QCCartridgeRnaReportExportConfiguration();
                             var reportExportConfiguration = profile.ReportExportProfileContent as QCCartridgeRnaReportExportConfiguration;

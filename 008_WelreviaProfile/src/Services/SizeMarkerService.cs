@@ -161,7 +161,7 @@ namespace Welrevia.Profile.Services
 
 		public override bool CanWriteProfile()
 		{
-			return GetSessionController().HasCrudePermission(PermissionObject.SizeMarker, GrantType.PermitToCreateOrUpdate);
+			return GetSessionController().HasCrudePermission(PermissionObject.SizeMarker, GrantType.Write);
 		}
 		#endregion
 	}

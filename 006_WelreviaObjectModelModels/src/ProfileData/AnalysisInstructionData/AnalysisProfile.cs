@@ -224,7 +224,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					float thresholdValue = ParameterSetPositiveThreshold[j].ThresholdValue;
 					switch (ParameterSetPositiveThreshold[j].ThresholdValueType)
 					{
-					case ThresholdType.Absolute:
+					case ThresholdType.FixedLevel:
 						if (0f > thresholdValue || 10.0 < (double)thresholdValue)
 						{
 							string text3 = Messages.ThresholdValue_Invalid_Range_Message;

@@ -20,7 +20,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
         /// When this value is set, the application displays the threshold with an absolute count of intensity.
         /// </summary>
         [EnumDisplayName("Str_ThresholdType_Absolute", typeof(Messages))]
-        Absolute = 1,
+        FixedLevel = 1,
         
         /// <summary>
         /// When this value is set, the application displays the estimated ratio signal to noise of the electropherogram.

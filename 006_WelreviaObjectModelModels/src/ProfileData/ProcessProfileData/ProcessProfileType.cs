@@ -21,22 +21,22 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ProcessProfileData
         /// <summary>
         /// When the value of this set to Quality Control DNA, then the settings are only meant for the cartridge quality control samples, which are prepared for processing DNA.
         /// </summary>
-        DnaQC,
+        CartridgeDnaQC,
 
         /// <summary>
         /// When the value of this set to Quality Control RNA, then the settings are only meant for the cartridge quality control samples, which are prepared for processing RNA.
         /// </summary>
-        RnaQC,
+        CartridgeRnaQC,
 
         /// <summary>
         /// When the value of this set to Instrument Quality Control, then the settings are only meant for the instrument quality control samples.
         /// </summary>
-        InstQC,
+        InstrumentQC,
 
         /// <summary>
         /// When the value of this set to Calibration, then the settings are only meant for the instrument calibration.
         /// </summary>
-        Calibration,
+        CalibrationAnalysis,
 
         /// <summary>
         /// Undefined process profile (e.g. used for non-Ralsatra cartridges until the user has assigned a process profile type).

@@ -20,17 +20,17 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData
         /// <summary>
         /// The report will be based on the use of quality control DNA cartridges.
         /// </summary>
-        QCCartDna,
+        QCCartridgeDna,
         
         /// <summary>
         /// The report will be based on the use of quality control RNA cartridges.
         /// </summary>
-        QCCartRna,
+        QCCartridgeRna,
         
         /// <summary>
         /// The report will be based on the use of instrument quality control samples.
         /// </summary>
-        QCInst
+        QCInstrument
     }
 
     #endregion

@@ -328,7 +328,7 @@ namespace Welrevia.Instrument.RunController
 
             switch (type)
             {
-                case ActionType.NoAction:
+                case ActionType.None:
                     result = ActionTypeRun.ActionNone;
                     break;
                 case ActionType.ApplyElectricCurrent:
@@ -356,7 +356,7 @@ namespace Welrevia.Instrument.RunController
 
             switch (pos)
             {
-                case Position.Buffer:
+                case Position.Buf:
                     result = LogicalPositionRun.LogicalPositionBuffer;
                     break;
                 case Position.BufferEx:
@@ -371,22 +371,22 @@ namespace Welrevia.Instrument.RunController
                 case Position.CapillaryOutAnalysis:
                     result = LogicalPositionRun.LogicalPositionCapillaryOut;
                     break;
-                case Position.MarkerA:
+                case Position.M1:
                     result = LogicalPositionRun.LogicalPositionMarkerA;
                     break;
-                case Position.MarkerH:
+                case Position.M2:
                     result = LogicalPositionRun.LogicalPositionMarkerH;
                     break;
-                case Position.RowA:
+                case Position.A:
                     result = LogicalPositionRun.LogicalPositionRowA;
                     break;
-                case Position.RowH:
+                case Position.H:
                     result = LogicalPositionRun.LogicalPositionRowH;
                     break;
-                case Position.Waterinject:
+                case Position.WI:
                     result = LogicalPositionRun.LogicalPositionWaterinject;
                     break;
-                case Position.Waterpark:
+                case Position.WP:
                     result = LogicalPositionRun.LogicalPositionWaterpark;
                     break;
                 case Position.CapillaryIn:

@@ -125,7 +125,7 @@ namespace Welrevia.InstrumentUI.Terminal
         {
             var methodAction = new MethodAction(isInvariant: true);
             methodAction.Action = Welrevia.ObjectModel.Models.Utilities.ActionType.AbortMethodExecution;
-            methodAction.Position = Welrevia.ObjectModel.Models.Utilities.Position.LeftPosition;
+            methodAction.Position = Welrevia.ObjectModel.Models.Utilities.Position.None;
             return methodAction;
         }
 

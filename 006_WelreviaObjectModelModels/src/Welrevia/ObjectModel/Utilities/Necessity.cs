@@ -14,7 +14,7 @@ namespace Welrevia.ObjectModel.Utilities
         /// <summary>
         /// Property is mandatory - we don't have a specific case.
         /// </summary>
-        Mandatory,
+        Required,
         /// <summary>
         /// This is the default case where the necessity is not defined.
         /// </summary>

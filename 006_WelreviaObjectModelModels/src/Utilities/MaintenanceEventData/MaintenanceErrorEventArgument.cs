@@ -1,14 +1,14 @@
 namespace Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData
 {
-  /// <summary>Provides data for the LoggingError-Event.</summary>
-  public class LoggingErrorEventArgument
+  /// <summary>Provides data for the MaintenanceError-Event.</summary>
+  public class MaintenanceErrorEventArgument
   {
     /// <summary>Stores the error message.</summary>
     private string errorText;
 
-    /// <summary>Initializes a new instance of the <see cref="LoggingErrorEventArgument" /> class.</summary>
+    /// <summary>Initializes a new instance of the <see cref="MaintenanceErrorEventArgument" /> class.</summary>
     /// <param name="errorText">The message that descibes the error.</param>
-    public LoggingErrorEventArgument(string errorText)
+    public MaintenanceErrorEventArgument(string errorText)
     {
       this.ErrorText = errorText;
     }
