@@ -264,7 +264,8 @@ namespace Microsoft.Practices.EnterpriseLibrary.Validation.Validators
             if (template == null && this.MessageTemplateResourceType != null && this.MessageTemplateResourceName != null)
             {
                 PropertyInfo property = this.MessageTemplateResourceType.GetProperty(this.MessageTemplateResourceName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static);
-                template = property != null ? (string)property.GetValue(null, null) : null;
+                template = property != null ? (string)property.GetValue(null, null)
+                    : new System.Resources.ResourceManager(this.MessageTemplateResourceType.FullName, this.MessageTemplateResourceType.Assembly).GetString(this.MessageTemplateResourceName);
             }
 
             if (template != null)

@@ -57,7 +57,7 @@ namespace Welrevia.ObjectModel.Models.Utilities
                 }
 
                 ivd = value;
-                OnPropertyChanged("IVD");
+                OnPropertyChanged("Ivd");
             }
         }
 

@@ -136,12 +136,12 @@ namespace Welrevia.ObjectModel.Models.Utilities
             }
 
             // Only for comparsions correct nested statement
-            if (!(this.Row > position.Row && this.Column > position.Column))
+            if (this.Row != position.Row)
             {
-                return -1;
+                return this.Row < position.Row ? -1 : 1;
             }
 
-            return 1;
+            return this.Column < position.Column ? -1 : 1;
         }
 
         /// <summary>
