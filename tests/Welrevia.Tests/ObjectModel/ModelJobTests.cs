@@ -43,6 +43,8 @@ namespace Welrevia.Tests.ObjectModel
             Assert.Equal("Method", loaded.RunProfiles[0].RunProfileEntryList[0].Method.Name);
             Assert.IsType<AnalysisDna>(loaded.AnalysisInstructions[0].MarkerProfile);
             Assert.IsType<NormalReportExport>(loaded.ReportExportProfile.ReportExportProfileContent);
+            ReportExportProfile qcReport = new ReportExportProfile { ReportExportProfileType = ReportExportProfileType.QCCartridgeRna, ReportExportProfileContent = new Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData.QCReportExportData.QCCartridgeRnaReportExportConfiguration { Show28S18SRatio = true } };
+            Assert.True(RoundTrip(qcReport).DeepEquals(qcReport));
 
             ProcessProfile clone = profile.DeepClone();
             Assert.True(clone.DeepEquals(profile));

@@ -13,6 +13,8 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData
 	[XmlInclude(typeof(NormalReportExport))]
 	[XmlInclude(typeof(QCInstReportExportConfiguration))]
 	[XmlInclude(typeof(QCCartridgeReportExportConfiguration))]
+	[XmlInclude(typeof(QCCartridgeDnaReportExportConfiguration))]
+	[XmlInclude(typeof(QCCartridgeRnaReportExportConfiguration))]
 	public abstract class ReportExportProfileContent : ModelBase
 	{
 		/// <summary>
