@@ -266,14 +266,30 @@ static short coordinate_of(int logical)
     case 2: return coordinates.Buffer;
     case 3: return coordinates.Marker1;
     case 4: return coordinates.Marker2;
-    default: return (short)(coordinates.RowA + (logical - 5) * (coordinates.RowH - coordinates.RowA) / (rows_per_step - 1));
+    case 13: return coordinates.Buffer;
+    case 17: return coordinates.Height;
+    default: return logical > 12 ? coordinates.Waterpark : (short)(coordinates.RowA + (logical - 5) * (coordinates.RowH - coordinates.RowA) / (rows_per_step - 1));
     }
 }
 
-/* One action of a method: move to its position, apply the voltage for its duration (seconds). */
+/* A timer command: the device is busy (status bit 11) while it runs; the purge valve is open for a purge. */
+static int timed(int ms, int purge, int with_data)
+{
+    if (purge) { set(PUMP_VALVE, "1"); set(CARTRIDGE_VALVE, "1"); }
+    set(OPERATING_STATE, "1");
+    int result = run_for(ms, purge ? cartridge_door_open : NULL, with_data);
+    set(OPERATING_STATE, "0");
+    if (purge) { set(PUMP_VALVE, "0"); set(CARTRIDGE_VALVE, "0"); }
+    return result;
+}
+
+/* One action of a method (ActionTypeRun 0 is the purge): move to its position, apply the voltage for its
+   duration (seconds). */
 static const char *act(unsigned nr, ActionRun a, int remaining_ms, int *aborted)
 {
-    if (a.LogicalPosition < 0 || a.LogicalPosition > 12 || a.Duration < 0) return "INSTRUMENTCORE_ERR_INVALID_PARAMETER";
+    int purge = a.ActionId == 0;
+    if (a.LogicalPosition < 0 || a.LogicalPosition > 17 || a.Duration < 0) return "INSTRUMENTCORE_ERR_INVALID_PARAMETER";
+    if (purge && cartridge_door_open()) return "INSTRUMENTCORE_ERR_CARTRIDGE_DOOR_OPEN";
     if (on_action_started) on_action_started((ActionStartedEventRun){ (int)nr, a.ActionId, a.LogicalPosition, remaining_ms });
     const char *error = move(0, coordinate_of(a.LogicalPosition), 50, aborted);
     if (error || *aborted) return error;
@@ -284,7 +300,7 @@ static const char *act(unsigned nr, ActionRun a, int remaining_ms, int *aborted)
         pthread_mutex_unlock(&lock);
         notify();
     }
-    int result = run_for(a.Duration * 1000, cartridge_door_open, a.Voltage > 0);
+    int result = timed(a.Duration * 1000, purge, a.Voltage > 0);
     set(HIGH_VOLTAGE_ON, "0");
     *aborted = result == 1;
     return result == 2 ? "INSTRUMENTCORE_ERR_CARTRIDGE_DOOR_OPEN" : NULL;
@@ -340,9 +356,7 @@ static void execute(request *r)
     case OPEN_PURGE_VALVE:
         if (r->a < 0) { error = "INSTRUMENTCORE_ERR_INVALID_PARAMETER"; break; }
         if (cartridge_door_open()) { error = "INSTRUMENTCORE_ERR_CARTRIDGE_DOOR_OPEN"; break; }
-        set(PUMP_VALVE, "1"); set(CARTRIDGE_VALVE, "1"); set(OPERATING_STATE, "1");
-        int result = run_for(r->a, cartridge_door_open, 0);
-        set(PUMP_VALVE, "0"); set(CARTRIDGE_VALVE, "0"); set(OPERATING_STATE, "0");
+        int result = timed(r->a, 1, 0);
         aborted = result == 1;
         if (result == 2) error = "INSTRUMENTCORE_ERR_CARTRIDGE_DOOR_OPEN";
         break;
@@ -359,7 +373,7 @@ static void execute(request *r)
     }
     case DETECTOR_TEST:
         if (r->a <= 0) { error = "INSTRUMENTCORE_ERR_INVALID_PARAMETER"; break; }
-        aborted = run_for(r->a, NULL, 1) == 1;
+        aborted = timed(r->a, 0, 1) == 1;
         break;
     case EXECUTE_ACTION: error = act(r->nr, r->actions[0], r->actions[0].Duration * 1000, &aborted); break;
     case EXECUTE_METHOD: {
@@ -373,10 +387,7 @@ static void execute(request *r)
     }
     case EXECUTE_COMMAND: error = terminal(r->nr, r->text); break;
     case INIT_STEPPER_BOARDS: error = move(0, 0, 50, &aborted); if (!error && !aborted) error = move(1, 0, 50, &aborted); break;
-    case LATCH:
-        if (!read_num(CARTRIDGE_SENSOR)) error = "INSTRUMENTCORE_ERR_NO_CARTRIDGE_KEY";
-        else set(CARTRIDGE_LATCH, "1");
-        break;
+    case LATCH: set(CARTRIDGE_LATCH, "1"); break;
     case UNLATCH: set(CARTRIDGE_LATCH, "0"); break;
     case MOVE_ABSOLUTE: error = move(0, r->a, 100, &aborted); if (!error && !aborted && r->b) error = move(1, 0, 50, &aborted); break;
     case MOVE_RELATIVE: error = move(r->a, (r->a == 0 || r->a == 1 ? position[r->a] : 0) + r->b, 50, &aborted); break;
