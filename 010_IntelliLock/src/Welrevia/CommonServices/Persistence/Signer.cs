@@ -24,6 +24,24 @@ namespace Welrevia.CommonServices.Persistence
        private static Regex _CDataRegEx;
 
 
+       /// <summary>
+       /// Initializes a new instance of the <see cref="Signer"/> class: the MD5 hash provider and the AES
+       /// provider whose key and vector are derived from the <see cref="SignatureKey"/>.
+       /// </summary>
+       public Signer()
+        {
+            _roundCounts = SignatureKey.RoundCount;
+            _keyLength = SignatureKey.KeyLength;
+            _blockSize = SignatureKey.BlockSize;
+            _deriveBytes = new Rfc2898DeriveBytes(SignatureKey.Password, SignatureKey.Salt, _roundCounts);
+            _hashProvider = MD5.Create();
+            _aesProvider = new AesManaged();
+            _aesProvider.KeySize = _keyLength;
+            _aesProvider.BlockSize = _blockSize;
+            _aesProvider.Key = _deriveBytes.GetBytes(_keyLength / 8);
+            _aesProvider.IV = _deriveBytes.GetBytes(_blockSize / 8);
+        }
+
        ~Signer()
         {
             Dispose(false);
@@ -153,7 +171,7 @@ namespace Welrevia.CommonServices.Persistence
 
                 while (xmlStreamBytePos >= 0)
                 {
-                    if (streamLength - xmlStreamBytePos > 60)
+                    if (streamLength - xmlStreamBytePos > 120)
                     {
                         // Optimistic at 60 - but worst-case are clrf x 26 - this outer loop is not required, but improves performance...
                         break;
@@ -185,7 +203,7 @@ namespace Welrevia.CommonServices.Persistence
             {
                 if (_CommentRegEx == null)
                 {
-                    string pattern = "^(.*)(<!--\\s*signature:)([A-Za-z0-9]+={0,2})(\\s*-->)(\\s*)$";
+                    string pattern = "^(.*)(<!--\\s*signature:)([A-Za-z0-9+/]+={0,2})(\\s*-->)(\\s*)$";
                     _CommentRegEx = new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Compiled);
                 }
                 return _CommentRegEx;
