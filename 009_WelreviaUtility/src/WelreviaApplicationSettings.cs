@@ -8,6 +8,8 @@ namespace Welrevia.Utility
     /// </summary>
     public static class WelreviaApplicationSettings
     {
+        private static string dataFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Welrevia", "Data");
+
         private static string logFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Welrevia", "Logs");
 
         /// <summary>
@@ -17,6 +19,16 @@ namespace Welrevia.Utility
         {
             get { return logFolderPath; }
             set { logFolderPath = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the folder of the program's data (system settings, constants, users, roles); "Welrevia\Data" in the
+        /// common application data by default. The folders that the system settings name lie below it unless they are rooted.
+        /// </summary>
+        public static string DataFolderPath
+        {
+            get { return dataFolderPath; }
+            set { dataFolderPath = value; }
         }
     }
 }

@@ -1,6 +1,8 @@
 namespace Welrevia.ObjectModel.Models.UserData
 {
     using System;
+    using System.Collections.Generic;
+    using System.Linq;
     using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     using Welrevia.ObjectModel.BaseClasses;
     using Welrevia.ObjectModel.Resources;
@@ -18,6 +20,8 @@ namespace Welrevia.ObjectModel.Models.UserData
 
         private string name;
         private int passwordExpirationDuration;
+        private bool isCustomerRole;
+        private List<RolePermission> permissions = new List<RolePermission>();
 
         /// <summary>
         /// Initializes a new instance of the <see cref="UserRole"/> class.
@@ -60,6 +64,42 @@ namespace Welrevia.ObjectModel.Models.UserData
                     this.OnPropertyChanged("PasswordExpirationDuration");
                 }
             }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the role is one of the customer's roles (rather than a service role),
+        /// which any user manager may assign.
+        /// </summary>
+        public bool IsCustomerRole
+        {
+            get { return this.isCustomerRole; }
+
+            set
+            {
+                if (this.isCustomerRole != value)
+                {
+                    this.isCustomerRole = value;
+                    this.OnPropertyChanged("IsCustomerRole");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets the permissions of the role.
+        /// </summary>
+        public List<RolePermission> Permissions
+        {
+            get { return this.permissions; }
+        }
+
+        /// <summary>
+        /// Gets the grants of the role on a permission object.
+        /// </summary>
+        /// <param name="permissionObject">The permission object.</param>
+        /// <returns>The grants; 0 when the role has none.</returns>
+        public GrantType GetGrant(PermissionObject permissionObject)
+        {
+            return this.permissions.Where(p => p.PermissionObject == permissionObject).Aggregate((GrantType)0, (grant, p) => grant | p.Grant);
         }
 
         /// <summary>
