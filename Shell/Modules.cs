@@ -3,6 +3,8 @@ namespace Welrevia.Shell
     using System.Collections.Generic;
     using Microsoft.Practices.Composite.Modularity;
     using Unity;
+    using Welrevia.Infrastructure;
+    using Welrevia.Utility.Wrappers;
 
     /// <summary>
     /// The modules of the parts, in the order they are initialised.
@@ -14,7 +16,12 @@ namespace Welrevia.Shell
         /// </summary>
         internal static IEnumerable<IModule> Create(IUnityContainer container)
         {
-            return new List<IModule>();
+            container.RegisterType<IWelreviaDispatcherTimer, WelreviaDispatcherTimer>();
+
+            return new List<IModule>
+            {
+                container.Resolve<InfrastructureModule>(),
+            };
         }
     }
 }

@@ -1,5 +1,7 @@
 namespace Welrevia.Shell
 {
+    using Welrevia.Infrastructure.Constants;
+
     /// <summary>
     /// The regions the shell window hosts, from the back to the front.
     /// </summary>
@@ -8,6 +10,12 @@ namespace Welrevia.Shell
         /// <summary>
         /// The names of the regions.
         /// </summary>
-        internal static readonly string[] Names = new string[0];
+        internal static readonly string[] Names =
+        {
+            RegionNames.EnvironmentToolBoxRegion,
+            RegionNames.EnvironmentDetailViewRegion,
+            DialogConstants.DialogRegionName,
+            PopupDialogConstants.DialogRegionName,
+        };
     }
 }

@@ -3,7 +3,8 @@ using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Welrevia.Infrastructure.Commands;
 using Welrevia.Infrastructure.GlobalDialogs.AboutDialog;
 using Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog;
@@ -25,7 +26,7 @@ using Welrevia.Infrastructure.Utils;
 
 namespace Welrevia.Infrastructure
 {
-    [LicenseProvider(typeof(NodeLockProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class InfrastructureModule : IModule
     {
         private readonly IUnityContainer _container;
@@ -42,6 +43,7 @@ namespace Welrevia.Infrastructure
         public void Initialize()
         {
             this.RegisterViewsAndServices();
+            this._container.Resolve<IInstrumentMockConsoleViewModel>().Initialize();
         }
 
         [SuppressMessage("Microsoft.Maintainability", "CA1506",
@@ -85,6 +87,9 @@ namespace Welrevia.Infrastructure
             this._container.RegisterType<IChangePasswordDialog, ChangePasswordDialogViewModel>();
             this._container.RegisterType<IChangePasswordDialogView, ChangePasswordDialogView>();
 
+            this._container.RegisterType<IWelreviaGlobalCommands, WelreviaGlobalCommands>(
+                new ContainerControlledLifetimeManager());
+
             this._container.RegisterType<IWelreviaProcessCommands, WelreviaProcessCommands>(
                     new ContainerControlledLifetimeManager());
 
@@ -112,6 +117,9 @@ namespace Welrevia.Infrastructure
                 new ContainerControlledLifetimeManager());
 
             this._container.RegisterType<IHelpWrapper, NativeHelpWrapper>(
+                new ContainerControlledLifetimeManager());
+
+            this._container.RegisterType<IAsyncWaitCursorProvider, AsyncWaitCursorProvider>(
                 new ContainerControlledLifetimeManager());
 
             #endregion

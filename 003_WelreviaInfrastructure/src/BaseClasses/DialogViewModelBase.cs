@@ -3,6 +3,7 @@ using System.Linq;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
 using Welrevia.Infrastructure.Commands;
+using Welrevia.Infrastructure.Constants;
 using Welrevia.Infrastructure.Events;
 using Welrevia.Utility;
 
@@ -14,7 +15,7 @@ namespace Welrevia.Infrastructure.BaseClasses
     /// <summary>
     /// Dialog base class every application dialog should derive from.
     /// </summary>
-    [LicenseProvider(typeof(SoftwareLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public abstract class DialogViewModelBase : ViewModelBase
     {
         #region Constructors
@@ -23,7 +24,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         /// <summary>
         /// Constructor. Initializes a new instance of the DialogViewModelBase class.
         /// </summary>
-        protected DialogViewModelBase(Microsoft.Practices.Unity.IUnityContainer container)
+        protected DialogViewModelBase(Unity.IUnityContainer container)
             : base(container)
         {
             LicenseManager.Validate(typeof(DialogViewModelBase));

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using JetBrains.Annotations;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Controls;
 using Welrevia.Infrastructure.Events.RunController;
 using Welrevia.Infrastructure.Interfaces.Analysis;

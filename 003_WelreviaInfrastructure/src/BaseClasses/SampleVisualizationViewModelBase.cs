@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Controls;
 using System.Diagnostics.CodeAnalysis;
 using Welrevia.Utility;

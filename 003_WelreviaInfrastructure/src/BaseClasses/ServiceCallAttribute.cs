@@ -4,7 +4,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Infrastructure.BaseClasses
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     [AttributeUsage(AttributeTargets.Method, Inherited = true)]
     public sealed class ServiceCallAttribute : Attribute
     {

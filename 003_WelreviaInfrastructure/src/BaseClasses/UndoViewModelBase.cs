@@ -1,7 +1,7 @@
 using System;
 using Microsoft.Practices.Composite.Events;
 using Welrevia.Infrastructure.Undo;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Utility;
 
 namespace Welrevia.Infrastructure.BaseClasses
@@ -12,7 +12,7 @@ namespace Welrevia.Infrastructure.BaseClasses
     /// <summary>
     /// Base class for all application ViewModels providing support for Undo.
     /// </summary>
-    [LicenseProvider(typeof(SoftwareLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public abstract class UndoViewModelBase : ViewModelBase
     {
 

@@ -1,16 +1,16 @@
 using System;
 using Microsoft.Practices.Composite.Events;
-using Welrevia.Infrastructure.Exceptions;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Utils;
 using Welrevia.Utility;
 using Welrevia.Utility.BaseClasses;
 using Welrevia.Utility.Exceptions;
 using Welrevia.Utility.Logging;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Regions;
 using Welrevia.Infrastructure.Undo;
 using Welrevia.Infrastructure.Commands;
+using Welrevia.Infrastructure.Events;
 using Welrevia.Infrastructure.Resources;
 using System.Collections.Generic;
 using Welrevia.Infrastructure.Constants;
@@ -18,6 +18,7 @@ using Welrevia.Infrastructure.Mvvm;
 using System.Linq;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;
+using System.Linq.Expressions;
 
 
 
@@ -26,9 +27,28 @@ namespace Welrevia.Infrastructure.BaseClasses
     /// <summary>
     /// Base class for all application ViewModels.
     /// </summary>
-    [LicenseProvider(typeof(SoftwareLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public abstract class ViewModelBase : ValidationBase, IViewModel
     {
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ViewModelBase"/> class: keeps the container and subscribes
+        /// the session handlers.
+        /// </summary>
+        /// <param name="container">The dependency injection container.</param>
+        protected ViewModelBase(IUnityContainer container)
+        {
+            unityContainer = container;
+
+            IEventAggregator eventAggregator = ResolveEventAggregator();
+            eventAggregator.GetEvent<SessionStartedEvent>().Subscribe(OnSessionStartedEvent);
+            eventAggregator.GetEvent<LogoverEvent>().Subscribe(OnLogoverEvent);
+            eventAggregator.GetEvent<SessionEndingEvent>().Subscribe(OnSessionEndingEvent);
+        }
+
+        #endregion // Constructors
+
         #region Private Event Handler
 
         private void OnSessionStartedEvent(EmptyEventArgument empty)
@@ -263,7 +283,38 @@ namespace Welrevia.Infrastructure.BaseClasses
             protected set { view = value; }
         }
 
+        /// <summary>
+        /// Gets the state that a <see cref="TimeRemainingEstimator"/> of this view model tracks.
+        /// </summary>
+        public StateWrapper<VisualizationState> CurrentState
+        {
+            get { return currentState; }
+        }
+
         #endregion // Public Data Members
+
+        #region Property Changed
+
+        /// <summary>
+        /// Raises PropertyChanged for a property named by an expression.
+        /// </summary>
+        /// <typeparam name="T">The type of the property.</typeparam>
+        /// <param name="property">The expression naming the property, as in <c>() => Name</c>.</param>
+        protected void OnPropertyChanged<T>(Expression<Func<T>> property)
+        {
+            OnPropertyChanged(((MemberExpression)property.Body).Member.Name);
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged for the property (for the helpers of the view model, such as <see cref="TimeRemainingEstimator"/>).
+        /// </summary>
+        /// <param name="propertyName">The name of the property.</param>
+        void IViewModel.OnPropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(propertyName);
+        }
+
+        #endregion // Property Changed
 
         #region Public Interaction
 
@@ -342,7 +393,7 @@ namespace Welrevia.Infrastructure.BaseClasses
                     isViewVisible = value;
                     OnPropertyChanged("IsViewVisible");
                     OnIsViewVisibleChanged();
-                    GetLogger().Log(LogLevel.Debug, LogCategory.Activity, LogMessages.ViewModelBase_ViewVisibilityChanged, GetType().Name, isViewVisible);
+                    GetLogger().Log(LogLevel.Verbose, LogCategory.View, LogMessages.ViewModelBase_ViewVisibilityChanged, GetType().Name, isViewVisible);
                 }
             }
         }
@@ -459,7 +510,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         /// </summary>
         public void SetWaitCursor(bool setCursor)
         {
-            GetLogger().Log(LogLevel.Debug, LogCategory.Activity, LogMessages.ViewModelBase_WaitCursor, setCursor);
+            GetLogger().Log(LogLevel.Verbose, LogCategory.View, LogMessages.ViewModelBase_WaitCursor, setCursor);
             Resolve<IAsyncWaitCursorProvider>().SetWaitCursor(setCursor);
         }
         #endregion // Mouse Wait Cursor
@@ -554,6 +605,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         private Welrevia.Utility.Logging.IWelreviaLoggerFacade log = null;
 
         private string displayName;
+        private StateWrapper<VisualizationState> currentState = new StateWrapper<VisualizationState>(VisualizationState.Unknown, string.Empty);
         private Dictionary<string, ViewValidationError> viewValidationErrors = new Dictionary<string, ViewValidationError>();
         #endregion // Private Data Members
 

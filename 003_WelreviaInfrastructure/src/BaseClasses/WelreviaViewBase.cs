@@ -9,7 +9,7 @@ namespace Welrevia.Infrastructure.BaseClasses
     using System.Windows.Data;
     using System.Windows.Input;
 
-    using Microsoft.Practices.ServiceLocation;
+    using CommonServiceLocator;
 
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Mvvm;
@@ -204,7 +204,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         {
             if (this.Logger != null)
             {
-                this.Logger.Log(LogLevel.Trace, LogCategory.SystemService, LogMessages.WelreviaViewBase_ViewLoaded, this.GetType().FullName);
+                this.Logger.Log(LogLevel.Verbose, LogCategory.Service, LogMessages.WelreviaViewBase_ViewLoaded, this.GetType().FullName);
             }
 
             // Register events.
@@ -250,7 +250,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         {
             if (this.Logger != null)
             {
-                this.Logger.Log(LogLevel.Trace, LogCategory.SystemService, LogMessages.WelreviaViewBase_ViewUnloaded, this.GetType().FullName);
+                this.Logger.Log(LogLevel.Verbose, LogCategory.Service, LogMessages.WelreviaViewBase_ViewUnloaded, this.GetType().FullName);
             }
 
             // Unregister events.
@@ -340,7 +340,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         private void OnSourceUpdated(object sender, RoutedEventArgs e)
         {
             // Only react when on trace level.
-            if (this.Logger != null && this.Logger.IsLogEnabled(LogLevel.Trace, LogCategory.UserInteraction))
+            if (this.Logger != null && this.Logger.IsLogEnabled(LogLevel.Verbose, LogCategory.User))
             {
                 // Check if it is the right object.
                 if (this.viewModel != null)
@@ -407,7 +407,7 @@ namespace Welrevia.Infrastructure.BaseClasses
                                 else
                                 {
                         // Log because it's a combobox etc.
-                                    this.Logger.Log(LogLevel.Trace, LogCategory.UserInteraction, LogMessages.WelreviaViewBase_ValueChangedByUser, new string[] { bindingPath, viewId, value });
+                                    this.Logger.Log(LogLevel.Verbose, LogCategory.User, LogMessages.WelreviaViewBase_ValueChangedByUser, new string[] { bindingPath, viewId, value });
                                 }
 
                                 e.Handled = true;
@@ -482,13 +482,13 @@ namespace Welrevia.Infrastructure.BaseClasses
             {
                 if (this.Logger != null)
                 {
-                    if (this.Logger.IsLogEnabled(LogLevel.Trace, LogCategory.UserInteraction))
+                    if (this.Logger.IsLogEnabled(LogLevel.Verbose, LogCategory.User))
                     {
                         if (this.textBoxChanged != null)
                         {
                             if (object.ReferenceEquals(this.textBoxChanged, textBox))
                             {
-                                this.Logger.Log(LogLevel.Trace, LogCategory.UserInteraction, LogMessages.WelreviaViewBase_ValueChangedByUser, new string[] { this.focusedTextboxBindingPath, this.focusedTextboxViewId, this.newFocusedTextboxValue });
+                                this.Logger.Log(LogLevel.Verbose, LogCategory.User, LogMessages.WelreviaViewBase_ValueChangedByUser, new string[] { this.focusedTextboxBindingPath, this.focusedTextboxViewId, this.newFocusedTextboxValue });
                                 this.textBoxChanged = null;
                             }
                         }
@@ -504,7 +504,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         {
             if (this.Logger != null)
             {
-                this.Logger.Log(LogLevel.Trace, LogCategory.SystemService, LogMessages.WelreviaViewBase_Initialize, this.GetType().FullName);
+                this.Logger.Log(LogLevel.Verbose, LogCategory.Service, LogMessages.WelreviaViewBase_Initialize, this.GetType().FullName);
             }
         }
 
@@ -515,7 +515,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         {
             if (this.Logger != null)
             {
-                this.Logger.Log(LogLevel.Trace, LogCategory.SystemService, LogMessages.WelreviaViewBase_Initialized, this.GetType().FullName);
+                this.Logger.Log(LogLevel.Verbose, LogCategory.Service, LogMessages.WelreviaViewBase_Initialized, this.GetType().FullName);
             }
         }
 

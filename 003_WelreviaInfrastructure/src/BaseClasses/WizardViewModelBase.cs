@@ -1,7 +1,7 @@
 namespace Welrevia.Infrastructure.BaseClasses
 {
     using System;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Mvvm;
     using Welrevia.Infrastructure.Interfaces;
     using Microsoft.Practices.Composite.Regions;

@@ -5,6 +5,86 @@ namespace Welrevia.Infrastructure.Commands
 {
     public class WelreviaAnalysisCommands : WelreviaCommandContainerBase, IWelreviaAnalysisCommands
     {
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the WelreviaAnalysisCommands class.
+        /// </summary>
+        public WelreviaAnalysisCommands()
+            : base()
+        {
+            this.ShowExperimentExplorer = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ShowExperimentExplorer);
+
+            this.ShowAnalysisParameters = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ShowAnalysisParameters);
+
+            this.CloseExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.CloseExperiment);
+
+            this.ActivateExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ActivateExperiment);
+
+            this.LoadExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.LoadExperiment);
+
+            this.ImportHdaFiles = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ImportHdaFiles);
+
+            this.ImportExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ImportExperiment);
+
+            this.ExportExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ExportExperiment);
+
+            this.SaveActiveExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.SaveActiveExperiment);
+
+            this.CreateNewExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.CreateNewExperiment);
+
+            this.ToggleMarkerFilter = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ToggleMarkerFilter);
+
+            this.ModifyVisualization = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ModifyVisualization);
+
+            this.ModifySuperposition = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ModifySuperposition);
+
+            this.CopyRunRow = new WelreviaCompositeCommand();
+            this.Commands.Add(this.CopyRunRow);
+
+            this.PasteRunRow = new WelreviaCompositeCommand();
+            this.Commands.Add(this.PasteRunRow);
+
+            this.DropRunRows = new WelreviaCompositeCommand();
+            this.Commands.Add(this.DropRunRows);
+
+            this.RemoveRunRow = new WelreviaCompositeCommand();
+            this.Commands.Add(this.RemoveRunRow);
+
+            this.DisplayRnaResultTable = new WelreviaCompositeCommand();
+            this.Commands.Add(this.DisplayRnaResultTable);
+
+            this.DeleteActiveExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.DeleteActiveExperiment);
+
+            this.CloseAllExperiments = new WelreviaCompositeCommand();
+            this.Commands.Add(this.CloseAllExperiments);
+
+            this.CopyToActiveExperiment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.CopyToActiveExperiment);
+
+            this.RemoveBinaryPeakCallingFromSamplesCommand = new WelreviaCompositeCommand();
+            this.Commands.Add(this.RemoveBinaryPeakCallingFromSamplesCommand);
+
+            this.OverwriteAlignmentMarker = new WelreviaCompositeCommand();
+            this.Commands.Add(this.OverwriteAlignmentMarker);
+        }
+
+        #endregion Constructors
+
         #region Properties (Public) .......................................................................................
 
         public WelreviaCompositeCommand ShowExperimentExplorer { get; private set; }

@@ -7,6 +7,64 @@ namespace Welrevia.Infrastructure.Commands
     /// </summary>
     public class WelreviaGlobalCommands : WelreviaCommandContainerBase, IWelreviaGlobalCommands
     {
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the WelreviaGlobalCommands class.
+        /// </summary>
+        public WelreviaGlobalCommands()
+            : base()
+        {
+            this.ActivateProcessEnvironment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ActivateProcessEnvironment);
+
+            this.ActivateAnalysisEnvironment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ActivateAnalysisEnvironment);
+
+            this.ActivateInstrumentEnvironment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ActivateInstrumentEnvironment);
+
+            this.ActivateConfigurationEnvironment = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ActivateConfigurationEnvironment);
+
+            this.LockApplication = new WelreviaCompositeCommand();
+            this.Commands.Add(this.LockApplication);
+
+            this.LogOn = new WelreviaCompositeCommand();
+            this.Commands.Add(this.LogOn);
+
+            this.LogOff = new WelreviaCompositeCommand();
+            this.Commands.Add(this.LogOff);
+
+            this.Handover = new WelreviaCompositeCommand();
+            this.Commands.Add(this.Handover);
+
+            this.ChangePassword = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ChangePassword);
+
+            this.ExitApplication = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ExitApplication);
+
+            this.ShowHelp = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ShowHelp);
+
+            this.AboutBox = new WelreviaCompositeCommand();
+            this.Commands.Add(this.AboutBox);
+
+            this.Undo = new WelreviaCompositeCommand();
+            this.Commands.Add(this.Undo);
+
+            this.Redo = new WelreviaCompositeCommand();
+            this.Commands.Add(this.Redo);
+
+            this.ShowInstrumentDebugConsole = new WelreviaCompositeCommand();
+            this.Commands.Add(this.ShowInstrumentDebugConsole);
+
+            this.OpenDataDirectory = new WelreviaCompositeCommand();
+            this.Commands.Add(this.OpenDataDirectory);
+        }
+
+        #endregion Constructors
 
         /// <summary>
         /// Activate Process Environment

@@ -3,7 +3,7 @@ using Microsoft.Practices.Composite.Events;
 
 namespace Welrevia.Infrastructure.Events
 {
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class EnvironmentChangedEventArgument
     {
         #region Members

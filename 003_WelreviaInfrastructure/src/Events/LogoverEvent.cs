@@ -16,7 +16,7 @@ namespace Welrevia.Infrastructure.Events
         /// </value>
         protected override LogLevel LogLevelForSubscription
         {
-            get { return LogLevel.Normal; }
+            get { return LogLevel.Information; }
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Welrevia.Infrastructure.Events
         /// <summary>
         /// Gets the log level for event subscription.
         /// </summary>
-        protected override LogLevel LogLevelForSubscription => LogLevel.Info;
+        protected override LogLevel LogLevelForSubscription => LogLevel.Information;
 
         #endregion Protected Properties
 

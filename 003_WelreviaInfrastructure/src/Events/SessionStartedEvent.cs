@@ -12,7 +12,7 @@ namespace Welrevia.Infrastructure.Events
     {
         /// <summary>
         /// Determines what should be the log level on subscription.
-        /// The default is <see cref="LogLevel.Debug"/>. If you set this level to
+        /// The default is <see cref="LogLevel.Verbose"/>. If you set this level to
         /// <see cref="LogLevel.None"/> you wil disable the logging for the given
         /// event.
         /// </summary>

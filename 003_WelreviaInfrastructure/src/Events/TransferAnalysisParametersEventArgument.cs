@@ -4,7 +4,7 @@ using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData;
 
 namespace Welrevia.Infrastructure.Events
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class TransferAnalysisParametersEventArgument
     {
         #region Members

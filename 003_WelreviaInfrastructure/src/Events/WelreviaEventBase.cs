@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Welrevia.Infrastructure.Resources;
 using Welrevia.Utility;
 using Welrevia.Utility.Internationalization;
@@ -57,12 +57,12 @@ namespace Welrevia.Infrastructure.Events
 
             if (Logger != null)
                 if (LogLevelForSubscription != LogLevel.None)
-                    Logger.Log(LogLevelForSubscription, LogCategory.General, StringFormatter.Format(LogMessages.WelreviaEventBase_Subscribe,
+                    Logger.Log(LogLevelForSubscription, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Subscribe,
                                                                                              action.Target.GetType().FullName,
                                                                                              GetType().Name));
 
             if (Contains(action))
-                Logger.Log(LogLevel.Warning, LogCategory.General, StringFormatter.Format(LogMessages.WelreviaEventBase_DuplicateSubscribe,
+                Logger.Log(LogLevel.Warning, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_DuplicateSubscribe,
                                                                                   action.Target.GetType().FullName, GetType().Name));
 
             var eventSubscription = new WelreviaDispatcherEventSubscription<TPayload>(actionReference, filterReference, Dispatcher);
@@ -79,7 +79,7 @@ namespace Welrevia.Infrastructure.Events
         {
             if (Logger != null)
                 if (LogLevelForSubscription != LogLevel.None)
-                    Logger.Log(LogLevelForSubscription, LogCategory.General, StringFormatter.Format(LogMessages.WelreviaEventBase_Unsubscribe, subscriber.Target.GetType().FullName,
+                    Logger.Log(LogLevelForSubscription, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Unsubscribe, subscriber.Target.GetType().FullName,
                                                                                              GetType().Name));
             base.Unsubscribe(subscriber);
         }
@@ -103,7 +103,7 @@ namespace Welrevia.Infrastructure.Events
                 }
 
                 if (Logger != null)
-                    Logger.Log(LogLevelForSubscription, LogCategory.General, StringFormatter.Format(LogMessages.WelreviaEventBase_Unsubscribe, subscriberName, GetType().Name));
+                    Logger.Log(LogLevelForSubscription, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Unsubscribe, subscriberName, GetType().Name));
             }
             base.Unsubscribe(token);
         }
@@ -132,7 +132,7 @@ namespace Welrevia.Infrastructure.Events
         private void LogPublish()
         {
             if (Logger != null)
-                Logger.Log(LogLevelForPublication, LogCategory.General, StringFormatter.Format(LogMessages.WelreviaEventBase_Publish, GetType().Name));
+                Logger.Log(LogLevelForPublication, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Publish, GetType().Name));
         }
 
         #endregion Private Methods
@@ -141,13 +141,13 @@ namespace Welrevia.Infrastructure.Events
 
         /// <summary>
         /// Determines what should be the log level on subscription.
-        /// The default is <see cref="LogLevel.Debug"/>. If you set this level to
+        /// The default is <see cref="LogLevel.Verbose"/>. If you set this level to
         /// <see cref="LogLevel.None"/> you wil disable the logging for the given
         /// event.
         /// </summary>
         protected virtual LogLevel LogLevelForSubscription
         {
-            get { return LogLevel.Debug; }
+            get { return LogLevel.Verbose; }
         }
 
         /// <summary>

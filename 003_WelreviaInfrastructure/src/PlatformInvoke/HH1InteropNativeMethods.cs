@@ -11,7 +11,7 @@ namespace Welrevia.Infrastructure.PlatformInvoke
     /// <summary>
     /// Exposes the native HTML Help 1.0 interop methods.
     /// </summary>
-    [LicenseProviderAttribute(typeof(DevelopmentOnlyLicenseProvider))]
+    [LicenseProviderAttribute(typeof(GlobalLicenseProvider))]
     internal class HH1InteropNativeMethods
     {
         /// <summary>

@@ -98,7 +98,7 @@ namespace Welrevia.Infrastructure.PlatformInvoke
             {
                 return localPath;
             }
-            return string.Empty;
+            return null;
         }
         #endregion
 

@@ -4,7 +4,7 @@ namespace Welrevia.Infrastructure.ResultCaching
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Events;
     using Welrevia.Utility;

@@ -4,7 +4,7 @@ using Welrevia.Utility;
 
 namespace Welrevia.Infrastructure.Undo
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class FinishedUndoEvent : WelreviaEventBase<EmptyEventArgument>
     {
         // Nothing to add, nothing to change - just a placeholder.

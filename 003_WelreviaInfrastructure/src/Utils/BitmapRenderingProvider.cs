@@ -6,7 +6,7 @@ using System.ComponentModel;
 
 namespace Welrevia.Infrastructure.Utils
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class BitmapRenderingProvider : IBitmapRenderingProvider
     {
         #region IBitmapRenderingProvider Members

@@ -9,7 +9,7 @@ namespace Welrevia.Infrastructure.Utils
     /// Helper class handling the conversion of EntityType values into 
     /// other values.
     /// </summary>
-    [LicenseProvider(typeof(SoftwareLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class EntityTypeHelper : IEntityHelper
     {
         #region Public Interaction

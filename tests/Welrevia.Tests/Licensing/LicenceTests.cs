@@ -3,6 +3,7 @@ namespace Welrevia.Tests.Licensing
     using System;
     using System.Collections.Specialized;
     using System.ComponentModel;
+    using Welrevia.Infrastructure;
     using Welrevia.Utility.Logging;
     using Xunit;
 
@@ -33,7 +34,7 @@ namespace Welrevia.Tests.Licensing
         {
             try
             {
-                new LogFileFormatter(new NameValueCollection());
+                new InfrastructureModule(null, null);
                 AppDomain.CurrentDomain.SetData("refusal", "granted");
             }
             catch (LicenseException ex)

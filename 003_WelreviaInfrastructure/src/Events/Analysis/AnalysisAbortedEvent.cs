@@ -1,5 +1,6 @@
 using Microsoft.Practices.Composite.Events;
 using Welrevia.ObjectModel.Models.Utilities.Analysis;
+using AnalysisServiceEventData = Welrevia.ObjectModel.Models.Utilities.Analysis.AnalysisServiceEventData;
 
 namespace Welrevia.Infrastructure.Events.Analysis
 {

@@ -12,7 +12,6 @@ namespace Welrevia.Infrastructure.Events.Analysis
         /// </summary>
         public AnalysisErrorEvent()
         {
-            Subscribe();
         }
     }
 }

@@ -14,7 +14,6 @@ namespace Welrevia.Infrastructure.Events.AnalysisService
         /// </summary>
         public PeakAddedAnalysisEvent()
         {
-            Subscribe();
         }
     }
 }

@@ -3,7 +3,7 @@ using Welrevia.Utility;
 
 namespace Welrevia.Infrastructure.Events.HardwareStatusController
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class ConnectToDeviceStartedEvent: WelreviaEventBase<EmptyEventArgument>
     {
         // Nothing to add, nothing to change - just a placeholder.

@@ -12,7 +12,6 @@ namespace Welrevia.Infrastructure.Events.Maintenance
         /// </summary>
         public InitMotorTeachingEndEvent()
         {
-            Subscribe();
         }
     }
 }

@@ -3,7 +3,7 @@ using Welrevia.Utility;
 
 namespace Welrevia.Infrastructure.Events.Maintenance
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class LatchCartridgeEndEvent : WelreviaEventBase<EmptyEventArgument>
     {
         public LatchCartridgeEndEvent()

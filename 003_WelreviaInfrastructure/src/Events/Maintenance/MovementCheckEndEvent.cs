@@ -1,4 +1,5 @@
 using Welrevia.ObjectModel.Models.Utilities;
+using MaintenanceEventData = Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData;
 
 namespace Welrevia.Infrastructure.Events.Maintenance
 {

@@ -13,7 +13,6 @@ namespace Welrevia.Infrastructure.Events.Process
         /// </summary>
         public ProcessStartedEvent()
         {
-            Subscribe();
         }
     }
 
@@ -27,7 +26,6 @@ namespace Welrevia.Infrastructure.Events.Process
         /// </summary>
         public ProcessAbortedEvent()
         {
-            Subscribe();
         }
     }
 
@@ -41,7 +39,6 @@ namespace Welrevia.Infrastructure.Events.Process
         /// </summary>
         public CalibrationWaitingForAcceptanceEvent()
         {
-            Subscribe();
         }
 
       

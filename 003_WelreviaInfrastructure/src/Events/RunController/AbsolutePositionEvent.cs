@@ -12,7 +12,6 @@ namespace Welrevia.Infrastructure.Events.RunController
         /// </summary>
         public AbsolutePositionEvent()
         {
-            Subscribe();
         }
         
     }

@@ -3,7 +3,7 @@ using Welrevia.Utility;
 
 namespace Welrevia.Infrastructure.Events.RunController
 {
-    [LicenseProvider(typeof(NodeLockProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class MoveRelativeRunEndEvent : WelreviaEventBase<EmptyEventArgument>
     {
         public MoveRelativeRunEndEvent()

@@ -3,7 +3,7 @@ using Welrevia.Utility;
 
 namespace Welrevia.Infrastructure.Events.RunController
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class MoveToWaterparkRunEndEvent : WelreviaEventBase<EmptyEventArgument>
     { 
         public MoveToWaterparkRunEndEvent():base()

@@ -3,7 +3,7 @@ using Welrevia.ObjectModel.Models.Utilities.RunControllerEventData;
 
 namespace Welrevia.Infrastructure.Events.RunController
 {
-    [LicenseProvider(typeof(NodeLockProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class ResponseEvent : WelreviaEventBase<ResponseEventArgument>
     {
         public ResponseEvent()

@@ -1,6 +1,5 @@
 using Welrevia.ObjectModel.Models.Utilities.RunControllerEventData;
 using Welrevia.Infrastructure.Mvvm;
-using Welrevia.ObjectModel.ViewModels;
 
 namespace Welrevia.Infrastructure.Events.RunController
 {

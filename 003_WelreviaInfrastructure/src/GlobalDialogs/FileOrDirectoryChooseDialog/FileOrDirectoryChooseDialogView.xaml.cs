@@ -8,7 +8,7 @@ using Welrevia.Infrastructure.BaseClasses;
 
 namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
 {
-    [LicenseProvider(typeof(NodeLockProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public partial class FileOrDirectoryChooseDialogView : 
         WelreviaViewBase, 
         IFileOrDirectoryChooseDialogView
@@ -157,7 +157,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
 
                 if (Key.Up.Equals(e.Key))
                 {
-                    this.GrdFilesAndFolders.SelectionMode = Microsoft.Windows.Controls.DataGridSelectionMode.Single;
+                    this.GrdFilesAndFolders.SelectionMode = System.Windows.Controls.DataGridSelectionMode.Single;
                     this.GrdFilesAndFolders.SelectedItem = this.GrdFilesAndFolders.Items[this.GrdFilesAndFolders.Items.Count - 1];
                 }
             }

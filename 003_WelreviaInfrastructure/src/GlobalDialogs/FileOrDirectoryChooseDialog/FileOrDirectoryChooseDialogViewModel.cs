@@ -8,8 +8,8 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows;
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
-using Microsoft.Windows.Controls;
+using Unity;
+using System.Windows.Controls;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Interfaces.GlobalDialogs;
 using Welrevia.Infrastructure.Mvvm;
@@ -87,7 +87,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
         private ICommand _newFolderButtonClickedCommandObject;
         private ICommand _okButtonClickedCommandObject;
         private bool _isInExportMode;
-        private Microsoft.Windows.Controls.DataGridSelectionMode _selectionMode;
+        private System.Windows.Controls.DataGridSelectionMode _selectionMode;
         private DirectoryFilterChoice _directoryFilterChoice;
         private string _buttonText;
         private IErrorDialog _errorDialog;
@@ -108,8 +108,8 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
         private WelreviaObservableList<string> _updatedWheretoLookInList;
         private string _dialogTitle;
         private bool _multipleFilesImport;
-        private Microsoft.Windows.Controls.DataGridSelectionMode _fileDataSelectionMode;
-        private Microsoft.Windows.Controls.DataGridSelectionMode _folderDataSelectionMode;
+        private System.Windows.Controls.DataGridSelectionMode _fileDataSelectionMode;
+        private System.Windows.Controls.DataGridSelectionMode _folderDataSelectionMode;
         private string _selection1Filter;
         private string _selection2Filter;
         private string _comboFilter;
@@ -1015,7 +1015,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
                 {
                     string temp = null;
                     temp = allItemIncludingPath[i].Replace(pathToDirectory, string.Empty);
-                    temp = temp.Replace(@"/", string.Empty);
+                    temp = temp.Replace(@"\", string.Empty);
                     allItems.Add(new ItemInfo(temp, Messages.FileOrDirectoryChooseDialog_FileTypeText, this.FileOrDirectoryAccessor.FileChanged(AppendItemToCurrentPath(temp))));
                 }
             }
@@ -1495,7 +1495,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
                 {
                     throw new WelreviaArgumentException(StringFormatter.Format(Messages.FileOrDirectoryChooser_SelectedFilterValueInvalidFormat, selectedFilterValue));
                 }
-                SelectionMode = Microsoft.Windows.Controls.DataGridSelectionMode.Single;
+                SelectionMode = System.Windows.Controls.DataGridSelectionMode.Single;
             }
 
             List<string> temp = new List<string>(GetLogicalDriveNames());
@@ -1705,7 +1705,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
         /// <param name="selection2Mode"></param>
         /// <param name="directoryFilterMode"></param>
         /// <returns></returns>
-        public MessageBoxResult ShowDialog(string pathOfStartupDirectory, string selection1Text, string selection2Text, string selection1Filter, string selection2Filter, Microsoft.Windows.Controls.DataGridSelectionMode selection1Mode, Microsoft.Windows.Controls.DataGridSelectionMode selection2Mode, DirectoryFilterChoice directoryFilterMode)
+        public MessageBoxResult ShowDialog(string pathOfStartupDirectory, string selection1Text, string selection2Text, string selection1Filter, string selection2Filter, System.Windows.Controls.DataGridSelectionMode selection1Mode, System.Windows.Controls.DataGridSelectionMode selection2Mode, DirectoryFilterChoice directoryFilterMode)
         {
             IsInExportMode = false;
             ImportMultipleFiles = true;

@@ -1,9 +1,8 @@
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.Interfaces.Instrument;
 using Welrevia.Infrastructure.Mvvm;
 using Welrevia.ObjectModel.Models.Utilities;
-using Welrevia.ObjectModel.Models.Utilities.RunControllerContractInfo;
 using Welrevia.Utility;
 using Welrevia.Utility.BaseClasses;
 

@@ -8,13 +8,17 @@ namespace Welrevia.Infrastructure.GlobalDialogs.InstrumentMockConsole
     using System.Windows.Data;
     using System.Windows.Input;
     using System.Windows.Threading;
+    using Unity;
     using Welrevia.Infrastructure.BaseClasses;
+    using Welrevia.Infrastructure.Commands;
     using Welrevia.Infrastructure.Events.HardwareStatusController;
     using Welrevia.Infrastructure.Events.RunController;
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.Instrument;
     using Welrevia.Infrastructure.Mvvm;
     using Welrevia.ObjectModel.Models.Utilities;
+    using HardwareStatusControllerEventData = Welrevia.ObjectModel.Models.Utilities.HardwareStatusControllerEventData;
+    using RunControllerEventData = Welrevia.ObjectModel.Models.Utilities.RunControllerEventData;
     using Welrevia.Utility;
     using Welrevia.Utility.Wrappers;
 
@@ -35,6 +39,20 @@ namespace Welrevia.Infrastructure.GlobalDialogs.InstrumentMockConsole
         private CartridgeInfo selectedCartridgeType;
         private DateTime productionDate;
         private IHardwareStatusController hardwareStatusController;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="InstrumentMockConsoleViewModel"/> class: creates the commands
+        /// and registers the command that shows the console with the global commands.
+        /// </summary>
+        /// <param name="container">The dependency injection container.</param>
+        public InstrumentMockConsoleViewModel(IUnityContainer container)
+            : base(container)
+        {
+            this.CreateLocalCommands();
+            this.productionDate = DateTime.Today;
+            this.PropertyChanged += this.InstrumentMockConsoleViewModel_PropertyChanged;
+            this.ResolveCommandContainer<IWelreviaGlobalCommands>().ShowInstrumentDebugConsole.RegisterCommand(this.ShowDebugConsoleCommand);
+        }
 
         private void InstrumentMockConsoleViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {

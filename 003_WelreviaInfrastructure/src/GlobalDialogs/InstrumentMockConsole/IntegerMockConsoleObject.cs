@@ -1,11 +1,11 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Utility.Internationalization;
 using System.Globalization;
 using System.ComponentModel;
 
 namespace Welrevia.Infrastructure.GlobalDialogs.InstrumentMockConsole
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class IntegerMockConsoleObject:InstrumentMockConsoleObject
     {
 
@@ -50,7 +50,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.InstrumentMockConsole
 
         protected override void OnUpdateValue()
         {
-            this.OnPropertyChanged("ValueBody");
+            this.OnPropertyChanged("Value");
         }
     }
 }

@@ -6,7 +6,7 @@ using System.Collections.ObjectModel;
 using Welrevia.Utility;
 using Welrevia.Infrastructure.BaseClasses;
 using Loc = Welrevia.Infrastructure.Resources.Labels;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.Interfaces.GlobalDialogs;
 
 namespace Welrevia.Infrastructure.GlobalDialogs.LoadDialog

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Input;
 using Welrevia.Infrastructure.GlobalDialogs;
+using AuthenticationDialog = Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog;
 using Welrevia.Infrastructure.Resources;
 using Welrevia.ObjectModel.Models.UserData;
 using Welrevia.ObjectModel.Models.Utilities;

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Windows;
 using Welrevia.Infrastructure.GlobalDialogs;
+using LoadDialog = Welrevia.Infrastructure.GlobalDialogs.LoadDialog;
 
 namespace Welrevia.Infrastructure.Interfaces.GlobalDialogs
 {

@@ -3,7 +3,7 @@ using Welrevia.ObjectModel.Models.Utilities.Analysis.AnalysisServiceEventData;
 
 namespace Welrevia.Infrastructure.Events.Analysis.AnalysisService
 {    
-    [LicenseProvider(typeof(LicenseFileLicenseProvider))]
+    [LicenseProvider(typeof(GlobalLicenseProvider))]
     public class ResultAnalysisFinishedEvent : WelreviaEventBase<ResultAnalysisFinishedEventArgument>
     {
         // Nothing to add, nothing to change - just a placeholder.

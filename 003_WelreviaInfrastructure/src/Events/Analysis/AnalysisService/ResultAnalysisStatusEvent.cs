@@ -14,7 +14,6 @@ namespace Welrevia.Infrastructure.Events.Analysis.AnalysisService
         /// </summary>
         public ResultAnalysisStatusEvent()
         {
-            Subscribe();
         }
     }
 }

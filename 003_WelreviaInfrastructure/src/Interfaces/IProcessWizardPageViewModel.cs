@@ -1,0 +1,9 @@
+namespace Welrevia.Infrastructure.Interfaces
+{
+    /// <summary>
+    /// The view model of a page of the process wizard.
+    /// </summary>
+    public interface IProcessWizardPageViewModel : IWizardPageViewModel
+    {
+    }
+}
