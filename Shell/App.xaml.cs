@@ -2,17 +2,10 @@ namespace Welrevia.Shell
 {
     using System.ComponentModel;
     using System.Windows;
-    using CommonServiceLocator;
-    using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Composite.Logging;
     using Microsoft.Practices.Composite.Modularity;
     using Microsoft.Practices.Composite.Regions;
     using Unity;
-    using Unity.Lifetime;
-    using Unity.ServiceLocation;
     using Welrevia.Controls;
-    using Welrevia.Utility.Logging;
-    using Welrevia.Utility.Wrappers;
 
     /// <summary>
     /// The program's start: creates the Unity container, registers the Prism services, the service classes and
@@ -31,15 +24,7 @@ namespace Welrevia.Shell
             {
                 this.ApplyTheme();
                 IUnityContainer container = new UnityContainer();
-                container.RegisterInstance<IUnityContainer>(container);
-                ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
-
-                container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
-                container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
-                container.RegisterInstance<IWelreviaDispatcher>(new WelreviaDispatcher(this.Dispatcher));
-                EnterpriseLibraryLoggerAdapter logger = new EnterpriseLibraryLoggerAdapter();
-                container.RegisterInstance<ILoggerFacade>(logger);
-                container.RegisterInstance<IWelreviaLoggerFacade>(logger);
+                Modules.RegisterServices(container, this.Dispatcher);
 
                 foreach (IModule module in Modules.Create(container))
                 {

@@ -1,23 +1,71 @@
 namespace Welrevia.Shell
 {
     using System.Collections.Generic;
+    using System.Windows.Threading;
+    using CommonServiceLocator;
+    using Microsoft.Practices.Composite.Events;
+    using Microsoft.Practices.Composite.Logging;
     using Microsoft.Practices.Composite.Modularity;
+    using Microsoft.Practices.Composite.Regions;
     using Unity;
+    using Unity.Lifetime;
+    using Unity.ServiceLocation;
+    using Welrevia.CommonServices.Persistence;
+    using Welrevia.CommonServices.RecentlyUsed;
+    using Welrevia.CommonServices.Session;
+    using Welrevia.CommonServices.Settings;
+    using Welrevia.CommonServices.Users;
     using Welrevia.Infrastructure;
+    using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Utility.Logging;
+    using Welrevia.Utility.Persistence;
     using Welrevia.Utility.Wrappers;
 
     /// <summary>
-    /// The modules of the parts, in the order they are initialised.
+    /// The services and the modules of the parts, in the order they are initialised.
     /// </summary>
-    internal static class Modules
+    public static class Modules
     {
         /// <summary>
-        /// Registers the service classes and creates the modules through the container.
+        /// Registers the container itself (also as the service locator), the Prism services, the dispatcher,
+        /// the logger and the service classes.
         /// </summary>
+        /// <param name="container">The container.</param>
+        /// <param name="dispatcher">The dispatcher of the UI thread.</param>
+        public static void RegisterServices(IUnityContainer container, Dispatcher dispatcher)
+        {
+            container.RegisterInstance<IUnityContainer>(container);
+            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(container));
+
+            container.RegisterType<IEventAggregator, EventAggregator>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IRegionManager, RegionManager>(new ContainerControlledLifetimeManager());
+            container.RegisterInstance<IWelreviaDispatcher>(new WelreviaDispatcher(dispatcher));
+            container.RegisterType<IWelreviaDispatcherTimer, WelreviaDispatcherTimer>();
+            EnterpriseLibraryLoggerAdapter logger = new EnterpriseLibraryLoggerAdapter();
+            container.RegisterInstance<ILoggerFacade>(logger);
+            container.RegisterInstance<IWelreviaLoggerFacade>(logger);
+
+            container.RegisterType<PersistenceService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IPersistenceService, PersistenceService>();
+            container.RegisterType<IFileIntegrityService, PersistenceService>();
+            container.RegisterType<IFileService, FileService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<SystemSettingsService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<ISystemSettingsService, SystemSettingsService>();
+            container.RegisterType<ISystemSettingsEditorService, SystemSettingsService>();
+            container.RegisterType<ISessionController, SessionController>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IUserManagerService, UserManagerService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IUserRoleService, UserRoleService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IUserLruService, UserLruService>(new ContainerControlledLifetimeManager());
+            logger.SetIntegrityService(container.Resolve<IFileIntegrityService>());
+        }
+
+        /// <summary>
+        /// Creates the modules through the container.
+        /// </summary>
+        /// <param name="container">The container.</param>
+        /// <returns>The modules.</returns>
         internal static IEnumerable<IModule> Create(IUnityContainer container)
         {
-            container.RegisterType<IWelreviaDispatcherTimer, WelreviaDispatcherTimer>();
-
             return new List<IModule>
             {
                 container.Resolve<InfrastructureModule>(),

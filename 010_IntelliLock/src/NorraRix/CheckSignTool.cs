@@ -69,7 +69,7 @@ namespace NorraRix
         /// <summary>
         /// The maximum number of trailing bytes searched for a signature.
         /// </summary>
-        private const int ExpectedSignatureMaxLen = 60;
+        private const int ExpectedSignatureMaxLen = 120;
 
         /// <summary>
         /// The signer.
@@ -140,6 +140,31 @@ namespace NorraRix
             set { this.signer = value; }
         }
 
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CheckSignTool"/> class: the signer, the memory stream, the
+        /// result lists, the file extensions (the entities' extensions are checked; the extensions kept apart,
+        /// ".dll" first, have their signature in a text file beside them) and the regular expressions that find
+        /// the signature comment the signer writes.
+        /// </summary>
+        public CheckSignTool()
+        {
+            this.Signer = new Signer();
+            this.MemStreamClone = new MemoryStream();
+            this.filesVerified = new List<string>();
+            this.filesWithInvalidSignature = new List<string>();
+            this.filesFailtyEncoded = new List<string>();
+            this.fileExtensionList = new[] { ".dll", ".exe" };
+            this.signedFileExtensions = new EntityTypeHelper().GetFileExtensions().ToArray();
+            this.fileExtensionListWithDot = this.signedFileExtensions.Concat(this.fileExtensionList).ToList();
+
+            ReplaceExpression = "$3";
+            EndPartSignatureRegex = new Regex(
+                "^(.*)(" + SignatureBeginTag + "\\s*signature:)([A-Za-z0-9+/]+={0,2})(\\s*" + SignatureEndTag + ")(\\s*)$",
+                RegexOptions.IgnoreCase);
+            EndPartManifestRegex = new Regex(
+                "^(" + ManifestEndElementBeginTag + "[^" + ManifestEndTag + "]*" + ManifestEndElementClosingTag + "|" + SignatureEmptyElementClosingTag + ")\\s*$");
+        }
+
         #region Private Methods
 
         /// <summary>
@@ -195,6 +220,7 @@ namespace NorraRix
         {
             string signature = string.Empty;
 
+            if (!this.fileExtensionList.Contains(Path.GetExtension(fullName)))
             using (FileStream fileStream = new FileStream(fullName, FileMode.Open, FileAccess.Read))
             using (XmlTextReader xmlReader = new XmlTextReader(fileStream))
             {
@@ -236,11 +262,11 @@ namespace NorraRix
 
                 if (!this.fileExtensionList.Contains(Path.GetExtension(fullName)))
                 {
-                    byte[] xmlStreamBytePos = this.MemStreamClone.GetBuffer();
-                    int maxEnd = 0;
+                    byte[] byteString = this.MemStreamClone.GetBuffer();
+                    int xmlStreamBytePos = 0;
                     try
                     {
-                        signature = this.ExtractSignature(this.MemStreamClone, out maxEnd);
+                        signature = this.ExtractSignature(this.MemStreamClone, out xmlStreamBytePos);
                     }
                     catch (ApplicationException)
                     {
@@ -256,7 +282,7 @@ namespace NorraRix
                     try
                     {
                         byte[] signValue = Convert.FromBase64String(signature);
-                        if (!this.Signer.CheckSign(xmlStreamBytePos, 0, maxEnd, signValue))
+                        if (!this.Signer.CheckSign(byteString, 0, xmlStreamBytePos, signValue))
                         {
                             this.filesWithInvalidSignature.Add(fullName);
                             return;
