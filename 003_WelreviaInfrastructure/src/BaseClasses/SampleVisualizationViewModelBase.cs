@@ -231,16 +231,16 @@ namespace Welrevia.Infrastructure.BaseClasses
             // If the MaxViewport is not set, we must accept any other ViewportBoundary
             if (MaxViewport == null || MaxViewport == ViewportBoundary.DefaultBoundary)
             {
-                CurrentViewport = temp;
                 m_ZoomHistory.Push(CurrentViewport);
+                CurrentViewport = temp;
             }
             else
             {
                 ViewportBoundary result;
                 if (ViewportBoundary.Crop(temp, MaxViewport, out result))
                 {
-                    CurrentViewport = result;
                     m_ZoomHistory.Push(CurrentViewport);
+                    CurrentViewport = result;
                 }
             }
         }
@@ -323,16 +323,16 @@ namespace Welrevia.Infrastructure.BaseClasses
             // If the MaxViewport is not set, we must accept any other ViewportBoundary
             if (MaxViewport == null || MaxViewport == ViewportBoundary.DefaultBoundary)
             {
-                CurrentViewport = temp;
                 m_ZoomHistory.Push(CurrentViewport);
+                CurrentViewport = temp;
             }
             else
             {
                 ViewportBoundary result;
                 if (ViewportBoundary.Crop(temp, MaxViewport, out result))
                 {
-                    CurrentViewport = result;
                     m_ZoomHistory.Push(CurrentViewport);
+                    CurrentViewport = result;
                 }
             }
         }

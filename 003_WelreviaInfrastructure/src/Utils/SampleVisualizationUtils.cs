@@ -86,7 +86,7 @@ namespace Welrevia.Infrastructure.Utils
             if (maxRfuDataBoundary.X == double.MinValue ||
                 maxRfuDataBoundary.Y == double.MinValue ||
                 minRfuDataBoundary.X == double.MaxValue ||
-                minRfuDataBoundary.X == double.MaxValue)
+                minRfuDataBoundary.Y == double.MaxValue)
             {
                 maxRfuDataBoundary = new Point(double.NaN, double.NaN);
                 minRfuDataBoundary = new Point(double.NaN, double.NaN);

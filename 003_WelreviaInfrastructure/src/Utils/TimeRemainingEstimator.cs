@@ -61,7 +61,6 @@ namespace Welrevia.Infrastructure.Utils
                     {
                         m_StartEstimateTime = DateTime.UtcNow;
                         m_ChangedEstimateTime = m_StartEstimateTime;
-                        m_CurrentState = new StateWrapper<VisualizationState>(VisualizationState.Unknown, string.Empty);
                     }
                     m_OriginatingVM.OnPropertyChanged("DisableGraphVisualization");
                 }
