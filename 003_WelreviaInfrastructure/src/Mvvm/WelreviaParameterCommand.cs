@@ -97,7 +97,7 @@ namespace Welrevia.Infrastructure.Mvvm
         /// </summary>
         /// <param name="parameter">The parameter.</param>
         /// <returns>True if the command can execute.</returns>
-        public bool CanExecute(T parameter)
+        public virtual bool CanExecute(T parameter)
         {
             return this.canExecuteMethod == null || this.canExecuteMethod(parameter);
         }

@@ -18,6 +18,15 @@ namespace Welrevia.Infrastructure.Utils
         private T m_State;
 
         /// <summary>
+        /// Initializes a new instance of the StateWrapper class without a message.
+        /// </summary>
+        /// <param name="state">Defines the state that this wrapper contains.</param>
+        public StateWrapper(T state)
+            : this(state, false, string.Empty)
+        {
+        }
+
+        /// <summary>
         /// Initializes a new instance of the StateWrapper class.
         /// </summary>
         /// <param name="state">Defines the state that this wrapper contains.</param>
