@@ -5,10 +5,11 @@ namespace Welrevia.Tests.Infrastructure
     using System.IO;
     using System.Linq;
     using Unity;
-    using Welrevia.Infrastructure.Events;
+    using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog;
     using Welrevia.Infrastructure.ResultCaching;
-    using Welrevia.Utility;
+    using Welrevia.ObjectModel.Models.UserData;
+    using Welrevia.ObjectModel.Models.Utilities;
     using Xunit;
 
     public class FileAndResultTests
@@ -36,17 +37,20 @@ namespace Welrevia.Tests.Infrastructure
         }
 
         [Fact]
-        public void TheResultCacheIsClearedWhenTheSessionHasFinished()
+        public void TheResultCacheIsClearedWhenTheSessionEnds()
         {
             using (InfrastructureContext context = new InfrastructureContext())
             {
+                IUserManagerService users = context.Container.Resolve<IUserManagerService>();
+                ISessionController session = context.Container.Resolve<ISessionController>();
+                PasswordClass password = new PasswordClass { Password = "secret1" };
+                users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), password);
+                Assert.Equal(AuthenticationResult.AuthenticationSuccessful, session.StartNewSession("admin", password, RunMode.Dna).Result);
+
                 ResultCache cache = context.Container.Resolve<ResultCache>();
                 cache.ResultQueue.Enqueue("result 1");
+                Assert.True(session.EndSession());
 
-                context.EventAggregator.GetEvent<SessionEndingEvent>().Publish(EmptyEventArgument.Empty);
-                Assert.Single(cache.ResultQueue);
-
-                context.EventAggregator.GetEvent<SessionFinishedEvent>().Publish(EmptyEventArgument.Empty);
                 Assert.Empty(cache.ResultQueue);
             }
         }

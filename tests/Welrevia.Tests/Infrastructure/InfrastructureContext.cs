@@ -1,32 +1,27 @@
 namespace Welrevia.Tests.Infrastructure
 {
     using System;
+    using System.IO;
     using System.Windows.Threading;
-    using CommonServiceLocator;
     using Microsoft.Practices.Composite.Events;
-    using Microsoft.Practices.Composite.Regions;
     using Unity;
-    using Unity.ServiceLocation;
-    using Welrevia.Utility.Logging;
-    using Welrevia.Utility.Wrappers;
+    using Welrevia.Shell;
+    using Welrevia.Utility;
 
     /// <summary>
-    /// The container of the infrastructure as the Shell sets it up: event aggregator, region manager, the
-    /// dispatcher of the test thread, the logger, and the service locator the events resolve them through.
+    /// The container as the Shell sets it up (<see cref="Modules.RegisterServices"/>), with the dispatcher of the
+    /// test thread and the data in a folder of its own.
     /// </summary>
     internal sealed class InfrastructureContext : IDisposable
     {
-        private readonly EnterpriseLibraryLoggerAdapter logger = new EnterpriseLibraryLoggerAdapter();
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "welrevia-data-" + Guid.NewGuid().ToString("N"));
 
         public InfrastructureContext()
         {
+            WelreviaApplicationSettings.DataFolderPath = this.folder;
+            WelreviaApplicationSettings.LogFolderPath = Path.Combine(this.folder, "Logs");
             this.Container = new UnityContainer();
-            this.Container.RegisterInstance<IUnityContainer>(this.Container);
-            this.Container.RegisterInstance<IEventAggregator>(new EventAggregator());
-            this.Container.RegisterInstance<IRegionManager>(new RegionManager());
-            this.Container.RegisterInstance<IWelreviaDispatcher>(new WelreviaDispatcher(Dispatcher.CurrentDispatcher));
-            this.Container.RegisterInstance<IWelreviaLoggerFacade>(this.logger);
-            ServiceLocator.SetLocatorProvider(() => new UnityServiceLocator(this.Container));
+            Modules.RegisterServices(this.Container, Dispatcher.CurrentDispatcher);
         }
 
         public IUnityContainer Container { get; private set; }
@@ -54,7 +49,10 @@ namespace Welrevia.Tests.Infrastructure
 
         public void Dispose()
         {
-            this.logger.Dispose();
+            if (Directory.Exists(this.folder))
+            {
+                Directory.Delete(this.folder, true);
+            }
         }
     }
 }
