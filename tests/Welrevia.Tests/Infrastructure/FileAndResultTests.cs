@@ -1,0 +1,58 @@
+namespace Welrevia.Tests.Infrastructure
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Linq;
+    using Unity;
+    using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog;
+    using Welrevia.Infrastructure.ResultCaching;
+    using Welrevia.ObjectModel.Models.UserData;
+    using Welrevia.ObjectModel.Models.Utilities;
+    using Xunit;
+
+    public class FileAndResultTests
+    {
+        [Fact]
+        public void TheAccessorListsFoldersAndTheFilesThatMatchThePattern()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(Path.Combine(folder, "Results"));
+            File.WriteAllText(Path.Combine(folder, "run.xml"), "<Run />");
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "notes");
+            try
+            {
+                IFileOrDirectoryChooseAccessor accessor = new FileOrDirectoryAccessor();
+
+                Assert.Equal(new List<string> { "Results" }, accessor.GetDirectories(folder).Select(Path.GetFileName).ToList());
+                Assert.Equal(new List<string> { "run.xml" }, accessor.GetFiles(folder, "*.xml").Select(Path.GetFileName).ToList());
+                Assert.True(accessor.DirectoryExists(Path.Combine(folder, "Results")));
+                Assert.False(accessor.FileExists(Path.Combine(folder, "Results")));
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void TheResultCacheIsClearedWhenTheSessionEnds()
+        {
+            using (InfrastructureContext context = new InfrastructureContext())
+            {
+                IUserManagerService users = context.Container.Resolve<IUserManagerService>();
+                ISessionController session = context.Container.Resolve<ISessionController>();
+                PasswordClass password = new PasswordClass { Password = "secret1" };
+                users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), password);
+                Assert.Equal(AuthenticationResult.AuthenticationSuccessful, session.StartNewSession("admin", password, RunMode.Dna).Result);
+
+                ResultCache cache = context.Container.Resolve<ResultCache>();
+                cache.ResultQueue.Enqueue("result 1");
+                Assert.True(session.EndSession());
+
+                Assert.Empty(cache.ResultQueue);
+            }
+        }
+    }
+}
