@@ -23,7 +23,7 @@ namespace Welrevia.Profile.PrintLayout
     /// <summary>
     /// This class implements the PrintLayout for the profile module
     /// </summary>
-    [LicenseProvider(typeof(SourceLicenseProvider))]
+    [LicenseProvider(typeof(ProfileLicenseProvider))]
     public partial class ProfilePrintLayout : WritePdf
     {
         #region Types
@@ -504,17 +504,17 @@ namespace Welrevia.Profile.PrintLayout
                         }
 
                         Add(table4);
-
-                        // Add status entry
-                        if (!string.IsNullOrEmpty(status))
-                        {
-                            var table5 = new Table(2);
-                            SetTableProperties(table5);
-                            AddCell(table5, Messages.Report_Status, 0, 0);
-                            AddCell(table5, status, 0, 1);
-                            Add(table5);
-                        }
                     }
+                }
+
+                // Add status entry
+                if (!string.IsNullOrEmpty(status))
+                {
+                    var table5 = new Table(2);
+                    SetTableProperties(table5);
+                    AddCell(table5, Messages.Report_Status, 0, 0);
+                    AddCell(table5, status, 0, 1);
+                    Add(table5);
                 }
             }
             catch (Exception ex)
@@ -800,16 +800,16 @@ namespace Welrevia.Profile.PrintLayout
                     }
 
                     // create Ratio28S18SLimit
-                    if (processProfileType == ObjectModel.Models.ProfileData.ProcessProfileData.ProcessProfileType.Dna)
+                    if (processProfileType == ObjectModel.Models.ProfileData.ProcessProfileData.ProcessProfileType.CartridgeRnaQC)
                     {
                         var qcAnalysisCartridgeRna = (QCAnalysisCartridgeRna)qcAnalysisCartridge;
                         AddCell(table2, Messages.Ratio28S18SLimit, 4, 0);
                         if (qcAnalysisCartridgeRna != null)
                         {
                             data = qcAnalysisCartridgeRna.Ratio28S18SLimit.LowerLimit.ToString(CultureInfo.CurrentCulture);
-                            AddNumericCell(table2, data, 4, 1);
-                            data = qcAnalysisCartridgeRna.Ratio28S18SLimit.UpperLimit.ToString(CultureInfo.CurrentCulture);
                             AddNumericCell(table2, data, 4, 2);
+                            data = qcAnalysisCartridgeRna.Ratio28S18SLimit.UpperLimit.ToString(CultureInfo.CurrentCulture);
+                            AddNumericCell(table2, data, 4, 3);
                         }
                     }
 
@@ -845,16 +845,16 @@ namespace Welrevia.Profile.PrintLayout
                     AddCell(table2, Messages.Report_SignalToNoiseRatio, 4, 0);
                     if (qcAnalysisInstrument.SignalToNoiseRatioCriterion != null)
                     {
-                        AddNumericCell(table2, qcAnalysisInstrument.SignalToNoiseRatioCriterion.LowerLimit.ToString(CultureInfo.CurrentCulture), 4, 1);
-                        AddNumericCell(table2, qcAnalysisInstrument.SignalToNoiseRatioCriterion.UpperLimit.ToString(CultureInfo.CurrentCulture), 4, 2);
+                        AddNumericCell(table2, qcAnalysisInstrument.SignalToNoiseRatioCriterion.LowerLimit.ToString(CultureInfo.CurrentCulture), 4, 2);
+                        AddNumericCell(table2, qcAnalysisInstrument.SignalToNoiseRatioCriterion.UpperLimit.ToString(CultureInfo.CurrentCulture), 4, 3);
                     }
 
                     // create Saturation
                     AddCell(table2, Messages.Report_Saturation, 5, 0);
                     if (qcAnalysisInstrument.SaturationCriterion != null)
                     {
-                        AddNumericCell(table2, qcAnalysisInstrument.SaturationCriterion.LowerLimit.ToString(CultureInfo.CurrentCulture), 5, 1);
-                        AddNumericCell(table2, qcAnalysisInstrument.SaturationCriterion.UpperLimit.ToString(CultureInfo.CurrentCulture), 5, 2);
+                        AddNumericCell(table2, qcAnalysisInstrument.SaturationCriterion.LowerLimit.ToString(CultureInfo.CurrentCulture), 5, 2);
+                        AddNumericCell(table2, qcAnalysisInstrument.SaturationCriterion.UpperLimit.ToString(CultureInfo.CurrentCulture), 5, 3);
                     }
 
                     Add(table2);
@@ -1422,7 +1422,7 @@ namespace Welrevia.Profile.PrintLayout
 
             list.Add(reportPeakTableLayoutConfig.ShowSize.ToString(CultureInfo.CurrentCulture));
             list.Add(reportPeakTableLayoutConfig.ShowConcentration.ToString(CultureInfo.CurrentCulture));
-            list.Add(reportPeakTableLayoutConfig.ShowHeightPercent.ToString(CultureInfo.CurrentCulture));
+            list.Add(reportPeakTableLayoutConfig.ShowHeight.ToString(CultureInfo.CurrentCulture));
             list.Add(reportPeakTableLayoutConfig.ShowNormalizedArea.ToString(CultureInfo.CurrentCulture));
             list.Add(reportPeakTableLayoutConfig.ShowNormalizedAreaPercent.ToString(CultureInfo.CurrentCulture));
             list.Add(reportPeakTableLayoutConfig.ShowResolution.ToString(CultureInfo.CurrentCulture));            

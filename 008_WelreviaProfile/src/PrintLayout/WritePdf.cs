@@ -5,6 +5,7 @@ using System.IO;
 
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Color = iTextSharp.text.BaseColor;
 using Welrevia.Profile.Resources;
 using Welrevia.Utility.Exceptions;
 
@@ -20,7 +21,7 @@ namespace Welrevia.Profile.PrintLayout
 
         public WritePdf(string fileName)
         {
-            pdfFontColor = Color.BLACK;
+            pdfFontColor = Color.Black;
             this.filePath = fileName;
             this.outputPdfFile = new Document(PageSize.A4, 70, 70, 70, 70);
         }
@@ -42,7 +43,7 @@ namespace Welrevia.Profile.PrintLayout
         private void InitialSetup()
         {
             //Load image into the PDF's memory
-            Image ralsatraImage = Image.GetInstance(Images.ralsatra_logo, Images.ralsatra_logo.RawFormat);
+            Image ralsatraImage = Image.GetInstance(Images.ralsatra_logo);
             ralsatraImage.ScaleAbsoluteHeight(35);
             ralsatraImage.ScaleAbsoluteWidth(35);
             ralsatraImage.Alignment = Image.ALIGN_RIGHT;
@@ -91,7 +92,7 @@ namespace Welrevia.Profile.PrintLayout
         private Cell CreateTableHeaderCellType1(string content, int colSpan)
         {
             Font font = this.GetDefaultFont();
-            font.Color = Color.WHITE;
+            font.Color = Color.White;
             font.Size = 12;
             font.SetStyle(Font.BOLD);
             Cell cell = CreateCell(content, font);
@@ -118,7 +119,7 @@ namespace Welrevia.Profile.PrintLayout
         {
             Cell cell = CreateCell(content);
             cell.Header = true;
-            cell.BackgroundColor = Color.LIGHT_GRAY;
+            cell.BackgroundColor = Color.LightGray;
             cell.HorizontalAlignment = Element.ALIGN_CENTER;
             return cell;
         }
@@ -159,7 +160,7 @@ namespace Welrevia.Profile.PrintLayout
 
         public void CleanTempDir()
         {
-            string[] filePaths = Directory.GetFiles(Path.GetTempPath(), "*.qaprint");
+            string[] filePaths = Directory.GetFiles(Path.GetTempPath(), "*" + ProfilePrintLayout.PdfFileExtension);
             foreach (string fileToDelete in filePaths)
                 DeleteFile(fileToDelete);
         }
@@ -228,7 +229,7 @@ namespace Welrevia.Profile.PrintLayout
                 if (i % tableData.ColumnCount == 0)
                     parentRow = table.NextRow;
 
-                if (tableData.TableEntries[i].ContentType == TableEntry.TableContentType.TurnaroundTime)
+                if (tableData.TableEntries[i].ContentType == ContentStyle.Text)
                     AddCell(table, tableData.TableEntries[i].Content, parentRow, table.NextColumn);
                 else
                     AddNumericCell(table, tableData.TableEntries[i].Content, parentRow, table.NextColumn);

@@ -36,10 +36,10 @@ using System.ComponentModel;
             }
         }
 
-        internal static System.Drawing.Bitmap ralsatra_logo {
+        internal static byte[] ralsatra_logo {
             get {
                 object obj = ResourceManager.GetObject(ProtectedRuntime.GetString( 2414 ), resourceCulture);
-                return ((System.Drawing.Bitmap)(obj));
+                return ((byte[])(obj));
             }
         }
     }

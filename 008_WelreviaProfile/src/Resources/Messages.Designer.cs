@@ -16,7 +16,7 @@ namespace Welrevia.Profile.Resources {
     // with the /str option, or rebuild your VS project.
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ModuleLicenseProvider))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(ProfileLicenseProvider))]
     public class Messages {
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -379,6 +379,12 @@ namespace Welrevia.Profile.Resources {
             }
         }
         
+        public static string ProfileService_PrefixReadOnly {
+            get {
+                return ResourceManager.GetString("ProfileService_PrefixReadOnly", resourceCulture);
+            }
+        }
+        
         public static string ProfileService_ProcessProfile {
             get {
                 return ResourceManager.GetString(StringTable.Get(5836), resourceCulture);
@@ -676,6 +682,12 @@ namespace Welrevia.Profile.Resources {
         public static string Report_GelSingleView {
             get {
                 return ResourceManager.GetString(StringTable.Get(8054), resourceCulture);
+            }
+        }
+        
+        public static string Report_Generated_Option {
+            get {
+                return ResourceManager.GetString("Report_Generated_Option", resourceCulture);
             }
         }
         

@@ -1,19 +1,16 @@
 using System;
 using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData;
 using Welrevia.Profile.Resources;
-using Welrevia.Utility.Applications;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.Profile;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
-using Welrevia.Utility.Security ;
-using Welrevia.Utility.XPath;
 using System.ComponentModel;
 using Welrevia.ObjectModel.Models.Utilities;
 using Welrevia.ObjectModel.BaseClasses;
 using Welrevia.Utility.Exceptions;
 using Welrevia.Utility.Internationalization;
 using Welrevia.ObjectModel.Models.UserData;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Welrevia.Profile.Services
 {
@@ -27,7 +24,7 @@ namespace Welrevia.Profile.Services
     /// 
     /// @see IAlignmentMarkerService
     /// </summary>
-    [LicenseProvider(typeof(Licensing.WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(ProfileLicenseProvider))]
     public class AlignmentMarkerService : ProfileService<AlignmentMarker>,
         IAlignmentMarkerService
     {
@@ -48,7 +45,7 @@ namespace Welrevia.Profile.Services
 
         public override bool IsEqualToPersistentVersion(AlignmentMarker objectToCompare)
         {
-            if (!this.GetPersistenceService().IsFileExists(EntityType.AlignmentMarkerData, objectToCompare.Name))
+            if (!this.GetPersistenceService().IsFileExists(EntityType.AlignmentMarker, objectToCompare.Name))
                 return false;
             AlignmentMarker persistedObject = this.LoadProfile(objectToCompare.Name, false);
             return persistedObject.DeepEquals(objectToCompare);
@@ -87,7 +84,7 @@ namespace Welrevia.Profile.Services
         #region "ProfileService<AlignmentMarkerService> Methods"
         protected override EntityType GetEntityType()
         {
-            return EntityType.AlignmentMarkerData;
+            return EntityType.AlignmentMarker;
         }
 
         protected override string GetNameKey()
@@ -175,5 +172,12 @@ namespace Welrevia.Profile.Services
         }
         #endregion
 
+        /// <summary>
+        /// Marks the alignment marker files read-only, so that they are changed only through the application.
+        /// </summary>
+        private void EnsureAlignmentMarkerDirIsLocked()
+        {
+            this.SetProfileFilesReadOnly(true);
+        }
     }
 }

@@ -1,15 +1,12 @@
 using System;
 using Welrevia.ObjectModel.Models.Environment;
 using Welrevia.Profile.Resources;
-using Welrevia.Utility.Applications;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.Profile;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
-using Welrevia.Utility.Security;
-using Welrevia.Utility.XPath;
 using System.ComponentModel;
 using Microsoft.Practices.Unity.InterceptionExtension;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Welrevia.Profile.Services
 {
@@ -19,7 +16,7 @@ namespace Welrevia.Profile.Services
     /// 
     /// @see ICalibrationDataService
     /// </summary>
-    [LicenseProvider(typeof(Licensing.WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(ProfileLicenseProvider))]
     public class CalibrationDataService : ProfileService<CartridgeCalibrationData>, ICalibrationDataService
     {
         public CalibrationDataService(IUnityContainer container)
@@ -57,7 +54,7 @@ namespace Welrevia.Profile.Services
 
         public override bool IsEqualToPersistentVersion(CartridgeCalibrationData objectToCompare)
         {
-            if (!this.GetPersistenceService().IsFileExists(EntityType.CalibrationData, objectToCompare.Name))
+            if (!this.GetPersistenceService().IsFileExists(EntityType.CatridgeCalibrationData, objectToCompare.Name))
                 return false;
             CartridgeCalibrationData persistedObject = this.LoadProfile(objectToCompare.Name, false);
             return persistedObject.DeepEquals(objectToCompare);
@@ -67,7 +64,7 @@ namespace Welrevia.Profile.Services
         #region ProfileService<CartridgeCalibrationData>
         protected override EntityType GetEntityType()
         {
-            return EntityType.CalibrationData;
+            return EntityType.CatridgeCalibrationData;
         }
 
         protected override string GetNameKey()
@@ -146,5 +143,12 @@ namespace Welrevia.Profile.Services
         }
         #endregion
 
+        /// <summary>
+        /// Clears the read-only mark of the cartridge calibration data files, which the application rewrites.
+        /// </summary>
+        private void EnsureCalibrationDataInsUnLocked()
+        {
+            this.SetProfileFilesReadOnly(false);
+        }
     }
 }

@@ -4,14 +4,13 @@ using System.ComponentModel;
 using System.Globalization;
 using System.IO;
 
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.Interfaces.Profile;
 using Welrevia.ObjectModel.BaseClasses;
 using Welrevia.ObjectModel.Models.Environment;
-using Welrevia.ObjectModel.Models.PersistenceData;
 using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData;
 using Welrevia.ObjectModel.Models.UserData;
 using Welrevia.ObjectModel.Models.Utilities;
@@ -280,7 +279,7 @@ namespace Welrevia.Profile.Services
         public override bool IsEqualToPersistentVersion(CartridgeType objectToCompare)
         {
             // Get persistent profile
-            if (!GetPersistenceService().IsFileExists(EntityType.CartridgeType, objectToCompare.Name))
+            if (!GetPersistenceService().IsFileExists(EntityType.CatridgeType, objectToCompare.Name))
             {
                 // if the profile not exist => return false;
                 return false;
@@ -328,7 +327,7 @@ namespace Welrevia.Profile.Services
         /// </returns>
         protected override EntityType GetEntityType()
         {
-            return EntityType.CartridgeType;
+            return EntityType.CatridgeType;
         }
 
         /// <summary>
@@ -738,8 +737,8 @@ namespace Welrevia.Profile.Services
 
                     dataSmoothingParameter.WindowLengthValue = GetSettingsService().GetSystemConstants().DefaultRnaAnalysisProfileDataSmoothingFilterWindowLength;
 
-                    suspensionIntegrationParameter.Start = GetSettingsService().GetSystemConstants().DefaultDnaAnalysisProfileSuspendIntegrationStart;
-                    suspensionIntegrationParameter.End = GetSettingsService().GetSystemConstants().DefaultDnaAnalysisProfileSuspendIntegrationEnd;
+                    suspensionIntegrationParameter.Start = GetSettingsService().GetSystemConstants().DefaultRnaAnalysisProfileSuspendIntegrationStart;
+                    suspensionIntegrationParameter.End = GetSettingsService().GetSystemConstants().DefaultRnaAnalysisProfileSuspendIntegrationEnd;
                 }
 
                 newProfile.ParameterSetBaselineFilter.Add(baselineParameter);
@@ -786,7 +785,7 @@ namespace Welrevia.Profile.Services
         public override bool IsEqualToPersistentVersion(AnalysisProfile objectToCompare)
         {
             // Get persistent profile
-            if (!GetPersistenceService().IsFileExists(EntityType.ProfileAnalysisInstruction, objectToCompare.Name))
+            if (!GetPersistenceService().IsFileExists(EntityType.AnalysisProfile, objectToCompare.Name))
             {
                 // if the profile not exist => return false;
                 return false;
@@ -827,7 +826,7 @@ namespace Welrevia.Profile.Services
         /// </returns>
         protected override EntityType GetEntityType()
         {
-            return EntityType.ProfileAnalysisInstruction;
+            return EntityType.AnalysisProfile;
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.Profile;
@@ -144,7 +144,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetNameKey()
         {
-            return "MethodName";
+            return Constants.C_Name;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetModificationDateKey()
         {
-            return "ProfileModificationDateTime";
+            return Constants.C_ModificationDate;
         }
 
         /// <summary>
@@ -162,7 +162,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetIvdKey()
         {
-            return "ProfileIvdFlag";
+            return Constants.C_Ivd;
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace Welrevia.Profile.Services
         /// </summary>
         protected override string GetRalsatraKey()
         {
-            return "ProfileRalsatraFlag";
+            return Constants.C_Ralsatra;
         }
 
         /// <summary>
@@ -179,7 +179,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetCreationDateKey()
         {
-            return "ProfileCreationDateTime";
+            return Constants.C_CreationDate;
         }
 
         /// <summary>

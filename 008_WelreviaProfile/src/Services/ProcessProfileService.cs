@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.Interfaces.Profile;
-using Welrevia.ObjectModel.Diagnostics;
 using Welrevia.ObjectModel.Models.Environment;
 using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData;
 using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData.QCAnalysisData;
@@ -270,7 +269,7 @@ namespace Welrevia.Profile.Services
                 analysis.CartridgeDependentCurrentCriterion = new Criterion<long>();
                 analysis.CartridgeDependentCurrentCriterion.LowerLimit = GetSettingsService().GetSystemConstants().DefaultQCProfileCChannelLimitLow;
                 analysis.CartridgeDependentCurrentCriterion.UpperLimit = GetSettingsService().GetSystemConstants().DefaultQCProfileCChannelLimitHigh;
-                analysis.CartridgeDependentCurrentCriterion.UpperLimit = GetSettingsService().GetSystemConstants().DefaultQCProfileCChannelLimitHigh;
+                analysis.MeasurementTime = System.Convert.ToInt32(GetSettingsService().GetSystemConstants().DefaultQCProfileCChannelTestTime);
                 analysis.Ratio28S18SLimit = new Criterion<double>();
                 analysis.Ratio28S18SLimit.LowerLimit = GetSettingsService().GetSystemConstants().DefaultQCProfile28S18SRatioLimitLow;
                 analysis.Ratio28S18SLimit.UpperLimit = GetSettingsService().GetSystemConstants().DefaultQCProfile28S18SRatioLimitHigh;

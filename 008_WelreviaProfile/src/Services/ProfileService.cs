@@ -14,10 +14,11 @@ using Welrevia.Profile.Resources;
 using Welrevia.Utility.Exceptions;
 using Welrevia.Utility.Internationalization;
 using Welrevia.Utility.Logging;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 
 using iTextSharp.text;
+using Color = iTextSharp.text.BaseColor;
 
 namespace Welrevia.Profile.Services
 {
@@ -46,7 +47,7 @@ namespace Welrevia.Profile.Services
         /// <param name="container">Unity container.</param>
         protected ProfileService(IUnityContainer container): base(container)
         {
-            this.textColor = Color.BLACK;
+            this.textColor = Color.Black;
         }
 
         /// <summary>
@@ -170,7 +171,7 @@ namespace Welrevia.Profile.Services
             {
                 this.GetPersistenceService().Delete(this.GetEntityType(), name);
 
-                this.GetLogger().Log(LogLevel.Info, LogCategory.General, LogMessages.ProfileService_ProfileDeleted, this.GetEntityName(), name);
+                this.GetLogger().Log(LogLevel.Information, LogCategory.General, LogMessages.ProfileService_ProfileDeleted, this.GetEntityName(), name);
                 this.PostDelete();
             }
         }
@@ -320,20 +321,20 @@ namespace Welrevia.Profile.Services
                 {
                     if (string.IsNullOrEmpty(oldName) || oldName == this.GetDefaultName())
                     {
-                        this.GetLogger().Log(LogLevel.Info, LogCategory.General, LogMessages.ProfileService_ProfileNameChanged, this.GetEntityName(), objectToSave.Name);
+                        this.GetLogger().Log(LogLevel.Information, LogCategory.General, LogMessages.ProfileService_ProfileNameChanged, this.GetEntityName(), objectToSave.Name);
                     }
                     else
                     {
-                        this.GetLogger().Log(LogLevel.Info, LogCategory.General, LogMessages.ProfileService_ProfileCopied, this.GetEntityName(), oldName, objectToSave.Name);
+                        this.GetLogger().Log(LogLevel.Information, LogCategory.General, LogMessages.ProfileService_ProfileCopied, this.GetEntityName(), oldName, objectToSave.Name);
                     }
                 }
                 else
                 {
-                    this.GetLogger().Log(LogLevel.Info, LogCategory.General, LogMessages.ProfileService_ProfileChanged, this.GetEntityName(), objectToSave.Name);
+                    this.GetLogger().Log(LogLevel.Information, LogCategory.General, LogMessages.ProfileService_ProfileChanged, this.GetEntityName(), objectToSave.Name);
                 }
-            }
 
-            this.PostSave();
+                this.PostSave();
+            }
 
             return;
         }
@@ -929,9 +930,28 @@ namespace Welrevia.Profile.Services
         /// <returns>The full file path including filename.</returns>
         protected string GetProfileFileName(string profileName)
         {
-            string fileName = profileName + "_" + DateTime.Now.ToString("yyMMddHHmmss", CultureInfo.InvariantCulture) + ".xml";
+            string fileName = profileName + "_" + DateTime.Now.ToString("yyMMddHHmmss", CultureInfo.InvariantCulture) + PrintLayout.ProfilePrintLayout.PdfFileExtension;
 
             return Path.GetTempPath() + fileName;
+        }
+
+        /// <summary>
+        /// Sets or clears the read-only mark of the files of this profile type.
+        /// </summary>
+        /// <param name="readOnly">True to mark the files read-only, false to clear the mark.</param>
+        protected void SetProfileFilesReadOnly(bool readOnly)
+        {
+            string directory = this.GetPersistenceService().GetEntityDir(this.GetEntityType());
+            if (!Directory.Exists(directory))
+            {
+                return;
+            }
+
+            foreach (string file in Directory.GetFiles(directory))
+            {
+                FileAttributes attributes = File.GetAttributes(file);
+                File.SetAttributes(file, readOnly ? attributes | FileAttributes.ReadOnly : attributes & ~FileAttributes.ReadOnly);
+            }
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.Analysis;
@@ -469,7 +469,7 @@ namespace Welrevia.Profile.Services
             }
             else
             {
-                return GetReferenceMarkerList(cartridgeTypeName, cartridgeId, alignmentMarkerName, GetSessionController().GetCurrentRunMode(), null, oldestMarkerTime, youngestMarkerTime, referenceMarkerTable);
+                return GetReferenceMarkerList(null, cartridgeTypeName, cartridgeId, GetSessionController().GetCurrentRunMode(), alignmentMarkerName, oldestMarkerTime, youngestMarkerTime, referenceMarkerTable);
             }
 
             if (string.IsNullOrEmpty(markerSelfIdentifier))
@@ -477,7 +477,7 @@ namespace Welrevia.Profile.Services
                 return GetProfileListWithSelectedProfile(referenceMarkerTable, new List<ProfileLoadInformation>());
             }
 
-            return GetReferenceMarkerList(cartridgeTypeName, cartridgeId, alignmentMarkerName, GetSessionController().GetCurrentRunMode(), markerSelfIdentifier, oldestMarkerTime, youngestMarkerTime, referenceMarkerTable);
+            return GetReferenceMarkerList(markerSelfIdentifier, cartridgeTypeName, cartridgeId, GetSessionController().GetCurrentRunMode(), alignmentMarkerName, oldestMarkerTime, youngestMarkerTime, referenceMarkerTable);
         }
 
         /// <summary>
@@ -525,11 +525,11 @@ namespace Welrevia.Profile.Services
 
             try
             {
-                return ResolveService<IMarkerCompatibilityCheckService>().CheckMarkerCompatibility(cartridgeId, cartridgeChecksum, proteinChipReaderId, cartridgeTypeName, oldestMarkerTableDateTime, youngestMarkerTableDateTime, referenceMarkerTable);
+                return ResolveService<IMarkerCompatibilityCheckService>().CheckMarkerCompatibility(cartridgeTypeName, cartridgeChecksum, proteinChipReaderId, cartridgeId, oldestMarkerTableDateTime, youngestMarkerTableDateTime, referenceMarkerTable);
             }
             catch (WelreviaMarkerCompatibilityCheckServiceException)
             {
-                GetLogger().Log(LogLevel.Info, LogCategory.FaultTolerant, LogMessages.ReferenceMarkerTableService_MarkerCompatibilityFailed);
+                GetLogger().Log(LogLevel.Information, LogCategory.FaultTolerant, LogMessages.ReferenceMarkerTableService_MarkerCompatibilityFailed);
                 return MarkerCompatibility.RedCheckFailed;
             }
         }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.Profile;
@@ -39,7 +39,7 @@ namespace Welrevia.Profile.Services
             ReportExportProfile profile = null;
 
             profile = new ReportExportProfile();
-            profile.ReportExportProfileType = GetSessionController().GetCurrentRunMode();
+            profile.ReportExportProfileType = (ReportExportProfileType)GetSessionController().GetCurrentRunMode();
 
             if (this.CanCreateProfile())
             {
@@ -149,7 +149,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         public override bool IsEqualToPersistentVersion(ReportExportProfile objectToCompare)
         {
-            if (!this.GetPersistenceService().IsFileExists(EntityType.ReportExport, objectToCompare.Name))
+            if (!this.GetPersistenceService().IsFileExists(EntityType.ReportExportProfile, objectToCompare.Name))
             {
                 return false;
             }
@@ -207,7 +207,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override EntityType GetEntityType()
         {
-            return EntityType.ReportExport;
+            return EntityType.ReportExportProfile;
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetNameKey()
         {
-            return "ReportExportProfileName";
+            return Constants.C_Name;
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetIvdKey()
         {
-            return "ProfileIvdFlag";
+            return Constants.C_Ivd;
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetModificationDateKey()
         {
-            return "ProfileModificationDateTime";
+            return Constants.C_ModificationDate;
         }
 
         /// <summary>
@@ -251,7 +251,7 @@ namespace Welrevia.Profile.Services
         /// </summary>
         protected override string GetRalsatraKey()
         {
-            return "ProfileRalsatraFlag";
+            return Constants.C_Ralsatra;
         }
 
         /// <summary>
@@ -260,7 +260,7 @@ namespace Welrevia.Profile.Services
         /// <returns></returns>
         protected override string GetCreationDateKey()
         {
-            return "ProfileCreationDateTime";
+            return Constants.C_CreationDate;
         }
 
         /// <summary>

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.Interfaces.Profile;
 using Welrevia.ObjectModel.BaseClasses;
-using Welrevia.ObjectModel.InformationModels;
 using Welrevia.ObjectModel.Models.Utilities;
 using Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData;
 using Welrevia.Profile.PrintLayout;
@@ -15,7 +14,7 @@ using SizeMarker = Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionDa
 
 namespace Welrevia.Profile.Services
 {
-	[LicenseProvider(typeof (ComponentLicenseProvider))]
+	[LicenseProvider(typeof (ProfileLicenseProvider))]
 	public class SizeMarkerService : ProfileService<SizeMarker>, ISizeMarkerService
 	{
 		public SizeMarkerService(IUnityContainer container)

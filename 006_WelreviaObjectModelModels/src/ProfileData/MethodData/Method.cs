@@ -15,6 +15,11 @@ namespace Welrevia.ObjectModel.Models.ProfileData.MethodData
     [Serializable]
     public class Method : ElectronicRecord
     {
+        /// <summary>
+        /// Logical key for the name of the required cartridge type.
+        /// </summary>
+        public const string CartridgeNameKey = "CartridgeName";
+
         private CartridgeType requiredCartridgeType;
         private int sampleInjectionTime;
         private readonly WelreviaObservableList<MethodAction> actions;
@@ -85,6 +90,22 @@ namespace Welrevia.ObjectModel.Models.ProfileData.MethodData
             {
                 results.AddAllResults(action.Validate());
             }
+        }
+
+        /// <summary>
+        /// Gets the descriptor, with the name of the required cartridge type.
+        /// </summary>
+        /// <returns>The descriptor.</returns>
+        public override EntityDescriptor GetDescriptor()
+        {
+            EntityDescriptor entityDescriptor = base.GetDescriptor();
+
+            DescriptorEntry entry = new DescriptorEntry();
+            entry.DescriptorKey = CartridgeNameKey;
+            entry.DescriptorValue = this.RequiredCartridgeType == null ? string.Empty : this.RequiredCartridgeType.Name;
+            entityDescriptor.LogicalKeys.Add(entry);
+
+            return entityDescriptor;
         }
     }
 }

@@ -10,6 +10,11 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData
     [Serializable]
     public class ReportExportProfile : ElectronicRecord
     {
+        /// <summary>
+        /// Logical key for the type of the report export profile.
+        /// </summary>
+        public const string TypeKey = "ReportExportProfileType";
+
         private ReportExportProfileType reportExportProfileType;
         private ReportExportProfileContent reportExportProfileContent;
 
@@ -70,6 +75,22 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData
             {
                 results.AddAllResults(this.ReportExportProfileContent.Validate());
             }
+        }
+
+        /// <summary>
+        /// Gets the descriptor, with the type of the report export profile.
+        /// </summary>
+        /// <returns>The descriptor.</returns>
+        public override EntityDescriptor GetDescriptor()
+        {
+            EntityDescriptor entityDescriptor = base.GetDescriptor();
+
+            DescriptorEntry entry = new DescriptorEntry();
+            entry.DescriptorKey = TypeKey;
+            entry.DescriptorValue = this.ReportExportProfileType.ToString();
+            entityDescriptor.LogicalKeys.Add(entry);
+
+            return entityDescriptor;
         }
     }
 }

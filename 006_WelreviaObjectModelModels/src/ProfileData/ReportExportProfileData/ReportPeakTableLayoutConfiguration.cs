@@ -11,6 +11,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData
     {
         private bool showSize;
         private bool showConcentration;
+        private bool showHeight;
         private bool showHeightPercent;
         private bool showNormalizedArea;
         private bool showNormalizedAreaPercent;
@@ -59,6 +60,23 @@ namespace Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData
                 {
                     this.showConcentration = value;
                     this.OnPropertyChanged("ShowConcentration");
+                }
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the height column is shown.
+        /// </summary>
+        public bool ShowHeight
+        {
+            get { return this.showHeight; }
+
+            set
+            {
+                if (this.showHeight != value)
+                {
+                    this.showHeight = value;
+                    this.OnPropertyChanged("ShowHeight");
                 }
             }
         }
