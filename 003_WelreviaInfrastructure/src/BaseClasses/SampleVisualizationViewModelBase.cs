@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Controls;
 using System.Diagnostics.CodeAnalysis;
 using Welrevia.Utility;
@@ -231,16 +231,16 @@ namespace Welrevia.Infrastructure.BaseClasses
             // If the MaxViewport is not set, we must accept any other ViewportBoundary
             if (MaxViewport == null || MaxViewport == ViewportBoundary.DefaultBoundary)
             {
-                CurrentViewport = temp;
                 m_ZoomHistory.Push(CurrentViewport);
+                CurrentViewport = temp;
             }
             else
             {
                 ViewportBoundary result;
                 if (ViewportBoundary.Crop(temp, MaxViewport, out result))
                 {
-                    CurrentViewport = result;
                     m_ZoomHistory.Push(CurrentViewport);
+                    CurrentViewport = result;
                 }
             }
         }
@@ -323,16 +323,16 @@ namespace Welrevia.Infrastructure.BaseClasses
             // If the MaxViewport is not set, we must accept any other ViewportBoundary
             if (MaxViewport == null || MaxViewport == ViewportBoundary.DefaultBoundary)
             {
-                CurrentViewport = temp;
                 m_ZoomHistory.Push(CurrentViewport);
+                CurrentViewport = temp;
             }
             else
             {
                 ViewportBoundary result;
                 if (ViewportBoundary.Crop(temp, MaxViewport, out result))
                 {
-                    CurrentViewport = result;
                     m_ZoomHistory.Push(CurrentViewport);
+                    CurrentViewport = result;
                 }
             }
         }
