@@ -17,6 +17,7 @@ namespace Welrevia.Shell
     using Welrevia.CommonServices.Users;
     using Welrevia.Infrastructure;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Profile;
     using Welrevia.Utility.Logging;
     using Welrevia.Utility.Persistence;
     using Welrevia.Utility.Wrappers;
@@ -69,6 +70,7 @@ namespace Welrevia.Shell
             return new List<IModule>
             {
                 container.Resolve<InfrastructureModule>(),
+                container.Resolve<ProfileModule>(),
             };
         }
     }
