@@ -21,6 +21,7 @@ namespace Welrevia.Shell
     using Welrevia.Utility.Logging;
     using Welrevia.Utility.Persistence;
     using Welrevia.Utility.Wrappers;
+    using Welrevia.Instrument;
 
     /// <summary>
     /// The services and the modules of the parts, in the order they are initialised.
@@ -71,6 +72,7 @@ namespace Welrevia.Shell
             {
                 container.Resolve<InfrastructureModule>(),
                 container.Resolve<ProfileModule>(),
+                container.Resolve<InstrumentModule>()
             };
         }
     }

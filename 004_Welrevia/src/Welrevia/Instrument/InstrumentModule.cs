@@ -1,7 +1,8 @@
 using System.ComponentModel;
 using Microsoft.Practices.Composite.Modularity;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Lifetime;
 using Welrevia.Infrastructure.Interfaces.Instrument;
 using Welrevia.Instrument.HardwareStatus;
 using Welrevia.Instrument.Maintenance;
@@ -11,7 +12,7 @@ using Welrevia.Instrument.SystemCheckWorkflows;
 
 namespace Welrevia.Instrument
 {
-  [LicenseProviderAttribute(typeof (Welrevia.Utility.LicenseManagement.CustomLicenseProvider))]
+  [LicenseProviderAttribute(typeof (iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
   public class InstrumentModule : IModule
   {
     private readonly IUnityContainer m_Container;

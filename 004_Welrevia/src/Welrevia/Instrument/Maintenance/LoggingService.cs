@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.ComponentModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Interfaces.Instrument;
@@ -8,7 +8,7 @@ using Welrevia.Utility.Logging;
 
 namespace Welrevia.Instrument.Maintenance
 {
-    [LicenseProvider(typeof(LicenseKeyProvider))]
+    [LicenseProvider(typeof(iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
     public class LoggingService : ServiceBase, ILoggingService
     {
         public LoggingService(IUnityContainer container)
@@ -50,13 +50,13 @@ namespace Welrevia.Instrument.Maintenance
             List<LogLevel> logLevels = new List<LogLevel>();
 
             if (critical)
-                logLevels.Add(LogLevel.CriticalError);
+                logLevels.Add(LogLevel.Critical);
             if (error)
                 logLevels.Add(LogLevel.Error);
             if (warning)
                 logLevels.Add(LogLevel.Warning);
             if (info)
-                logLevels.Add(LogLevel.Info);
+                logLevels.Add(LogLevel.Information);
             if (verbose)
                 logLevels.Add(LogLevel.Verbose);
 
@@ -69,7 +69,7 @@ namespace Welrevia.Instrument.Maintenance
             List<LogCategory> logCategories = new List<LogCategory>();
 
             if (ivdLog)
-                logCategories.Add(LogCategory.IVD);
+                logCategories.Add(LogCategory.Ivd);
             if (instrumentLog)
                 logCategories.Add(LogCategory.Instrument);
             if (userLog)

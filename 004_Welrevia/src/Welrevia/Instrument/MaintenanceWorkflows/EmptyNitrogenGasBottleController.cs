@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Events.Maintenance;
@@ -10,6 +10,7 @@ using Welrevia.Instrument.Resources;
 using Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData;
 using Welrevia.Utility;
 using Welrevia.Utility.Exceptions;
+using Welrevia.Utility.Internationalization;
 using Welrevia.Utility.Logging;
 using Stateless;
 
@@ -36,61 +37,61 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         protected override void InitializeStateMachine()
         {
             // Define the workflow states
-            WorkflowStateMachine = new StateMachine<EmptyNitrogenGasBottleState, EmptyNitrogenGasBottleTrigger>(EmptyNitrogenGasBottleState.Init);
+            WorkflowStateMachine = new StateMachine<EmptyNitrogenGasBottleState, EmptyNitrogenGasBottleTrigger>(EmptyNitrogenGasBottleState.Initial);
 
             // Configure the Init state
-            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Init)
+            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Initial)
                 .OnEntry(() =>
                 {
                     HistoryPath.Clear();
-                    AddToCurrentPath(EmptyNitrogenGasBottleState.Init);
+                    AddToCurrentPath(EmptyNitrogenGasBottleState.Initial);
                 })
-                .PermitDynamic(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleInit,
+                .PermitDynamic(EmptyNitrogenGasBottleTrigger.StartEmptyNitrogenGasBottle,
                                OnStartEmptyNitrogenGasBottleWorkflow)
-                .OnExit(() => GetLogger().Log(LogLevel.Info, LogCategory.Info, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleStarted));
+                .OnExit(() => GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleStarted));
 
             // Configure the InitStage2 state
-            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.InitStage2)
+            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Unlatching)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(EmptyNitrogenGasBottleState.InitStage2);
+                    AddToCurrentPath(EmptyNitrogenGasBottleState.Unlatching);
                     StartUnlatch();
                 })
-                .Permit(EmptyNitrogenGasBottleTrigger.UnlatchFinished, EmptyNitrogenGasBottleState.IsRemoveCartridgeToAlowN2BottleEmptyingQuestionSent)
-                .Permit(EmptyNitrogenGasBottleTrigger.UnlatchFailed, EmptyNitrogenGasBottleState.Error);
+                .Permit(EmptyNitrogenGasBottleTrigger.UnlatchOk, EmptyNitrogenGasBottleState.RemoveCartridgeRequest)
+                .Permit(EmptyNitrogenGasBottleTrigger.UnlatchError, EmptyNitrogenGasBottleState.Error);
 
             // Configure the IsRemoveCartridgeToAlowN2BottleEmptyingQuestionSent state
-            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.IsRemoveCartridgeToAlowN2BottleEmptyingQuestionSent)
-                .OnEntry(() => AddToCurrentPath(EmptyNitrogenGasBottleState.IsRemoveCartridgeToAlowN2BottleEmptyingQuestionSent))
-                .PermitDynamic(EmptyNitrogenGasBottleTrigger.IsRemoveCartridgeToAlowN2BottleEmptyingQuestionAnswered, OnRemoveCartridge)
-                .Permit(EmptyNitrogenGasBottleTrigger.IVDEmptyNitrogenGasBottleErrorQuestionSent, EmptyNitrogenGasBottleState.Cancel);
+            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.RemoveCartridgeRequest)
+                .OnEntry(() => AddToCurrentPath(EmptyNitrogenGasBottleState.RemoveCartridgeRequest))
+                .PermitDynamic(EmptyNitrogenGasBottleTrigger.RemoveCartridge, OnRemoveCartridge)
+                .Permit(EmptyNitrogenGasBottleTrigger.CancelRemoveCartridge, EmptyNitrogenGasBottleState.Canceled);
 
             // Configure the InitStage3 state
-            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.InitStage3)
+            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Purging)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(EmptyNitrogenGasBottleState.InitStage3);
+                    AddToCurrentPath(EmptyNitrogenGasBottleState.Purging);
                     StartEmptyNitrogenGasBottle();
                 })
-                .Permit(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleFinished, EmptyNitrogenGasBottleState.Finished)
+                .Permit(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleFinished, EmptyNitrogenGasBottleState.Success)
                 .Permit(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleAborted, EmptyNitrogenGasBottleState.Aborted)
-                .Permit(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleFailed, EmptyNitrogenGasBottleState.Error);
+                .Permit(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleError, EmptyNitrogenGasBottleState.Error);
 
             // Configure the Finished state
-            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Finished)
+            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Success)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(EmptyNitrogenGasBottleState.Finished);
-                    GetLogger().Log(LogLevel.Info, LogCategory.Info,
+                    AddToCurrentPath(EmptyNitrogenGasBottleState.Success);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd,
                                     LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleSucceeded);
                 });
 
             // Configure the IVDEmptyNitrogenGasBottleErrorQuestionSent state
-            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.IVDEmptyNitrogenGasBottleErrorQuestionSent)
+            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.FailureCartridgeNotRemoved)
                 .OnEntry(() =>
                              {
-                                 AddToCurrentPath(EmptyNitrogenGasBottleState.IVDEmptyNitrogenGasBottleErrorQuestionSent);
-                                 GetLogger().Log(LogLevel.Info, LogCategory.Info, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleFailedCartridgeWasNotRemoved);
+                                 AddToCurrentPath(EmptyNitrogenGasBottleState.FailureCartridgeNotRemoved);
+                                 GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleFailedCartridgeWasNotRemoved);
                              });
 
             // Configure the Error state
@@ -98,7 +99,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
                 .OnEntry(() =>
                 {
                     AddToCurrentPathAsError(EmptyNitrogenGasBottleState.Error);
-                    GetLogger().Log(LogLevel.Info, LogCategory.Info,
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd,
                                     LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleError);
                 });
 
@@ -107,24 +108,24 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
                 .OnEntry(() =>
                 {
                     AddToCurrentPath(EmptyNitrogenGasBottleState.Aborted);
-                    GetLogger().Log(LogLevel.Info, LogCategory.Info, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleAborted);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleAborted);
                 });
 
             // Configure the Cancel state
-            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Cancel)
+            WorkflowStateMachine.Configure(EmptyNitrogenGasBottleState.Canceled)
                 .OnEntry(() => {
-                    AddToCurrentPath(EmptyNitrogenGasBottleState.Cancel);
-                    GetLogger().Log(LogLevel.Info, LogCategory.Info, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleCanceled);
+                    AddToCurrentPath(EmptyNitrogenGasBottleState.Canceled);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.EmptyNitrogenGasBottleController_IVD_EmptyN2BottleCanceled);
                 });
 
-            AddToCurrentPath(EmptyNitrogenGasBottleState.Init);
+            AddToCurrentPath(EmptyNitrogenGasBottleState.Initial);
         }
 
         protected override IEnumerable<EmptyNitrogenGasBottleState> InitialStates
         {
             get
             {
-                yield return EmptyNitrogenGasBottleState.Init;
+                yield return EmptyNitrogenGasBottleState.Initial;
             }
         }
 
@@ -132,11 +133,11 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             get
             {
-                yield return EmptyNitrogenGasBottleState.Finished;
-                yield return EmptyNitrogenGasBottleState.Cancel;
+                yield return EmptyNitrogenGasBottleState.Success;
+                yield return EmptyNitrogenGasBottleState.Canceled;
                 yield return EmptyNitrogenGasBottleState.Aborted;
                 yield return EmptyNitrogenGasBottleState.Error;
-                yield return EmptyNitrogenGasBottleState.IVDEmptyNitrogenGasBottleErrorQuestionSent;
+                yield return EmptyNitrogenGasBottleState.FailureCartridgeNotRemoved;
             }
         }
 
@@ -220,7 +221,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             CleanupAfterPurge();
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleFailed);
+            WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleError);
         }
 
         /// <summary>
@@ -253,14 +254,14 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
                 CleanupAfterPurge();
                 GetLogger().Log(LogCategory.Exception, e);
                 SetLastErrorMessage(e.Message);
-                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleFailed);
+                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleError);
             }
             catch(WelreviaException e)
             {
                 CleanupAfterPurge();
                 GetLogger().Log(LogCategory.Exception, e);
-                SetLastErrorMessage(Messages.MaintenanceWorkflows_UnexpectedError);
-                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleFailed);
+                SetLastErrorMessage(StringFormatter.Format(Messages.MaintenanceWorkflows_UnexpectedError, e.GetType().Name, e.Message));
+                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.EmptyNitrogenGasBottleError);
             }
             catch(Exception)
             {
@@ -288,7 +289,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         private void OnUnlatchCartridgeEnd(EmptyEventArgument empty)
         {
             CleanupAfterUnlatch();
-            WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchFinished);
+            WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchOk);
         }
 
         /// <summary>
@@ -298,7 +299,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             CleanupAfterUnlatch();
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchFailed);
+            WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchError);
         }
 
         /// <summary>
@@ -316,7 +317,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             catch (Exception)
             {
                 CleanupAfterUnlatch();
-                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchFailed);
+                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchError);
                 throw;
             }
         }
@@ -328,7 +329,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         /// </summary>
         private EmptyNitrogenGasBottleState OnRemoveCartridge()
         {
-            return HardwareStatusController.IsCartridgeInserted() ? EmptyNitrogenGasBottleState.IVDEmptyNitrogenGasBottleErrorQuestionSent : EmptyNitrogenGasBottleState.InitStage3;
+            return HardwareStatusController.IsCartridgeInserted() ? EmptyNitrogenGasBottleState.FailureCartridgeNotRemoved : EmptyNitrogenGasBottleState.Purging;
         }
 
         /// <summary>
@@ -339,13 +340,13 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             if (!HardwareStatusController.IsCartridgeInserted())
             {
-                return EmptyNitrogenGasBottleState.InitStage3; // Skip to purge
+                return EmptyNitrogenGasBottleState.Purging; // Skip to purge
             }
 
             // If cartridge is still latched, go for unlatch first, otherwise ask to remove it
             return HardwareStatusController.GetInstrumentStatus().CartridgeLatched
-                        ? EmptyNitrogenGasBottleState.InitStage2
-                        : EmptyNitrogenGasBottleState.IsRemoveCartridgeToAlowN2BottleEmptyingQuestionSent;
+                        ? EmptyNitrogenGasBottleState.Unlatching
+                        : EmptyNitrogenGasBottleState.RemoveCartridgeRequest;
         }
         #endregion
     }

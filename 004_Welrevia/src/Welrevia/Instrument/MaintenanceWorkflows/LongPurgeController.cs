@@ -1,5 +1,5 @@
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Events.Maintenance;
 using Welrevia.Infrastructure.Interfaces.Instrument;
@@ -7,6 +7,7 @@ using Welrevia.Instrument.Resources;
 using Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData;
 using Welrevia.Utility;
 using Welrevia.Utility.Exceptions;
+using Welrevia.Utility.Internationalization;
 using Welrevia.Utility.Logging;
 using Stateless;
 using System.Collections.Generic;
@@ -67,14 +68,14 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         private void OnLatchCartridgeEnd(EmptyEventArgument empty)
         {
             CleanupAfterLatch();
-            WorkflowStateMachine.Fire(LongPurgeTrigger.CartridgeLatched);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.LatchOk);
         }
 
         private void OnLatchCartridgeError(MaintenanceErrorEventArgument args)
         {
             CleanupAfterLatch();
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(LongPurgeTrigger.CartridgeLatchFailed);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.LatchError);
         }
 
         private void StartLatch()
@@ -90,17 +91,17 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             catch (WelreviaUserException welreviaUserException)
             {
                 CleanupAfterLatch();
-                GetLogger().Log(LogCategory.Warning,welreviaUserException);
+                GetLogger().Log(LogCategory.Instrument,welreviaUserException);
                 SetLastErrorMessage(welreviaUserException.Message);
-                WorkflowStateMachine.Fire(LongPurgeTrigger.CartridgeLatchFailed);
+                WorkflowStateMachine.Fire(LongPurgeTrigger.LatchError);
             }
             // Log and display generic message for non-user-related exception
             catch (WelreviaException welreviaException)
             {
                 CleanupAfterLatch();
-                GetLogger().Log(LogCategory.Warning, welreviaException);
-                SetLastErrorMessage(Messages.MaintenanceWorkflows_UnexpectedError);
-                WorkflowStateMachine.Fire(LongPurgeTrigger.CartridgeLatchFailed);
+                GetLogger().Log(LogCategory.Exception, welreviaException);
+                SetLastErrorMessage(StringFormatter.Format(Messages.MaintenanceWorkflows_UnexpectedError, welreviaException.GetType().Name, welreviaException.Message));
+                WorkflowStateMachine.Fire(LongPurgeTrigger.LatchError);
             }
             catch 
             {
@@ -130,17 +131,17 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             catch (WelreviaUserException welreviaUserException)
             {
                 CleanupAfterMovingToHomePosition();
-                GetLogger().Log(LogCategory.Warning, welreviaUserException);
+                GetLogger().Log(LogCategory.Exception, welreviaUserException);
                 SetLastErrorMessage(welreviaUserException.Message);
-                WorkflowStateMachine.Fire(LongPurgeTrigger.Failure);
+                WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeError);
             }
             // Log and display generic message for non-user-related exception
             catch (WelreviaException welreviaException)
             {
                 CleanupAfterMovingToHomePosition();
-                GetLogger().Log(LogCategory.Warning, welreviaException);
-                SetLastErrorMessage(Messages.MaintenanceWorkflows_UnexpectedError);
-                WorkflowStateMachine.Fire(LongPurgeTrigger.Failure);
+                GetLogger().Log(LogCategory.Exception, welreviaException);
+                SetLastErrorMessage(StringFormatter.Format(Messages.MaintenanceWorkflows_UnexpectedError, welreviaException.GetType().Name, welreviaException.Message));
+                WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeError);
             }
             catch
             {
@@ -164,20 +165,20 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         private void OnMoveToHomeEndEvent(EmptyEventArgument empty)
         {
             CleanupAfterMovingToHomePosition();
-            WorkflowStateMachine.Fire(LongPurgeTrigger.Start);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.StartLongPurge);
         }
 
         private void OnMoveToHomeError(MaintenanceErrorEventArgument args)
         {
             CleanupAfterMovingToHomePosition();
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(LongPurgeTrigger.Failure);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeError);
         }
 
         private void OnMoveToHomeAborted(EmptyEventArgument args)
         {
             CleanupAfterMovingToHomePosition();
-            WorkflowStateMachine.Fire(LongPurgeTrigger.Aborted);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeAborted);
         }
 
 
@@ -199,19 +200,19 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             CleanupAfterLongPurge();
             SetLastErrorMessage(arg.ErrorText);
-            WorkflowStateMachine.Fire(LongPurgeTrigger.Failure);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeError);
         }
 
         private void OnLongPurgeEnd(EmptyEventArgument arg)
         {
             CleanupAfterLongPurge();
-            WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeSucceeded);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeFinished);
         }
 
         private void OnLongPurgeAborted(EmptyEventArgument arg)
         {
             CleanupAfterLongPurge();
-            WorkflowStateMachine.Fire(LongPurgeTrigger.Aborted);
+            WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeAborted);
         }
 
         private void StartLongPurge()
@@ -229,17 +230,17 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             catch (WelreviaUserException welreviaUserException)
             {
                 CleanupAfterLongPurge();
-                GetLogger().Log(LogCategory.Warning, welreviaUserException);
+                GetLogger().Log(LogCategory.Exception, welreviaUserException);
                 SetLastErrorMessage(welreviaUserException.Message);
-                WorkflowStateMachine.Fire(LongPurgeTrigger.Failure);
+                WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeError);
             }
             // Log and display generic message for non-user-related exception
             catch (WelreviaException welreviaException)
             {
                 CleanupAfterLongPurge();
-                GetLogger().Log(LogCategory.Warning, welreviaException);
-                SetLastErrorMessage(Messages.MaintenanceWorkflows_UnexpectedError);
-                WorkflowStateMachine.Fire(LongPurgeTrigger.Failure);
+                GetLogger().Log(LogCategory.Exception, welreviaException);
+                SetLastErrorMessage(StringFormatter.Format(Messages.MaintenanceWorkflows_UnexpectedError, welreviaException.GetType().Name, welreviaException.Message));
+                WorkflowStateMachine.Fire(LongPurgeTrigger.LongPurgeError);
             }
             catch
             {
@@ -253,18 +254,18 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             if (HardwareStatusController.IsCartridgeInserted())
             {
-                return HardwareStatusController.GetInstrumentStatus().CartridgeLatched ? LongPurgeState.MovingToHomePosition : LongPurgeState.LatchCartridge;
+                return HardwareStatusController.GetInstrumentStatus().CartridgeLatched ? LongPurgeState.MovingToHomePosition : LongPurgeState.Latching;
             }
-            return LongPurgeState.InsertCartridge;
+            return LongPurgeState.InsertCartridgeRequest;
         }
 
         private LongPurgeState OnInsertCartridge()
         {
             if (HardwareStatusController.IsCartridgeInserted())
             {
-                return HardwareStatusController.GetInstrumentStatus().CartridgeLatched ? LongPurgeState.MovingToHomePosition : LongPurgeState.LatchCartridge;
+                return HardwareStatusController.GetInstrumentStatus().CartridgeLatched ? LongPurgeState.MovingToHomePosition : LongPurgeState.Latching;
             }
-            return LongPurgeState.Canceled;
+            return LongPurgeState.FailureNoCartridgeInserted;
         }
 
         /// <summary>
@@ -272,28 +273,28 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         /// </summary>
         protected override void InitializeStateMachine()
         {
-            WorkflowStateMachine = new StateMachine<LongPurgeState, LongPurgeTrigger>(LongPurgeState.Initialization);
+            WorkflowStateMachine = new StateMachine<LongPurgeState, LongPurgeTrigger>(LongPurgeState.Initial);
 
             WorkflowStateMachine
-                .Configure(LongPurgeState.Initialization)
-                .OnEntry(() => AddToCurrentPath(LongPurgeState.Initialization))
-                .PermitDynamic(LongPurgeTrigger.Start, OnStartPurgeWorkflow)
-                .OnExit(() => GetLogger().Log(LogLevel.Info, LogCategory.Normal, LogMessages.LongPurgeController_IVD_LongPurgeStarted));
+                .Configure(LongPurgeState.Initial)
+                .OnEntry(() => AddToCurrentPath(LongPurgeState.Initial))
+                .PermitDynamic(LongPurgeTrigger.StartLongPurge, OnStartPurgeWorkflow)
+                .OnExit(() => GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LongPurgeController_IVD_LongPurgeStarted));
 
-            WorkflowStateMachine.Configure(LongPurgeState.InsertCartridge)
-                .OnEntry(() => AddToCurrentPath(LongPurgeState.InsertCartridge))
-                .PermitDynamic(LongPurgeTrigger.ActionCompleted, OnInsertCartridge)
-                .Permit(LongPurgeTrigger.Cancel, LongPurgeState.JobCompleted);
+            WorkflowStateMachine.Configure(LongPurgeState.InsertCartridgeRequest)
+                .OnEntry(() => AddToCurrentPath(LongPurgeState.InsertCartridgeRequest))
+                .PermitDynamic(LongPurgeTrigger.InsertCartridge, OnInsertCartridge)
+                .Permit(LongPurgeTrigger.CancelInsertCartridge, LongPurgeState.Canceled);
 
 
-            WorkflowStateMachine.Configure(LongPurgeState.LatchCartridge)
+            WorkflowStateMachine.Configure(LongPurgeState.Latching)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LongPurgeState.LatchCartridge);
+                    AddToCurrentPath(LongPurgeState.Latching);
                     StartLatch();
                 })
-                .Permit(LongPurgeTrigger.CartridgeLatched, LongPurgeState.MovingToHomePosition)
-                .Permit(LongPurgeTrigger.CartridgeLatchFailed, LongPurgeState.Error);
+                .Permit(LongPurgeTrigger.LatchOk, LongPurgeState.MovingToHomePosition)
+                .Permit(LongPurgeTrigger.LatchError, LongPurgeState.Error);
 
             WorkflowStateMachine.Configure(LongPurgeState.MovingToHomePosition)
                 .OnEntry(() =>
@@ -301,56 +302,56 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
                     AddToCurrentPath(LongPurgeState.MovingToHomePosition);
                     StartMoveToHome();
                 })
-                .Permit(LongPurgeTrigger.Start, LongPurgeState.RunLongPurge)
-                .Permit(LongPurgeTrigger.Aborted, LongPurgeState.Aborted)
-                .Permit(LongPurgeTrigger.Failure, LongPurgeState.Error);
-            WorkflowStateMachine.Configure(LongPurgeState.RunLongPurge)
+                .Permit(LongPurgeTrigger.StartLongPurge, LongPurgeState.LongPurgeInProgress)
+                .Permit(LongPurgeTrigger.LongPurgeAborted, LongPurgeState.Aborted)
+                .Permit(LongPurgeTrigger.LongPurgeError, LongPurgeState.Error);
+            WorkflowStateMachine.Configure(LongPurgeState.LongPurgeInProgress)
                .OnEntry(() =>
                {
-                   AddToCurrentPath(LongPurgeState.RunLongPurge);
+                   AddToCurrentPath(LongPurgeState.LongPurgeInProgress);
                    StartLongPurge();
                })
-               .Permit(LongPurgeTrigger.LongPurgeSucceeded, LongPurgeState.Completed)
-               .Permit(LongPurgeTrigger.Aborted, LongPurgeState.Aborted)
-               .Permit(LongPurgeTrigger.Failure, LongPurgeState.Error);
-            WorkflowStateMachine.Configure(LongPurgeState.Completed)
+               .Permit(LongPurgeTrigger.LongPurgeFinished, LongPurgeState.Success)
+               .Permit(LongPurgeTrigger.LongPurgeAborted, LongPurgeState.Aborted)
+               .Permit(LongPurgeTrigger.LongPurgeError, LongPurgeState.Error);
+            WorkflowStateMachine.Configure(LongPurgeState.Success)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LongPurgeState.Completed);
-                    GetLogger().Log(LogLevel.Info, LogCategory.Normal, LogMessages.LongPurgeController_IVD_LongPurgeSucceeded);
+                    AddToCurrentPath(LongPurgeState.Success);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LongPurgeController_IVD_LongPurgeSucceeded);
                 });
 
             WorkflowStateMachine.Configure(LongPurgeState.Error)
                  .OnEntry(() =>
                  {
                      AddToCurrentPathAsError(LongPurgeState.Error);
-                     GetLogger().Log(LogLevel.Info, LogCategory.Normal, LogMessages.LongPurgeController_IVD_LongPurgeError);
+                     GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LongPurgeController_IVD_LongPurgeError);
                  });
             WorkflowStateMachine.Configure(LongPurgeState.Aborted)
                  .OnEntry(() =>
                  {
                      AddToCurrentPathAsError(LongPurgeState.Aborted);
-                     GetLogger().Log(LogLevel.Info, LogCategory.Normal, LogMessages.LongPurgeController_IVD_LongPurgeAborted);
+                     GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LongPurgeController_IVD_LongPurgeAborted);
                  });
+            WorkflowStateMachine.Configure(LongPurgeState.FailureNoCartridgeInserted)
+                .OnEntry(() =>
+                {
+                    AddToCurrentPath(LongPurgeState.FailureNoCartridgeInserted);
+
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LongPurgeController_IVD_LongPurgeFailureNoCartridgeInserted);
+
+                });
+
             WorkflowStateMachine.Configure(LongPurgeState.Canceled)
                 .OnEntry(() =>
                 {
                     AddToCurrentPath(LongPurgeState.Canceled);
 
-                    GetLogger().Log(LogLevel.Info, LogCategory.Normal, LogMessages.LongPurgeController_IVD_LongPurgeFailureNoCartridgeInserted);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LongPurgeController_IVD_LongPurgeCanceled);
 
                 });
 
-            WorkflowStateMachine.Configure(LongPurgeState.JobCompleted)
-                .OnEntry(() =>
-                {
-                    AddToCurrentPath(LongPurgeState.JobCompleted);
-
-                    GetLogger().Log(LogLevel.Info, LogCategory.Normal, LogMessages.LongPurgeController_IVD_LongPurgeCanceled);
-
-                });
-
-            AddToCurrentPath(LongPurgeState.Initialization);
+            AddToCurrentPath(LongPurgeState.Initial);
         }
 
         /// <summary>
@@ -360,7 +361,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             get
             {
-                yield return LongPurgeState.Initialization;
+                yield return LongPurgeState.Initial;
             }
         }
 
@@ -371,10 +372,10 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             get
             {
-                yield return LongPurgeState.Completed;
-                yield return LongPurgeState.Canceled;
+                yield return LongPurgeState.Success;
+                yield return LongPurgeState.FailureNoCartridgeInserted;
                 yield return LongPurgeState.Aborted;
-                yield return LongPurgeState.JobCompleted;
+                yield return LongPurgeState.Canceled;
                 yield return LongPurgeState.Error;
 
             }

@@ -2,21 +2,16 @@ using System;
 using System.Collections.Generic;
 using Welrevia.Infrastructure.Events.Maintenance;
 using Welrevia.Infrastructure.Interfaces.Instrument;
-using Welrevia.ObjectModel.Models.Settings;
 using Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData;
 using Welrevia.Utility.Exceptions;
+using Welrevia.Utility.Internationalization;
 using Welrevia.Utility.Logging;
 using Stateless;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Presentation.Events;
 using Microsoft.Practices.Composite.Events;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Interfaces;
-using Welrevia.Infrastructure.Enums.Utility;
-using Welrevia.Infrastructure.Enums.Instrument;
-using Welrevia.ObjectModel.Models.Workflow;
-using Welrevia.Infrastructure.Events.EndUser;
-using Welrevia.Infrastructure.Events.Maintenance.Diagnostics;
 using Welrevia.Utility;
 
 namespace Welrevia.Instrument.MaintenanceWorkflows
@@ -91,7 +86,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             this.CleanupAfterLatch();
 
-            WorkflowStateMachine.Fire(PurgeTrigger.LatchingFinished);
+            WorkflowStateMachine.Fire(PurgeTrigger.LatchOk);
         }
 
         private void OnLatchCartridgeError(MaintenanceErrorEventArgument args)
@@ -99,7 +94,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             this.CleanupAfterLatch();
 
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(PurgeTrigger.LatchingAborted);
+            WorkflowStateMachine.Fire(PurgeTrigger.LatchError);
         }
 
         private void StartLatch()
@@ -115,17 +110,17 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             {
                 this.CleanupAfterLatch();
 
-                base.GetLogger().Log(LogCategory.Error, ex);
+                base.GetLogger().Log(LogCategory.Exception, ex);
                 this.SetLastErrorMessage(ex.Message);
-                WorkflowStateMachine.Fire(PurgeTrigger.LatchingAborted);
+                WorkflowStateMachine.Fire(PurgeTrigger.LatchError);
             }
             catch (WelreviaException ex)
             {
                 this.CleanupAfterLatch();
 
-                base.GetLogger().Log(LogCategory.Error, ex);
-                this.SetLastErrorMessage(Resources.Messages.MaintenanceWorkflows_UnexpectedError);
-                WorkflowStateMachine.Fire(PurgeTrigger.LatchingAborted);
+                base.GetLogger().Log(LogCategory.Exception, ex);
+                this.SetLastErrorMessage(StringFormatter.Format(Resources.Messages.MaintenanceWorkflows_UnexpectedError, ex.GetType().Name, ex.Message));
+                WorkflowStateMachine.Fire(PurgeTrigger.LatchError);
             }
             catch (Exception)
             {
@@ -149,19 +144,19 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             {
                 this.CleanupAfterMovingToHomePosition();
 
-                base.GetLogger().Log(LogCategory.Error, ex);
+                base.GetLogger().Log(LogCategory.Exception, ex);
                 this.SetLastErrorMessage(ex.Message);
 
-                WorkflowStateMachine.Fire(PurgeTrigger.HardwareError);
+                WorkflowStateMachine.Fire(PurgeTrigger.PurgeError);
             }
             catch (WelreviaException ex)
             {
                 this.CleanupAfterMovingToHomePosition();
 
-                base.GetLogger().Log(LogCategory.Error, ex);
-                this.SetLastErrorMessage(Resources.Messages.MaintenanceWorkflows_UnexpectedError);
+                base.GetLogger().Log(LogCategory.Exception, ex);
+                this.SetLastErrorMessage(StringFormatter.Format(Resources.Messages.MaintenanceWorkflows_UnexpectedError, ex.GetType().Name, ex.Message));
 
-                WorkflowStateMachine.Fire(PurgeTrigger.HardwareError);
+                WorkflowStateMachine.Fire(PurgeTrigger.PurgeError);
             }
             catch (Exception)
             {
@@ -182,7 +177,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             this.CleanupAfterMovingToHomePosition();
             
-            WorkflowStateMachine.Fire(PurgeTrigger.StartPurgeWorkflow);
+            WorkflowStateMachine.Fire(PurgeTrigger.StartPurge);
         }
 
         private void OnMoveToHomeError(MaintenanceErrorEventArgument args)
@@ -190,7 +185,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             this.CleanupAfterMovingToHomePosition();
 
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(PurgeTrigger.HardwareError);
+            WorkflowStateMachine.Fire(PurgeTrigger.PurgeError);
         }
 
         private void OnMoveToHomeAborted(EmptyEventArgument args)
@@ -213,7 +208,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             this.CleanupAfterPurge();
 
             SetLastErrorMessage(arg.ErrorText);
-            WorkflowStateMachine.Fire(PurgeTrigger.HardwareError);
+            WorkflowStateMachine.Fire(PurgeTrigger.PurgeError);
         }
 
         private void OnPurgeEnd(EmptyEventArgument arg)
@@ -245,17 +240,17 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             {
                 this.CleanupAfterPurge();
    
-                base.GetLogger().Log(LogCategory.Error, ex);
+                base.GetLogger().Log(LogCategory.Exception, ex);
                 this.SetLastErrorMessage(ex.Message);
-                WorkflowStateMachine.Fire(PurgeTrigger.HardwareError);
+                WorkflowStateMachine.Fire(PurgeTrigger.PurgeError);
             }
             catch (WelreviaException ex)
             {
                 this.CleanupAfterPurge();
 
-                base.GetLogger().Log(LogCategory.Error, ex);
-                this.SetLastErrorMessage(Resources.Messages.MaintenanceWorkflows_UnexpectedError);
-                WorkflowStateMachine.Fire(PurgeTrigger.HardwareError);
+                base.GetLogger().Log(LogCategory.Exception, ex);
+                this.SetLastErrorMessage(StringFormatter.Format(Resources.Messages.MaintenanceWorkflows_UnexpectedError, ex.GetType().Name, ex.Message));
+                WorkflowStateMachine.Fire(PurgeTrigger.PurgeError);
             }
             catch (Exception)
             {
@@ -270,11 +265,11 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             {
                 if (HardwareStatusController.GetInstrumentStatus().CartridgeLatched)
                 {
-                    return PurgeState.Homing;
+                    return PurgeState.MovingToHomePosition;
                 }
                 return PurgeState.Latching;
             }
-            return PurgeState.PurgeCartridgeNotYetInserted;
+            return PurgeState.InsertCartridgeRequest;
         }
 
         private PurgeState OnInsertCartridge()
@@ -283,14 +278,14 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             {
                 if (HardwareStatusController.GetInstrumentStatus().CartridgeLatched)
                 {
-                    return PurgeState.Homing;
+                    return PurgeState.MovingToHomePosition;
                 }
                 else
                 {
                     return PurgeState.Latching;
                 }
             }
-            return PurgeState.CanceledDueToNoCartridge;
+            return PurgeState.FailureNoCartridgeInserted;
         }
         #endregion
 
@@ -300,18 +295,18 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         /// </summary>
         protected override void InitializeStateMachine()
         {
-            WorkflowStateMachine = new StateMachine<PurgeState, PurgeTrigger>(PurgeState.StartPurgeWorkflow);
+            WorkflowStateMachine = new StateMachine<PurgeState, PurgeTrigger>(PurgeState.Initial);
 
             //Start Purge
-            WorkflowStateMachine.Configure(PurgeState.StartPurgeWorkflow)
-                                .OnEntry(() => AddToCurrentPath(PurgeState.StartPurgeWorkflow))
-                                .PermitDynamic(PurgeTrigger.StartPurgeWorkflow, OnStartPurgeWorkflow)
-                                .OnExit(() =>GetLogger().Log(LogLevel.Info, LogCategory.Notice, Resources.LogMessages.PurgeController_IVD_PurgeStarted));
+            WorkflowStateMachine.Configure(PurgeState.Initial)
+                                .OnEntry(() => AddToCurrentPath(PurgeState.Initial))
+                                .PermitDynamic(PurgeTrigger.StartPurge, OnStartPurgeWorkflow)
+                                .OnExit(() =>GetLogger().Log(LogLevel.Information, LogCategory.Ivd, Resources.LogMessages.PurgeController_IVD_PurgeStarted));
             //Cartridge not yet inserted
-            WorkflowStateMachine.Configure(PurgeState.PurgeCartridgeNotYetInserted)
-                                .OnEntry(() => AddToCurrentPath(PurgeState.PurgeCartridgeNotYetInserted))
-                                .PermitDynamic(PurgeTrigger.CartridgeInserted, OnInsertCartridge)
-                                .Permit(PurgeTrigger.CancelPurge, PurgeState.PurgeCanceled);
+            WorkflowStateMachine.Configure(PurgeState.InsertCartridgeRequest)
+                                .OnEntry(() => AddToCurrentPath(PurgeState.InsertCartridgeRequest))
+                                .PermitDynamic(PurgeTrigger.InsertCartridge, OnInsertCartridge)
+                                .Permit(PurgeTrigger.CancelInsertCartridge, PurgeState.Canceled);
 
             //Latching
             WorkflowStateMachine.Configure(PurgeState.Latching)
@@ -320,71 +315,71 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
                                     AddToCurrentPath(PurgeState.Latching);
                                     StartLatch();
                                 })
-                                .Permit(PurgeTrigger.LatchingFinished, PurgeState.Homing)
-                                .Permit(PurgeTrigger.LatchingAborted, PurgeState.PurgeHardwareError);
+                                .Permit(PurgeTrigger.LatchOk, PurgeState.MovingToHomePosition)
+                                .Permit(PurgeTrigger.LatchError, PurgeState.Error);
 
 
             //Homing
-            WorkflowStateMachine.Configure(PurgeState.Homing)
+            WorkflowStateMachine.Configure(PurgeState.MovingToHomePosition)
                                 .OnEntry(() =>
                                 {
-                                    AddToCurrentPath(PurgeState.Homing);
+                                    AddToCurrentPath(PurgeState.MovingToHomePosition);
                                     StartMoveToHome();
                                 })
-                                .Permit(PurgeTrigger.StartPurgeWorkflow, PurgeState.PurgeExecution)
-                                .Permit(PurgeTrigger.PurgeAborted, PurgeState.PurgeAborted)
-                                .Permit(PurgeTrigger.HardwareError, PurgeState.PurgeHardwareError);
+                                .Permit(PurgeTrigger.StartPurge, PurgeState.Purging)
+                                .Permit(PurgeTrigger.PurgeAborted, PurgeState.Aborted)
+                                .Permit(PurgeTrigger.PurgeError, PurgeState.Error);
 
             //Purge Execution
-            WorkflowStateMachine.Configure(PurgeState.PurgeExecution)
+            WorkflowStateMachine.Configure(PurgeState.Purging)
                                 .OnEntry(() =>
                                 {
-                                    AddToCurrentPath(PurgeState.PurgeExecution);
+                                    AddToCurrentPath(PurgeState.Purging);
                                     StartPurge();
                                 })
-                                .Permit(PurgeTrigger.PurgeFinished, PurgeState.PurgeSucceeded)
-                                .Permit(PurgeTrigger.PurgeAborted, PurgeState.PurgeAborted)
-                                .Permit(PurgeTrigger.HardwareError, PurgeState.PurgeHardwareError);
+                                .Permit(PurgeTrigger.PurgeFinished, PurgeState.Success)
+                                .Permit(PurgeTrigger.PurgeAborted, PurgeState.Aborted)
+                                .Permit(PurgeTrigger.PurgeError, PurgeState.Error);
 
             //Purge Succeeded
-            WorkflowStateMachine.Configure(PurgeState.PurgeSucceeded)
+            WorkflowStateMachine.Configure(PurgeState.Success)
                                 .OnEntry(() =>
                                 {
-                                    AddToCurrentPath(PurgeState.PurgeSucceeded);
-                                    GetLogger().Log(LogLevel.Info, LogCategory.Notice, Resources.LogMessages.PurgeController_IVD_PurgeSucceeded);
+                                    AddToCurrentPath(PurgeState.Success);
+                                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, Resources.LogMessages.PurgeController_IVD_PurgeSucceeded);
                                 });
 
             //Process Error
-            WorkflowStateMachine.Configure(PurgeState.PurgeHardwareError)
+            WorkflowStateMachine.Configure(PurgeState.Error)
                                 .OnEntry(() =>
                                 {
-                                    AddToCurrentPathAsError(PurgeState.PurgeHardwareError);
-                                    GetLogger().Log(LogLevel.Info, LogCategory.Notice, Resources.LogMessages.PurgeController_IVD_PurgeError); 
+                                    AddToCurrentPathAsError(PurgeState.Error);
+                                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, Resources.LogMessages.PurgeController_IVD_PurgeError); 
                                 });
  
             //Purge Aborted
-            WorkflowStateMachine.Configure(PurgeState.PurgeAborted)
+            WorkflowStateMachine.Configure(PurgeState.Aborted)
                                 .OnEntry(() =>
                                     {
-                                        AddToCurrentPathAsError(PurgeState.PurgeAborted);
-                                        GetLogger().Log(LogLevel.Info, LogCategory.Notice, Resources.LogMessages.PurgeController_IVD_PurgeAborted);
+                                        AddToCurrentPathAsError(PurgeState.Aborted);
+                                        GetLogger().Log(LogLevel.Information, LogCategory.Ivd, Resources.LogMessages.PurgeController_IVD_PurgeAborted);
                                     });
 
 
             //No cartridge
-            WorkflowStateMachine.Configure(PurgeState.CanceledDueToNoCartridge)
+            WorkflowStateMachine.Configure(PurgeState.FailureNoCartridgeInserted)
                                 .OnEntry(() => 
                                 {
-                                    AddToCurrentPath(PurgeState.CanceledDueToNoCartridge);
-                                    GetLogger().Log(LogLevel.Info, LogCategory.Notice, Resources.LogMessages.PurgeController_IVD_PurgeFailureNoCartridgeInserted);
+                                    AddToCurrentPath(PurgeState.FailureNoCartridgeInserted);
+                                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, Resources.LogMessages.PurgeController_IVD_PurgeFailureNoCartridgeInserted);
                                 });
-            WorkflowStateMachine.Configure(PurgeState.PurgeCanceled)
+            WorkflowStateMachine.Configure(PurgeState.Canceled)
                                 .OnEntry(() =>
                                     {
-                                        AddToCurrentPath(PurgeState.PurgeCanceled);
-                                        GetLogger().Log(LogLevel.Info, LogCategory.Notice, Resources.LogMessages.PurgeController_IVD_PurgeCanceled);
+                                        AddToCurrentPath(PurgeState.Canceled);
+                                        GetLogger().Log(LogLevel.Information, LogCategory.Ivd, Resources.LogMessages.PurgeController_IVD_PurgeCanceled);
                                     });
-            AddToCurrentPath(PurgeState.StartPurgeWorkflow);
+            AddToCurrentPath(PurgeState.Initial);
         }
 
         /// <summary>
@@ -395,7 +390,7 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         { 
             get
             {
-                yield return PurgeState.StartPurgeWorkflow;
+                yield return PurgeState.Initial;
             }
         }
 
@@ -407,11 +402,11 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
         {
             get
             {
-                yield return PurgeState.PurgeSucceeded;
-                yield return PurgeState.CanceledDueToNoCartridge;
-                yield return PurgeState.PurgeAborted;
-                yield return PurgeState.PurgeCanceled;
-                yield return PurgeState.PurgeHardwareError;
+                yield return PurgeState.Success;
+                yield return PurgeState.FailureNoCartridgeInserted;
+                yield return PurgeState.Aborted;
+                yield return PurgeState.Canceled;
+                yield return PurgeState.Error;
             }
         }
         #endregion

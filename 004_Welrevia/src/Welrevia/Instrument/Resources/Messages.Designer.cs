@@ -9,7 +9,7 @@ namespace Welrevia.Instrument.Resources {
     // -Klasse über ein Tool wie ResGen oder Visual Studio automatisch generiert.
     // Um einen Member hinzuzufügen oder zu entfernen, bearbeiten Sie die .ResX-Datei und führen R dann ResGen
     // mit der /str-Option erneut aus, oder Sie erstellen Ihr VS-Projekt neu.
-    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::Welrevia.Utility.LicenseManagement.CustomLicenseProvider))]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

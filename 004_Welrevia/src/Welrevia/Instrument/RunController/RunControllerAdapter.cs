@@ -9,7 +9,7 @@ namespace Welrevia.Instrument.RunController
     using System.Globalization;
     using System.Runtime.InteropServices;
     using System.Threading;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Events;
@@ -187,12 +187,24 @@ namespace Welrevia.Instrument.RunController
         /// <typeparam name="A">EventArgument class to use in the event.</typeparam>
         /// <param name="runEventArgument">EventArgument of a RunController event.</param>
         private void SendEvent<T, A>(A runEventArgument)
-            where T : WelreviaEventBase<A>
+            where T : WelreviaEventBase<A>, new()
         {
             Welrevia.Instrument.RunController.RunControllerAdapter.SendEventDelegate<A> syncDelegate =
                 new Welrevia.Instrument.RunController.RunControllerAdapter.SendEventDelegate<A>(
                     this.SendEventDelegateRel<T, A>);
             this.dispatcher.BeginInvoke(syncDelegate, runEventArgument);
+        }
+
+        /// <summary>
+        /// Publishes a RunController event; called on the UI thread through <see cref="SendEvent{T, A}"/>.
+        /// </summary>
+        /// <typeparam name="T">Event class to use.</typeparam>
+        /// <typeparam name="A">EventArgument class to use in the event.</typeparam>
+        /// <param name="runEventArgument">EventArgument of a RunController event.</param>
+        private void SendEventDelegateRel<T, A>(A runEventArgument)
+            where T : WelreviaEventBase<A>, new()
+        {
+            this.GetEventAggregator().GetEvent<T>().Publish(runEventArgument);
         }
 
         /// <summary>
@@ -219,7 +231,7 @@ namespace Welrevia.Instrument.RunController
 
             this.currentAsynchronousMethod = AsynchronousMethodsVoid.NoMethod;
 
-            if (requestNumber != this.lastRequestNumber)
+            if (!error && requestNumber != this.lastRequestNumber)
             {
                 error = true;
                 this.HandleError(
@@ -331,14 +343,15 @@ namespace Welrevia.Instrument.RunController
                 case ActionType.None:
                     result = ActionTypeRun.ActionNone;
                     break;
-                case ActionType.ApplyElectricCurrent:
-                    result = ActionTypeRun.ActionConstantCurrent;
+                case ActionType.Purge:
+                    result = ActionTypeRun.Purge;
                     break;
-                case ActionType.ApplyElectricCurrentDeprecated:
-                    result = ActionTypeRun.ActionConstantCurrent;
+                case ActionType.Inject:
+                case ActionType.SampleInject:
+                    result = ActionTypeRun.Inject;
                     break;
-                case ActionType.Timer:
-                    result = ActionTypeRun.ActionTimer;
+                case ActionType.Separate:
+                    result = ActionTypeRun.Separate;
                     break;
             }
 
@@ -359,17 +372,17 @@ namespace Welrevia.Instrument.RunController
                 case Position.Buf:
                     result = LogicalPositionRun.LogicalPositionBuffer;
                     break;
-                case Position.BufferEx:
-                    result = LogicalPositionRun.LogicalPositionBufferEx;
+                case Position.B:
+                    result = LogicalPositionRun.RowB;
                     break;
-                case Position.Height:
-                    result = LogicalPositionRun.LogicalPositionHeight;
+                case Position.C:
+                    result = LogicalPositionRun.RowC;
                     break;
-                case Position.CapillaryOutSeparation:
-                    result = LogicalPositionRun.LogicalPositionCapillarySeparation;
+                case Position.D:
+                    result = LogicalPositionRun.RowD;
                     break;
-                case Position.CapillaryOutAnalysis:
-                    result = LogicalPositionRun.LogicalPositionCapillaryOut;
+                case Position.E:
+                    result = LogicalPositionRun.RowE;
                     break;
                 case Position.M1:
                     result = LogicalPositionRun.LogicalPositionMarkerA;
@@ -389,8 +402,11 @@ namespace Welrevia.Instrument.RunController
                 case Position.WP:
                     result = LogicalPositionRun.LogicalPositionWaterpark;
                     break;
-                case Position.CapillaryIn:
-                    result = LogicalPositionRun.LogicalPositionCapillaryLoad;
+                case Position.F:
+                    result = LogicalPositionRun.RowF;
+                    break;
+                case Position.G:
+                    result = LogicalPositionRun.RowG;
                     break;
             }
 
@@ -1365,7 +1381,7 @@ namespace Welrevia.Instrument.RunController
             try
             {
                 LogLevelRun logLevelRun = this.NumToEnum<LogLevelRun>(ev.LogLevel);
-                LogLevel logLevel = LogLevel.Trace;
+                LogLevel logLevel = LogLevel.Verbose;
 
                 switch (logLevelRun)
                 {
@@ -1373,16 +1389,16 @@ namespace Welrevia.Instrument.RunController
                         logLevel = LogLevel.Error;
                         break;
                     case LogLevelRun.Info:
-                        logLevel = LogLevel.Info;
+                        logLevel = LogLevel.Information;
                         break;
                     case LogLevelRun.Trace:
-                        logLevel = LogLevel.Trace;
+                        logLevel = LogLevel.Verbose;
                         break;
                     case LogLevelRun.Warning:
                         logLevel = LogLevel.Warning;
                         break;
                     case LogLevelRun.Fatal:
-                        logLevel = LogLevel.Fatal;
+                        logLevel = LogLevel.Critical;
                         break;
 
                     default:
@@ -1405,7 +1421,7 @@ namespace Welrevia.Instrument.RunController
         /// <param name="message">the message of the current trace event</param>
         private void LogTraceEventRel(LogLevel level, string message)
         {
-            this.GetLogger().Log(level, LogCategory.DeviceCommunicator, message, null);
+            this.GetLogger().Log(level, LogCategory.Instrument, message, null);
         }
 
         /// <summary>
@@ -1774,7 +1790,7 @@ namespace Welrevia.Instrument.RunController
             /// <param name="motor">Motor to read.</param>
             /// <param name="sensorPosition">Identifies the sensor (LeftHome, RightStop, Marker, Park, Timeout).</param>
             [DllImport("Instrument", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.Cdecl, BestFitMapping = false, ThrowOnUnmappableChar = true)]
-            public static extern void ReadSensor(uint requestNr, short motor, int sensorPosition);
+            public static extern void ReadSensor(uint requestNr, short motor, short sensorPosition);
 
             /// <summary>
             /// Sets the instrument in half step mode.

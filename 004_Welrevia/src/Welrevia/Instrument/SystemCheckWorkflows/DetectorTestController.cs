@@ -3,7 +3,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
   using System;
   using System.Collections.Generic;
 
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   using Welrevia.Infrastructure.BaseClasses;
   using Welrevia.Infrastructure.Interfaces.Instrument;
@@ -71,7 +71,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
           this.SetLastErrorMessage(Messages.DetectorTest_DeviceNotReady);
           
           // not in state, leave states
-          this.WorkflowStateMachine.Fire(DetectorTestTrigger.Error);
+          this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestError);
 
           return;
         }
@@ -85,7 +85,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         this.SetLastErrorMessage(ex.Message);
 
         // not in state, leave states
-        this.WorkflowStateMachine.Fire(DetectorTestTrigger.Error);
+        this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestError);
 
         return;
       }
@@ -96,7 +96,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         this.SetLastErrorMessage(Messages.SystemCheck_GenericError);
 
         // not in state, leave states
-        this.WorkflowStateMachine.Fire(DetectorTestTrigger.Error);
+        this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestError);
 
         return;
       }
@@ -119,7 +119,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         this.SetLastErrorMessage(ex.Message);
 
         // not in state, leave states
-        this.WorkflowStateMachine.Fire(DetectorTestTrigger.Error);
+        this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestError);
       }
       catch (WelreviaException ex)
       {
@@ -130,7 +130,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         this.SetLastErrorMessage(Messages.SystemCheck_GenericError);
 
         // not in state, leave states
-        this.WorkflowStateMachine.Fire(DetectorTestTrigger.Error);
+        this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestError);
       }
       catch (Exception)
       {
@@ -175,7 +175,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
 
       this.parDetectorTestResult.AcquiredData = detectorTestEndEventArgs.Result;
 
-      this.WorkflowStateMachine.Fire(DetectorTestTrigger.Done);
+      this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestSuccess);
     }
 
     /// <summary>
@@ -186,7 +186,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
     {
       this.UnregisterEventCallbacksDetectorTestInProgress();
 
-      this.WorkflowStateMachine.Fire(DetectorTestTrigger.Cancel);
+      this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestCancel);
     }
 
     /// <summary>
@@ -199,7 +199,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
 
       this.SetLastErrorMessage(args.ErrorText);
 
-      this.WorkflowStateMachine.Fire(DetectorTestTrigger.Error);
+      this.WorkflowStateMachine.Fire(DetectorTestTrigger.DetectorTestError);
     }
 
     /// <summary>
@@ -217,90 +217,90 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
     protected override void InitializeStateMachine()
     {
       // ##### state machine: DetectorTestController #####
-      this.WorkflowStateMachine = new Stateless.StateMachine<DetectorTestState, DetectorTestTrigger>(DetectorTestState.DetectorTestNotStarted);
+      this.WorkflowStateMachine = new Stateless.StateMachine<DetectorTestState, DetectorTestTrigger>(DetectorTestState.Initial);
 
       // ##### DetectorTestNotStarted #####
       //
-      this.WorkflowStateMachine.Configure(DetectorTestState.DetectorTestNotStarted)
-        .Permit(DetectorTestTrigger.DetectorTestInProgress, DetectorTestState.DetectorTestInProgress)
+      this.WorkflowStateMachine.Configure(DetectorTestState.Initial)
+        .Permit(DetectorTestTrigger.StartDetectorTest, DetectorTestState.DetectorTestInProgress)
         .OnEntry(() =>
         {
           // clean the path of history
           this.HistoryPath.Clear();
           this.InitializeResult();
 
-          this.AddToCurrentPath(DetectorTestState.DetectorTestNotStarted);
+          this.AddToCurrentPath(DetectorTestState.Initial);
         })
-        .OnExit(() => this.GetLogger().Log(LogLevel.Information, LogCategory.Workflow, LogMessages.DetectorTestController_IVD_DetectorTestStarted));
+        .OnExit(() => this.GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.DetectorTestController_IVD_DetectorTestStarted));
 
       // ##### DetectorTestInProgress #####
       //
       this.WorkflowStateMachine.Configure(DetectorTestState.DetectorTestInProgress)
-        .Permit(DetectorTestTrigger.Done, DetectorTestState.DetectorTestFinishedWithNoError)
-        .Permit(DetectorTestTrigger.Cancel, DetectorTestState.DetectorTestCanceled)
-        .Permit(DetectorTestTrigger.Error, DetectorTestState.DetectorTestFinishedWithError)
+        .Permit(DetectorTestTrigger.DetectorTestSuccess, DetectorTestState.AcceptTestResultRequest)
+        .Permit(DetectorTestTrigger.DetectorTestCancel, DetectorTestState.Cancel)
+        .Permit(DetectorTestTrigger.DetectorTestError, DetectorTestState.Error)
         .OnEntry(() => this.AddToCurrentPath(DetectorTestState.DetectorTestInProgress))
-        .OnEntryFrom(DetectorTestTrigger.DetectorTestInProgress, this.OnDetectorTestInProgress);
+        .OnEntryFrom(DetectorTestTrigger.StartDetectorTest, this.OnDetectorTestInProgress);
 
       // ##### DetectorTestFinishedWithNoError #####
       //
-      this.WorkflowStateMachine.Configure(DetectorTestState.DetectorTestFinishedWithNoError)
-        .Permit(DetectorTestTrigger.AcceptTestResult, DetectorTestState.DetectorTestEndAndUserRequestsAcceptance)
-        .Permit(DetectorTestTrigger.RejectTestResult, DetectorTestState.TestResultRejectedByOperator)
+      this.WorkflowStateMachine.Configure(DetectorTestState.AcceptTestResultRequest)
+        .Permit(DetectorTestTrigger.DetectorTestResultsAccepted, DetectorTestState.Success)
+        .Permit(DetectorTestTrigger.DetectorTestResultsRejected, DetectorTestState.Failure)
         .OnEntry(() =>
         {
-          this.AddToCurrentPath(DetectorTestState.DetectorTestFinishedWithNoError);
+          this.AddToCurrentPath(DetectorTestState.AcceptTestResultRequest);
 
           // User action required
-          this.GetLogger().Log(LogLevel.Information, LogCategory.Workflow, LogMessages.DetectorTestController_IVD_AcceptTestResultRequest);
+          this.GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.DetectorTestController_IVD_AcceptTestResultRequest);
         });
 
       // ##### Decision
       //
-      this.WorkflowStateMachine.Configure(DetectorTestState.DetectorTestEndAndUserRequestsAcceptance)
-        .OnEntryFrom(DetectorTestTrigger.AcceptTestResult, this.OnDetectorTestSuccess)
+      this.WorkflowStateMachine.Configure(DetectorTestState.Success)
+        .OnEntryFrom(DetectorTestTrigger.DetectorTestResultsAccepted, this.OnDetectorTestSuccess)
         .OnEntry(() =>
         {
-          this.AddToCurrentPath(DetectorTestState.DetectorTestEndAndUserRequestsAcceptance);
+          this.AddToCurrentPath(DetectorTestState.Success);
 
-          this.GetLogger().Log(LogLevel.Information, LogCategory.Workflow, LogMessages.DetectorTestController_IVD_DetectorTestSucceeded);
+          this.GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.DetectorTestController_IVD_DetectorTestSucceeded);
         });
 
       // ##### DetectorTestFinishedWithError #####
       //
-      this.WorkflowStateMachine.Configure(DetectorTestState.DetectorTestFinishedWithError).OnEntry(
+      this.WorkflowStateMachine.Configure(DetectorTestState.Error).OnEntry(
         () =>
         {
-          this.AddToCurrentPathAsError(DetectorTestState.DetectorTestFinishedWithError);
+          this.AddToCurrentPathAsError(DetectorTestState.Error);
 
-          this.GetLogger().Log(LogLevel.Information, LogCategory.Workflow, LogMessages.DetectorTestController_IVD_DetectorTestError);
+          this.GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.DetectorTestController_IVD_DetectorTestError);
         });
 
       // ##### TestResultRejectedByOperator #####
       //
-      this.WorkflowStateMachine.Configure(DetectorTestState.TestResultRejectedByOperator).OnEntry(
+      this.WorkflowStateMachine.Configure(DetectorTestState.Failure).OnEntry(
         () =>
         {
-          this.AddToCurrentPath(DetectorTestState.TestResultRejectedByOperator);
+          this.AddToCurrentPath(DetectorTestState.Failure);
 
-          this.GetLogger().Log(LogLevel.Information, LogCategory.Workflow, LogMessages.DetectorTestController_IVD_DetectorTestFailed);
+          this.GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.DetectorTestController_IVD_DetectorTestFailed);
         });
 
       // ##### DetectorTestCanceled #####
       //
-      this.WorkflowStateMachine.Configure(DetectorTestState.DetectorTestCanceled).OnEntry(
+      this.WorkflowStateMachine.Configure(DetectorTestState.Cancel).OnEntry(
         () =>
         {
-          this.AddToCurrentPath(DetectorTestState.DetectorTestCanceled);
+          this.AddToCurrentPath(DetectorTestState.Cancel);
 
-          this.GetLogger().Log(LogLevel.Information, LogCategory.Workflow, LogMessages.DetectorTestController_IVD_DetectorTestCanceled);
+          this.GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.DetectorTestController_IVD_DetectorTestCanceled);
         });
 
       // clean the path of history
       this.HistoryPath.Clear();
       this.InitializeResult();
 
-      this.AddToCurrentPath(DetectorTestState.DetectorTestNotStarted);
+      this.AddToCurrentPath(DetectorTestState.Initial);
     }
 
     /// <summary>
@@ -328,10 +328,10 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
     {
       get
       {
-        yield return DetectorTestState.DetectorTestEndAndUserRequestsAcceptance;
-        yield return DetectorTestState.TestResultRejectedByOperator;
-        yield return DetectorTestState.DetectorTestFinishedWithError;
-        yield return DetectorTestState.DetectorTestCanceled;
+        yield return DetectorTestState.Success;
+        yield return DetectorTestState.Failure;
+        yield return DetectorTestState.Error;
+        yield return DetectorTestState.Cancel;
       }
     }
 
@@ -343,7 +343,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
       get
       {
         // States without a previous workflow state must allways marked here
-        yield return DetectorTestState.DetectorTestNotStarted;
+        yield return DetectorTestState.Initial;
       }
     }
 

@@ -4,7 +4,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
     using System.Collections.Generic;
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Presentation.Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Microsoft.Practices.Unity.InterceptionExtension;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Events.Maintenance;
@@ -118,14 +118,14 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 CleanupAfterPurge();
                 GetLogger().Log(LogCategory.Exception, que);
                 SetLastErrorMessage(que.Message);
-                WorkflowStateMachine.Fire(FilterCheckTrigger.AbortFailed);
+                WorkflowStateMachine.Fire(FilterCheckTrigger.FilterCheckError);
             }
             catch (WelreviaException qe)
             {
                 CleanupAfterPurge();
                 GetLogger().Log(LogCategory.Exception, qe);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(FilterCheckTrigger.AbortFailed);
+                WorkflowStateMachine.Fire(FilterCheckTrigger.FilterCheckError);
             }
             catch (Exception)
             {
@@ -137,20 +137,20 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         private void OnPurgeEndEvent(EmptyEventArgument empty)
         {
             CleanupAfterPurge();
-            WorkflowStateMachine.Fire(FilterCheckTrigger.PurgeSuccess);
+            WorkflowStateMachine.Fire(FilterCheckTrigger.PurgeOk);
         }
 
         private void OnPurgeError(MaintenanceErrorEventArgument args)
         {
             CleanupAfterPurge();
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(FilterCheckTrigger.ErrorDuringPurge);
+            WorkflowStateMachine.Fire(FilterCheckTrigger.PurgeError);
         }
 
         private void OnPurgeAborted(EmptyEventArgument args)
         {
             CleanupAfterPurge();
-            WorkflowStateMachine.Fire(FilterCheckTrigger.WorkflowAborted);
+            WorkflowStateMachine.Fire(FilterCheckTrigger.FilterCheckCancel);
         }
 
         private void CleanupAfterPurge()
@@ -177,14 +177,14 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 CleanupAfterLatch();
                 GetLogger().Log(LogCategory.Exception, que);
                 SetLastErrorMessage(que.Message);
-                WorkflowStateMachine.Fire(FilterCheckTrigger.ErrorDuringLatch);
+                WorkflowStateMachine.Fire(FilterCheckTrigger.LatchError);
             }
             catch (WelreviaException qe)
             {
                 CleanupAfterLatch();
                 GetLogger().Log(LogCategory.Exception, qe);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(FilterCheckTrigger.ErrorDuringLatch);
+                WorkflowStateMachine.Fire(FilterCheckTrigger.LatchError);
             }
             catch (Exception)
             {
@@ -196,14 +196,14 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         private void OnLatchCartridgeEnd(EmptyEventArgument empty)
         {
             CleanupAfterLatch();
-            WorkflowStateMachine.Fire(FilterCheckTrigger.LatchSuccess);
+            WorkflowStateMachine.Fire(FilterCheckTrigger.LatchOk);
         }
 
         private void OnLatchCartridgeError(MaintenanceErrorEventArgument args)
         {
             CleanupAfterLatch();
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(FilterCheckTrigger.ErrorDuringLatch);
+            WorkflowStateMachine.Fire(FilterCheckTrigger.LatchError);
         }
 
         private void CleanupAfterLatch()
@@ -229,14 +229,14 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 CleanupAfterUnlatch();
                 GetLogger().Log(LogCategory.Exception, que);
                 SetLastErrorMessage(que.Message);
-                WorkflowStateMachine.Fire(FilterCheckTrigger.ErrorDuringUnlatch);
+                WorkflowStateMachine.Fire(FilterCheckTrigger.UnlatchError);
             }
             catch (WelreviaException qe)
             {
                 CleanupAfterUnlatch();
                 GetLogger().Log(LogCategory.Exception, qe);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(FilterCheckTrigger.ErrorDuringUnlatch);
+                WorkflowStateMachine.Fire(FilterCheckTrigger.UnlatchError);
             }
             catch (Exception)
             {
@@ -248,14 +248,14 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         private void OnUnlatchCartridgeEnd(EmptyEventArgument empty)
         {
             CleanupAfterUnlatch();
-            WorkflowStateMachine.Fire(FilterCheckTrigger.UnlatchSuccess);
+            WorkflowStateMachine.Fire(FilterCheckTrigger.UnlatchOk);
         }
 
         private void OnUnlatchCartridgeError(MaintenanceErrorEventArgument args)
         {
             CleanupAfterUnlatch();
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(FilterCheckTrigger.ErrorDuringUnlatch);
+            WorkflowStateMachine.Fire(FilterCheckTrigger.UnlatchError);
         }
 
         private void CleanupAfterUnlatch()
@@ -283,20 +283,20 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 {
                     if (HardwareStatusController.GetInstrumentStatus().CartridgeLatched)
                     {
-                        return FilterCheckState.UnlatchCartridgeRequested;
+                        return FilterCheckState.InitialUnlatching;
                     }
 
-                    return FilterCheckState.RemoveCartridgeRequested;
+                    return FilterCheckState.RemoveCartridgeRequest;
                 }
                 else
                 {
                     if (HardwareStatusController.GetInstrumentStatus().CartridgeLatched)
                     {
-                        return FilterCheckState.UnlatchCartridgeRequested;
+                        return FilterCheckState.InitialUnlatching;
                     }
                     else
                     {
-                        return FilterCheckState.InsertTissueRequested;
+                        return FilterCheckState.InsertTissueRequest;
                     }
                 }
             }
@@ -304,7 +304,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             {
                 GetLogger().Log(LogCategory.Exception, qe);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                return FilterCheckState.ErrorConfirmationRequested;
+                return FilterCheckState.Error;
             }
         }
 
@@ -312,11 +312,11 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             if (Result.LeakageNoiseHeard)
             {
-                return FilterCheckState.GelInTissueConfirmationRequested;
+                return FilterCheckState.GelInTissueConfirmation;
             }
             else
             {
-                return FilterCheckState.FilterCheckFailedConfirmationRequested;
+                return FilterCheckState.Failure;
             }
         }
 
@@ -326,43 +326,43 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             {
                 if (HardwareStatusController.IsCartridgeInserted())
                 {
-                    return FilterCheckState.FilterCheckFailedCartridgeNotRemovedConfirmationRequested;
+                    return FilterCheckState.FailureCartridgeNotRemoved;
                 }
                 else
                 {
-                    return FilterCheckState.InsertTissueRequested;
+                    return FilterCheckState.InsertTissueRequest;
                 }
             }
             catch (WelreviaException qe)
             {
                 GetLogger().Log(LogCategory.Exception, qe);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                return FilterCheckState.ErrorConfirmationRequested;
+                return FilterCheckState.Error;
             }
         }
 
         private FilterCheckState OnHeardNoiseDuringPurge()
         {
             Result.LeakageNoiseHeard = true;
-            return FilterCheckState.RemoveTissueRequested;
+            return FilterCheckState.Unlatching;
         }
 
         private FilterCheckState OnHeardNoNoiseDuringPurge()
         {
             Result.LeakageNoiseHeard = false;
-            return FilterCheckState.FilterCheckOkConfirmationRequested;
+            return FilterCheckState.FilterCloggedInformation;
         }
 
         private FilterCheckState OnNoGelInTissue()
         {
             Result.GelInTissue = false;
-            return FilterCheckState.FilterCheckOkRemoveCartridgeConfirmationRequested;
+            return FilterCheckState.Success;
         }
 
         private FilterCheckState OnGelInTissue()
         {
             Result.GelInTissue = true;
-            return FilterCheckState.FilterCheckOkDueToGelInTissueConfirmationRequested;
+            return FilterCheckState.FilterCloggedGelOnTissueInformation;
         }
 
         private FilterCheckState OnUnlatchCartridge()
@@ -371,18 +371,18 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             {
                 if (HardwareStatusController.IsCartridgeInserted())
                 {
-                    return FilterCheckState.RemoveCartridgeRequested;
+                    return FilterCheckState.RemoveCartridgeRequest;
                 }
                 else
                 {
-                    return FilterCheckState.InsertTissueRequested;
+                    return FilterCheckState.InsertTissueRequest;
                 }
             }
             catch (WelreviaException qe)
             {
                 GetLogger().Log(LogCategory.Exception, qe);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                return FilterCheckState.ErrorConfirmationRequested;
+                return FilterCheckState.Error;
             }
         }
 
@@ -392,204 +392,204 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             // Configure the WorkflowController|StateMachine
 
-            WorkflowStateMachine = new StateMachine<FilterCheckState, FilterCheckTrigger>(FilterCheckState.Idle);
+            WorkflowStateMachine = new StateMachine<FilterCheckState, FilterCheckTrigger>(FilterCheckState.Initial);
 
-            WorkflowStateMachine.Configure(FilterCheckState.Idle)
-                .PermitDynamic(FilterCheckTrigger.StartSystemCheck, OnStartFilterCheck)
+            WorkflowStateMachine.Configure(FilterCheckState.Initial)
+                .PermitDynamic(FilterCheckTrigger.StartFilterCheck, OnStartFilterCheck)
                 .OnEntry(() =>
                 {
                     HistoryPath.Clear();
                     InitializeResult();
-                    AddToCurrentPath(FilterCheckState.Idle);
+                    AddToCurrentPath(FilterCheckState.Initial);
                 })
-                .OnExit(() => GetLogger().Log(LogLevel.Debug, LogCategory.InstrumentStateMachine, LogMessages
+                .OnExit(() => GetLogger().Log(LogLevel.Verbose, LogCategory.Ivd, LogMessages
                     .FilterCheckController_IVD_FilterCheckStarted));
 
-            WorkflowStateMachine.Configure(FilterCheckState.UnlatchCartridgeRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.InitialUnlatching)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.UnlatchCartridgeRequested);
+                    AddToCurrentPath(FilterCheckState.InitialUnlatching);
                     StartUnlatch();
                 })
-                .PermitDynamic(FilterCheckTrigger.UnlatchSuccess, OnUnlatchCartridge)
+                .PermitDynamic(FilterCheckTrigger.UnlatchOk, OnUnlatchCartridge)
                 .Permit(
-                    FilterCheckTrigger.ErrorDuringUnlatch,
-                    FilterCheckState.ErrorConfirmationRequested);
+                    FilterCheckTrigger.UnlatchError,
+                    FilterCheckState.Error);
 
-            WorkflowStateMachine.Configure(FilterCheckState.RemoveCartridgeRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.RemoveCartridgeRequest)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.RemoveCartridgeRequested);
+                    AddToCurrentPath(FilterCheckState.RemoveCartridgeRequest);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_RemoveCartridgeRequest);
                 })
-                .PermitDynamic(FilterCheckTrigger.Confirm, OnRemoveCartridge)
+                .PermitDynamic(FilterCheckTrigger.RemoveCartridge, OnRemoveCartridge)
                 .Permit(
-                    FilterCheckTrigger.Cancel,
-                    FilterCheckState.FilterCheckAbortedConfirmationRequested);
+                    FilterCheckTrigger.CancelRemoveCartridge,
+                    FilterCheckState.Cancel);
 
-            WorkflowStateMachine.Configure(FilterCheckState.InsertTissueRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.InsertTissueRequest)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.InsertTissueRequested);
+                    AddToCurrentPath(FilterCheckState.InsertTissueRequest);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_InsertTissueRequest);
                 })
                 .Permit(
-                    FilterCheckTrigger.TissueInserted,
-                    FilterCheckState.LatchCartridgeRequested)
+                    FilterCheckTrigger.InsertTissue,
+                    FilterCheckState.Latching)
                 .Permit(
-                    FilterCheckTrigger.Error,
-                    FilterCheckState.FilterCheckAbortedConfirmationRequested);
+                    FilterCheckTrigger.CancelInsertTissue,
+                    FilterCheckState.Cancel);
 
-            WorkflowStateMachine.Configure(FilterCheckState.LatchCartridgeRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.Latching)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.LatchCartridgeRequested);
+                    AddToCurrentPath(FilterCheckState.Latching);
                     StartLatch();
                 })
-                .Permit(FilterCheckTrigger.LatchSuccess, FilterCheckState.StartPurgeConfirmationRequested)
+                .Permit(FilterCheckTrigger.LatchOk, FilterCheckState.GoingToStartPurgeInformation)
                 .Permit(
-                    FilterCheckTrigger.ErrorDuringLatch,
-                    FilterCheckState.ErrorConfirmationRequested);
+                    FilterCheckTrigger.LatchError,
+                    FilterCheckState.Error);
 
-            WorkflowStateMachine.Configure(FilterCheckState.StartPurgeConfirmationRequested)
-                .OnEntry(() => AddToCurrentPath(FilterCheckState.StartPurgeConfirmationRequested))
-                .Permit(FilterCheckTrigger.StartPurge, FilterCheckState.CartridgePurgeRequested);
+            WorkflowStateMachine.Configure(FilterCheckState.GoingToStartPurgeInformation)
+                .OnEntry(() => AddToCurrentPath(FilterCheckState.GoingToStartPurgeInformation))
+                .Permit(FilterCheckTrigger.StartPurge, FilterCheckState.Purging);
 
-            WorkflowStateMachine.Configure(FilterCheckState.CartridgePurgeRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.Purging)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.CartridgePurgeRequested);
+                    AddToCurrentPath(FilterCheckState.Purging);
                     StartCartridgePurge();
                 })
-                .Permit(FilterCheckTrigger.PurgeSuccess, FilterCheckState.HeardNoiseConfirmationRequested)
+                .Permit(FilterCheckTrigger.PurgeOk, FilterCheckState.PurgeHeardConfirmation)
                 .Permit(
-                    FilterCheckTrigger.ErrorDuringPurge,
-                    FilterCheckState.ErrorConfirmationRequested)
+                    FilterCheckTrigger.PurgeError,
+                    FilterCheckState.Error)
                 .Permit(
-                    FilterCheckTrigger.WorkflowAborted,
-                    FilterCheckState.FilterCheckAbortedConfirmationRequested)
+                    FilterCheckTrigger.FilterCheckCancel,
+                    FilterCheckState.Cancel)
                 .Permit(
-                    FilterCheckTrigger.AbortFailed,
-                    FilterCheckState.ErrorConfirmationRequested);
+                    FilterCheckTrigger.FilterCheckError,
+                    FilterCheckState.Error);
 
-            WorkflowStateMachine.Configure(FilterCheckState.HeardNoiseConfirmationRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.PurgeHeardConfirmation)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.HeardNoiseConfirmationRequested);
+                    AddToCurrentPath(FilterCheckState.PurgeHeardConfirmation);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_PurgeHeardConfirmation);
                 })
-                .PermitDynamic(FilterCheckTrigger.Yes, OnHeardNoiseDuringPurge)
-                .PermitDynamic(FilterCheckTrigger.No, OnHeardNoNoiseDuringPurge);
+                .PermitDynamic(FilterCheckTrigger.HeardNoise, OnHeardNoiseDuringPurge)
+                .PermitDynamic(FilterCheckTrigger.NoNoise, OnHeardNoNoiseDuringPurge);
 
 
-            WorkflowStateMachine.Configure(FilterCheckState.FilterCheckOkDueToGelInTissueConfirmationRequested)
-                    .OnEntry(() => AddToCurrentPath(FilterCheckState.FilterCheckOkDueToGelInTissueConfirmationRequested))
-                    .Permit(FilterCheckTrigger.Next, FilterCheckState.FilterCheckFailedConfirmationRequested);
+            WorkflowStateMachine.Configure(FilterCheckState.FilterCloggedGelOnTissueInformation)
+                    .OnEntry(() => AddToCurrentPath(FilterCheckState.FilterCloggedGelOnTissueInformation))
+                    .Permit(FilterCheckTrigger.FilterCheckFailure, FilterCheckState.Failure);
 
-            WorkflowStateMachine.Configure(FilterCheckState.RemoveTissueRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.Unlatching)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.RemoveTissueRequested);
+                    AddToCurrentPath(FilterCheckState.Unlatching);
                     StartUnlatch();
                 })
-                .Permit(FilterCheckTrigger.UnlatchSuccess, FilterCheckState.RemoveTissueConfirmationRequested)
+                .Permit(FilterCheckTrigger.UnlatchOk, FilterCheckState.RemoveTissueRequest)
                 .Permit(
-                    FilterCheckTrigger.ErrorDuringUnlatch,
-                    FilterCheckState.ErrorConfirmationRequested);
+                    FilterCheckTrigger.UnlatchError,
+                    FilterCheckState.Error);
 
-            WorkflowStateMachine.Configure(FilterCheckState.RemoveTissueConfirmationRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.RemoveTissueRequest)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.RemoveTissueConfirmationRequested);
+                    AddToCurrentPath(FilterCheckState.RemoveTissueRequest);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_RemoveTissueRequest);
                 })
-                .PermitDynamic(FilterCheckTrigger.TissueRemoved, OnRemoveTissue);
+                .PermitDynamic(FilterCheckTrigger.RemoveTissue, OnRemoveTissue);
 
-            WorkflowStateMachine.Configure(FilterCheckState.GelInTissueConfirmationRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.GelInTissueConfirmation)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(FilterCheckState.GelInTissueConfirmationRequested);
+                    AddToCurrentPath(FilterCheckState.GelInTissueConfirmation);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_GelInTissueConfirmation);
                 })
                 .PermitDynamic(FilterCheckTrigger.NoGelInTissue, OnNoGelInTissue)
                 .PermitDynamic(FilterCheckTrigger.GelInTissue, OnGelInTissue);
 
-            WorkflowStateMachine.Configure(FilterCheckState.FilterCheckOkConfirmationRequested)
-                .OnEntry(() => AddToCurrentPath(FilterCheckState.FilterCheckOkConfirmationRequested))
-                .Permit(FilterCheckTrigger.Ok, FilterCheckState.RemoveTissueRequested);
+            WorkflowStateMachine.Configure(FilterCheckState.FilterCloggedInformation)
+                .OnEntry(() => AddToCurrentPath(FilterCheckState.FilterCloggedInformation))
+                .Permit(FilterCheckTrigger.CloggedInformationConfirmed, FilterCheckState.Unlatching);
 
-            WorkflowStateMachine.Configure(FilterCheckState.FilterCheckAbortedConfirmationRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.Cancel)
                 .OnEntry(() =>
                     {
                         Result.FilterCheckOk = false;
-                        AddToCurrentPath(FilterCheckState.FilterCheckAbortedConfirmationRequested);
-                        GetLogger().Log( LogLevel.Debug, LogCategory.InstrumentStateMachine, LogMessages.FilterCheckController_IVD_FilterCheckCanceled);
+                        AddToCurrentPath(FilterCheckState.Cancel);
+                        GetLogger().Log( LogLevel.Verbose, LogCategory.Ivd, LogMessages.FilterCheckController_IVD_FilterCheckCanceled);
                     });
 
-            WorkflowStateMachine.Configure(FilterCheckState.FilterCheckOkRemoveCartridgeConfirmationRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.Success)
                 .OnEntry(() =>
                 {
                     Result.FilterCheckOk = true;
-                    AddToCurrentPath(FilterCheckState.FilterCheckOkRemoveCartridgeConfirmationRequested);
+                    AddToCurrentPath(FilterCheckState.Success);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_FilterCheckPassed);
                 });
 
-            WorkflowStateMachine.Configure(FilterCheckState.ErrorConfirmationRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.Error)
                 .OnEntry(() =>
                 {
                     Result.FilterCheckOk = false;
-                    AddToCurrentPathAsError(FilterCheckState.ErrorConfirmationRequested);
+                    AddToCurrentPathAsError(FilterCheckState.Error);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_FilterCheckError);
                 });
 
-            WorkflowStateMachine.Configure(FilterCheckState.FilterCheckFailedConfirmationRequested)
+            WorkflowStateMachine.Configure(FilterCheckState.Failure)
                 .OnEntry(() =>
                 {
                     Result.FilterCheckOk = false;
-                    AddToCurrentPath(FilterCheckState.FilterCheckFailedConfirmationRequested);
+                    AddToCurrentPath(FilterCheckState.Failure);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_FilterCheckFailed);
                 });
 
             WorkflowStateMachine.Configure(
-                FilterCheckState.FilterCheckFailedCartridgeNotRemovedConfirmationRequested)
+                FilterCheckState.FailureCartridgeNotRemoved)
                 .OnEntry(() =>
                 {
                     Result.FilterCheckOk = false;
                     AddToCurrentPath(
-                        FilterCheckState.FilterCheckFailedCartridgeNotRemovedConfirmationRequested);
+                        FilterCheckState.FailureCartridgeNotRemoved);
                     GetLogger().Log(
-                        LogLevel.Debug,
-                        LogCategory.InstrumentStateMachine,
+                        LogLevel.Verbose,
+                        LogCategory.Ivd,
                         LogMessages.FilterCheckController_IVD_FilterCheckFailedCartridgeWasNotRemoved);
                 });
 
             HistoryPath.Clear();
             InitializeResult();
-            AddToCurrentPath(FilterCheckState.Idle);
+            AddToCurrentPath(FilterCheckState.Initial);
         }
 
         /// <summary>
@@ -607,11 +607,11 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             get
             {
-                yield return FilterCheckState.FilterCheckOkRemoveCartridgeConfirmationRequested;
-                yield return FilterCheckState.FilterCheckFailedConfirmationRequested;
-                yield return FilterCheckState.ErrorConfirmationRequested;
-                yield return FilterCheckState.FilterCheckAbortedConfirmationRequested;
-                yield return FilterCheckState.FilterCheckFailedCartridgeNotRemovedConfirmationRequested;
+                yield return FilterCheckState.Success;
+                yield return FilterCheckState.Failure;
+                yield return FilterCheckState.Error;
+                yield return FilterCheckState.Cancel;
+                yield return FilterCheckState.FailureCartridgeNotRemoved;
             }
         }
 
@@ -619,7 +619,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             get
             {
-                yield return FilterCheckState.Idle;
+                yield return FilterCheckState.Initial;
             }
         }
     }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Interfaces.Instrument;
@@ -188,9 +188,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 // fired
                 UnregisterEventCallbacksPressureBuildUpInternalN2SupplyInProgress();
 
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(ex.Message);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
             catch (WelreviaException ex)
             {
@@ -198,9 +198,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 // fired
                 UnregisterEventCallbacksPressureBuildUpInternalN2SupplyInProgress();
 
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
             catch (Exception)
             {
@@ -238,7 +238,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         }
 
         /// <summary>
-        /// Triggers LeakageTestTrigger.PressureBuildUpEnded
+        /// Triggers LeakageTestTrigger.PressureBuildupInternalN2SupplyComplete
         /// </summary>
         private void OnPressureBuildUpInternalEndEvent(EmptyEventArgument args)
         {
@@ -246,7 +246,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             UnregisterEventCallbacksPressureBuildUpInternalN2SupplyInProgress();
 
             // Change state to "Check pressure"
-            WorkflowStateMachine.Fire(LeakageTestTrigger.PressureBuildUpEnded);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.PressureBuildupInternalN2SupplyComplete);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             UnregisterEventCallbacksPressureBuildUpInternalN2SupplyInProgress();
 
             // Abort the leakage test
-            WorkflowStateMachine.Fire(LeakageTestTrigger.IvDDepressurizationRequested);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.CancelLeakageTest);
         }
 
         /// <summary>
@@ -271,7 +271,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             UnregisterEventCallbacksPressureBuildUpInternalN2SupplyInProgress();
 
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
         }
 
         /// <summary>
@@ -286,24 +286,24 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 bool pressureCheckPassed = testService.CheckPressure();
 
                 if (pressureCheckPassed)
-                    WorkflowStateMachine.Fire(LeakageTestTrigger.PressureCheckPassed);
+                    WorkflowStateMachine.Fire(LeakageTestTrigger.PressureOkInternalN2Supply);
                 else
-                    WorkflowStateMachine.Fire(LeakageTestTrigger.PressureCheckFailed);
+                    WorkflowStateMachine.Fire(LeakageTestTrigger.PressureLowInternalN2Supply);
             }
             // Exception where the error is worth a stop of the process but the instrument remains functional
             // example: communication error
             catch (WelreviaUserException ex)
             {
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(ex.Message);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
             // Exception where the error is worth a stop of the instrument. A generic error message is shown in the UI
             catch (WelreviaException ex)
             {
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
         }
 
@@ -321,24 +321,24 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
 
                 // If the pressure check on the external tubing failed go to the insert tubing request state.
                 if (pressureCheckPassed)
-                    WorkflowStateMachine.Fire(LeakageTestTrigger.ExternalPressureCheckPassed);
+                    WorkflowStateMachine.Fire(LeakageTestTrigger.PressureOkExternalN2Supply);
                 else
-                    WorkflowStateMachine.Fire(LeakageTestTrigger.ExternalPressureCheckFailed);
+                    WorkflowStateMachine.Fire(LeakageTestTrigger.PressureLowExternalN2Supply);
             }
             // Exception where the error is worth a stop of the process but the instrument remains functional
             // example: communication error
             catch (WelreviaUserException ex)
             {
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(ex.Message);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
             // Exception where the error is worth a stop of the instrument. A generic error message is shown in the UI
             catch (WelreviaException ex)
             {
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
         }
 
@@ -347,7 +347,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         /// </summary>
         private void OnPressureN2SupplyOk()
         {
-            WorkflowStateMachine.Fire(LeakageTestTrigger.PressureTest1Started);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.StartPressureTest);
         }
 
         /// <summary>
@@ -375,9 +375,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 // fired
                 UnregisterEventCallbacksPressureTestInProgress();
 
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(ex.Message);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
             catch (WelreviaException ex)
             {
@@ -385,9 +385,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 // fired
                 UnregisterEventCallbacksPressureTestInProgress();
 
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
             }
             catch (Exception)
             {
@@ -453,7 +453,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 CompleteLeakageTestResult.LatchedLeakageTest = args.LeakageTest.DeepClone();
 
             // Fire result menu
-            WorkflowStateMachine.Fire(LeakageTestTrigger.TestResultReady);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.PressureTestSuccess);
         }
 
         private void OnPressureFallbackTestStartEvent(PressureFallbackTestStartEventArgument args)
@@ -466,7 +466,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             EstimatedPressureTest2Duration = args.EstimatedDuration;
 
             // Start pressure switch new step 
-            WorkflowStateMachine.Fire(LeakageTestTrigger.PressureFallbackTestStarted);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.StartFallbackPressureTest);
         }
 
         /// <summary>
@@ -485,7 +485,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 CompleteLeakageTestResult.LatchedLeakageTest = args.LeakageTest.DeepClone();
 
             // Fire result menu
-            WorkflowStateMachine.Fire(LeakageTestTrigger.TestResultFailure);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.PressureTestFailed);
         }
 
         /// <summary>
@@ -497,7 +497,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             UnregisterEventCallbacksPressureTestInProgress();
 
             // Cancel the pressure test
-            WorkflowStateMachine.Fire(LeakageTestTrigger.PlungerDepressurizationRequested);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.PressureTestCancel);
         }
 
         /// <summary>
@@ -512,7 +512,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             ResetProgressTimer();
 
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(LeakageTestTrigger.ExceptionOccured);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.LeakageTestError);
         }
 
         /// <summary>
@@ -537,9 +537,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 // Do cleanup after execution
                 CleanupAfterLatch();
 
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(ex.Message);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.LatchingFailed);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LatchError);
             }
             // Exception where the error is worth a stop of the instrument. A generic error message is shown in the UI
             catch (WelreviaException ex)
@@ -547,9 +547,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 // Clean up when there is an WelreviaException
                 CleanupAfterLatch();
 
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.LatchingFailed);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.LatchError);
             }
             catch (Exception)
             {
@@ -566,7 +566,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             // Do cleanup after execution
             CleanupAfterLatch();
 
-            WorkflowStateMachine.Fire(LeakageTestTrigger.CartridgeLatched);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.LatchOk);
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
 
             // Save the error text and fire the failure trigger
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(LeakageTestTrigger.LatchingFailed);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.LatchError);
         }
 
         /// <summary>
@@ -623,10 +623,10 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 CleanupAfterUnlatch();
 
                 // Need to save the error text
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(ex.Message);
 
-                WorkflowStateMachine.Fire(LeakageTestTrigger.UnlatchingFailed);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.UnlatchError);
             }
             // Exception where the error is worth a stop of the instrument. A generic error message is shown in the UI
             catch (WelreviaException ex)
@@ -634,9 +634,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 // Clean up when there is an WelreviaException
                 CleanupAfterUnlatch();
 
-                GetLogger().Log(LogCategory.EventOneProgramError, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                WorkflowStateMachine.Fire(LeakageTestTrigger.UnlatchingFailed);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.UnlatchError);
             }
             catch (Exception)
             {
@@ -654,7 +654,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             // Do cleanup after execution (unsubscribe from events and reset timer)
             CleanupAfterUnlatch();
 
-            WorkflowStateMachine.Fire(LeakageTestTrigger.CartridgeUnlatched);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.UnlatchOk);
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
 
             // Need to save the error text and fire the failure trigger
             SetLastErrorMessage(args.ErrorText);
-            WorkflowStateMachine.Fire(LeakageTestTrigger.UnlatchingFailed);
+            WorkflowStateMachine.Fire(LeakageTestTrigger.UnlatchError);
         }
 
         /// <summary>
@@ -698,7 +698,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             {
                 return LeakageTestState.InternalExternalN2SupplyRequest; // Go to N2 supply selection
             }
-            return LeakageTestState.IvDLatchState;  // else go to latch state
+            return LeakageTestState.Latching;  // else go to latch state
         }
 
         /// <summary>
@@ -710,7 +710,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             if (_useInternalN2Supply)
             {
                 // Internal N2 supply
-                return LeakageTestState.PressureBuildUpInternalN2SupplyInProgress;
+                return LeakageTestState.PressureBuildupInternalN2SupplyInProgress;
             }
 
             // External N2 supply
@@ -722,7 +722,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             if (_isUnlatchedTestInProgress)
             {
                 // Both tests are done
-                WorkflowStateMachine.Fire(LeakageTestTrigger.EvResult);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.FinishTest);
             }
             else
             {
@@ -730,7 +730,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 _isUnlatchedTestInProgress = true;
 
                 // Use state machine to unlatch cartridge 
-                WorkflowStateMachine.Fire(LeakageTestTrigger.MustUnlatch);
+                WorkflowStateMachine.Fire(LeakageTestTrigger.StartUnlatch);
             }
         }
 
@@ -746,52 +746,52 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         protected override void InitializeStateMachine()
         {
             // Set initial state
-            WorkflowStateMachine = new StateMachine<LeakageTestState, LeakageTestTrigger>(LeakageTestState.Start);
+            WorkflowStateMachine = new StateMachine<LeakageTestState, LeakageTestTrigger>(LeakageTestState.Initial);
 
             #region Start state
 
-            WorkflowStateMachine.Configure(LeakageTestState.Start)
+            WorkflowStateMachine.Configure(LeakageTestState.Initial)
                 .PermitDynamic(LeakageTestTrigger.StartLeakageTest, OnStartLeakageTest)
-                .OnExit(() => GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_LeakageTestStarted));
+                .OnExit(() => GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_LeakageTestStarted));
 
             #endregion
 
             #region Latch/Unlatch states
 
             /* Latch state */
-            WorkflowStateMachine.Configure(LeakageTestState.IvDLatchState)
+            WorkflowStateMachine.Configure(LeakageTestState.Latching)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.IvDLatchState);
+                    AddToCurrentPath(LeakageTestState.Latching);
                     // Start the latch
                     StartLatch();
                 })
-                .Permit(LeakageTestTrigger.CartridgeLatched, LeakageTestState.InternalExternalN2SupplyRequest)
-                .Permit(LeakageTestTrigger.LatchingFailed, LeakageTestState.EvSystemError);
+                .Permit(LeakageTestTrigger.LatchOk, LeakageTestState.InternalExternalN2SupplyRequest)
+                .Permit(LeakageTestTrigger.LatchError, LeakageTestState.Error);
 
             /* Unlatch state */
-            WorkflowStateMachine.Configure(LeakageTestState.IvDUnlatchState)
+            WorkflowStateMachine.Configure(LeakageTestState.Unlatching)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.IvDUnlatchState);
+                    AddToCurrentPath(LeakageTestState.Unlatching);
                     // Start the unlatch
                     StartUnlatch();
                 })
-                .PermitDynamic(LeakageTestTrigger.CartridgeUnlatched, OnUnlatched)
-                .Permit(LeakageTestTrigger.UnlatchingFailed, LeakageTestState.EvSystemError);
+                .PermitDynamic(LeakageTestTrigger.UnlatchOk, OnUnlatched)
+                .Permit(LeakageTestTrigger.UnlatchError, LeakageTestState.Error);
 
             #endregion
 
             #region N2 supply selection
 
             WorkflowStateMachine.Configure(LeakageTestState.InternalExternalN2SupplyRequest)
-                .Permit(LeakageTestTrigger.IvDDepressurizationRequested, LeakageTestState.LeakageTestAbortion)
-                .PermitDynamic(LeakageTestTrigger.InternalN2SupplySelected, () =>
+                .Permit(LeakageTestTrigger.CancelLeakageTest, LeakageTestState.Cancel)
+                .PermitDynamic(LeakageTestTrigger.InternalN2SupplyUsed, () =>
                 {
                     _useInternalN2Supply = true;
-                    return LeakageTestState.PressureBuildUpInternalN2SupplyInProgress;
+                    return LeakageTestState.PressureBuildupInternalN2SupplyInProgress;
                 })
-                .PermitDynamic(LeakageTestTrigger.ExternalN2SupplySelected, () =>
+                .PermitDynamic(LeakageTestTrigger.ExternalN2SupplyUsed, () =>
                 {
                     _useInternalN2Supply = false;
                     return LeakageTestState.RemoveExternalN2SupplyInputTubingRequest;
@@ -799,36 +799,36 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 .OnEntry(() =>
                 {
                     AddToCurrentPath(LeakageTestState.InternalExternalN2SupplyRequest);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_InternalExternalN2SupplyRequest);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_InternalExternalN2SupplyRequest);
                 });
 
             #endregion
 
             #region InternalPressureBuildUpAndCheck
 
-            WorkflowStateMachine.Configure(LeakageTestState.PressureBuildUpInternalN2SupplyInProgress)
-                .Permit(LeakageTestTrigger.ExceptionOccured, LeakageTestState.EvSystemError)
-                .Permit(LeakageTestTrigger.IvDDepressurizationRequested, LeakageTestState.LeakageTestAbortion)
-                .Permit(LeakageTestTrigger.PressureBuildUpEnded, LeakageTestState.CheckPressureInternalN2SupplyInProgress)
-                .OnEntry(() => AddToCurrentPath(LeakageTestState.PressureBuildUpInternalN2SupplyInProgress))
-                .OnEntryFrom(LeakageTestTrigger.InternalN2SupplySelected, OnPressureBuildUpInternalN2SupplyInProgress)
-                .OnEntryFrom(LeakageTestTrigger.IvDStateConnectionSupplyChanged, OnPressureBuildUpInternalN2SupplyInProgress)
-                .OnEntryFrom(LeakageTestTrigger.CartridgeUnlatched, OnPressureBuildUpInternalN2SupplyInProgress);
+            WorkflowStateMachine.Configure(LeakageTestState.PressureBuildupInternalN2SupplyInProgress)
+                .Permit(LeakageTestTrigger.LeakageTestError, LeakageTestState.Error)
+                .Permit(LeakageTestTrigger.CancelLeakageTest, LeakageTestState.Cancel)
+                .Permit(LeakageTestTrigger.PressureBuildupInternalN2SupplyComplete, LeakageTestState.CheckPressureInternalN2SupplyInProgress)
+                .OnEntry(() => AddToCurrentPath(LeakageTestState.PressureBuildupInternalN2SupplyInProgress))
+                .OnEntryFrom(LeakageTestTrigger.InternalN2SupplyUsed, OnPressureBuildUpInternalN2SupplyInProgress)
+                .OnEntryFrom(LeakageTestTrigger.ChangeInternalN2SupplyConfirmed, OnPressureBuildUpInternalN2SupplyInProgress)
+                .OnEntryFrom(LeakageTestTrigger.UnlatchOk, OnPressureBuildUpInternalN2SupplyInProgress);
 
             WorkflowStateMachine.Configure(LeakageTestState.CheckPressureInternalN2SupplyInProgress)
-                .Permit(LeakageTestTrigger.ExceptionOccured, LeakageTestState.EvSystemError)
-                .Permit(LeakageTestTrigger.PressureCheckPassed, LeakageTestState.DisplayCheckPressureInternalN2SupplyOk)
-                .Permit(LeakageTestTrigger.PressureCheckFailed, LeakageTestState.CheckPressureInternalN2SupplyFailure)
+                .Permit(LeakageTestTrigger.LeakageTestError, LeakageTestState.Error)
+                .Permit(LeakageTestTrigger.PressureOkInternalN2Supply, LeakageTestState.PressureN2SupplyOk)
+                .Permit(LeakageTestTrigger.PressureLowInternalN2Supply, LeakageTestState.ChangeInternalN2SupplyRequest)
                 .OnEntry(() => AddToCurrentPath(LeakageTestState.CheckPressureInternalN2SupplyInProgress))
-                .OnEntryFrom(LeakageTestTrigger.PressureBuildUpEnded, OnCheckPressureInternalN2SupplyInProgress);
+                .OnEntryFrom(LeakageTestTrigger.PressureBuildupInternalN2SupplyComplete, OnCheckPressureInternalN2SupplyInProgress);
 
-            WorkflowStateMachine.Configure(LeakageTestState.CheckPressureInternalN2SupplyFailure)
-                .Permit(LeakageTestTrigger.IvDStateConnectionSupplyChanged, LeakageTestState.PressureBuildUpInternalN2SupplyInProgress)
-                .Permit(LeakageTestTrigger.OperatorApprovalReceived, LeakageTestState.LeakageTestAbortion)
+            WorkflowStateMachine.Configure(LeakageTestState.ChangeInternalN2SupplyRequest)
+                .Permit(LeakageTestTrigger.ChangeInternalN2SupplyConfirmed, LeakageTestState.PressureBuildupInternalN2SupplyInProgress)
+                .Permit(LeakageTestTrigger.ChangeInternalN2SupplyCanceled, LeakageTestState.Cancel)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.CheckPressureInternalN2SupplyFailure);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_ChangeInternalN2SupplyRequest);
+                    AddToCurrentPath(LeakageTestState.ChangeInternalN2SupplyRequest);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_ChangeInternalN2SupplyRequest);
                 });
 
             #endregion
@@ -836,106 +836,106 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             #region ExternalPressure Check
 
             WorkflowStateMachine.Configure(LeakageTestState.RemoveExternalN2SupplyInputTubingRequest)
-                .Permit(LeakageTestTrigger.ExternalN2SupplyInputTubingRemoved, LeakageTestState.CheckPressureExternalN2SupplyInProgress)
-                .Permit(LeakageTestTrigger.RemoveExternalN2SupplyInputTubingCanceled, LeakageTestState.LeakageTestAbortion)
+                .Permit(LeakageTestTrigger.RemoveExternalN2SupplyInputTubingConfirmed, LeakageTestState.CheckPressureExternalN2SupplyInProgress)
+                .Permit(LeakageTestTrigger.RemoveExternalN2SupplyInputTubingCanceled, LeakageTestState.Cancel)
                 .OnEntry(() =>
                 {
                     AddToCurrentPath(LeakageTestState.RemoveExternalN2SupplyInputTubingRequest);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_RemoveExternalN2SupplyInputTubingRequest);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_RemoveExternalN2SupplyInputTubingRequest);
                 });
 
             WorkflowStateMachine.Configure(LeakageTestState.CheckPressureExternalN2SupplyInProgress)
-                .Permit(LeakageTestTrigger.ExceptionOccured, LeakageTestState.EvSystemError)
-                .Permit(LeakageTestTrigger.ExternalPressureCheckPassed, LeakageTestState.DisplayCheckPressureInternalN2SupplyOk)
-                .Permit(LeakageTestTrigger.ExternalPressureCheckFailed, LeakageTestState.InsertExternalN2SupplyInputTubingRequest)
+                .Permit(LeakageTestTrigger.LeakageTestError, LeakageTestState.Error)
+                .Permit(LeakageTestTrigger.PressureOkExternalN2Supply, LeakageTestState.PressureN2SupplyOk)
+                .Permit(LeakageTestTrigger.PressureLowExternalN2Supply, LeakageTestState.InsertExternalN2SupplyInputTubingRequest)
                 .OnEntry(() => AddToCurrentPath(LeakageTestState.CheckPressureExternalN2SupplyInProgress))
-                .OnEntryFrom(LeakageTestTrigger.ExternalN2SupplyInputTubingRemoved, OnCheckPressureExternalN2SupplyInProgress);
+                .OnEntryFrom(LeakageTestTrigger.RemoveExternalN2SupplyInputTubingConfirmed, OnCheckPressureExternalN2SupplyInProgress);
 
             WorkflowStateMachine.Configure(LeakageTestState.InsertExternalN2SupplyInputTubingRequest)
-                .Permit(LeakageTestTrigger.ExternalN2SupplyInputTubingInserted, LeakageTestState.RemoveExternalN2SupplyInputTubingRequest)
-                .Permit(LeakageTestTrigger.InsertExternalN2SupplyInputTubingCanceled, LeakageTestState.LeakageTestAbortion)
+                .Permit(LeakageTestTrigger.InsertExternalN2SupplyInputTubingConfirmed, LeakageTestState.RemoveExternalN2SupplyInputTubingRequest)
+                .Permit(LeakageTestTrigger.InsertExternalN2SupplyInputTubingCanceled, LeakageTestState.Cancel)
                 .OnEntry(() =>
                 {
                     AddToCurrentPath(LeakageTestState.InsertExternalN2SupplyInputTubingRequest);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_InsertExternalN2SupplyInputTubingRequest);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_InsertExternalN2SupplyInputTubingRequest);
                 });
 
             #endregion
 
             #region Pressure tests
 
-            WorkflowStateMachine.Configure(LeakageTestState.DisplayCheckPressureInternalN2SupplyOk)
-                .Permit(LeakageTestTrigger.PressureTest1Started, LeakageTestState.PressureTest1InProgress)
+            WorkflowStateMachine.Configure(LeakageTestState.PressureN2SupplyOk)
+                .Permit(LeakageTestTrigger.StartPressureTest, LeakageTestState.PressureTest1InProgress)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPathAsInternal(LeakageTestState.DisplayCheckPressureInternalN2SupplyOk);
+                    AddToCurrentPathAsInternal(LeakageTestState.PressureN2SupplyOk);
                 })
-                .OnEntryFrom(LeakageTestTrigger.ExternalPressureCheckPassed, OnPressureN2SupplyOk)
-                .OnEntryFrom(LeakageTestTrigger.PressureCheckPassed, OnPressureN2SupplyOk);
+                .OnEntryFrom(LeakageTestTrigger.PressureOkExternalN2Supply, OnPressureN2SupplyOk)
+                .OnEntryFrom(LeakageTestTrigger.PressureOkInternalN2Supply, OnPressureN2SupplyOk);
 
             WorkflowStateMachine.Configure(LeakageTestState.PressureTest1InProgress)
-                .Permit(LeakageTestTrigger.ExceptionOccured, LeakageTestState.EvSystemError)
-                .Permit(LeakageTestTrigger.TestResultReady, LeakageTestState.TestResultSuccess)
-                .Permit(LeakageTestTrigger.PlungerDepressurizationRequested, LeakageTestState.TestResultCanceled)
-                .Permit(LeakageTestTrigger.TestResultFailure, LeakageTestState.TestResultFailure)
-                .Permit(LeakageTestTrigger.PressureFallbackTestStarted, LeakageTestState.PressureTest2InProgress)
+                .Permit(LeakageTestTrigger.LeakageTestError, LeakageTestState.Error)
+                .Permit(LeakageTestTrigger.PressureTestSuccess, LeakageTestState.PartialSuccess)
+                .Permit(LeakageTestTrigger.PressureTestCancel, LeakageTestState.PressureTestCanceled)
+                .Permit(LeakageTestTrigger.PressureTestFailed, LeakageTestState.Failure)
+                .Permit(LeakageTestTrigger.StartFallbackPressureTest, LeakageTestState.PressureTest2InProgress)
                 .OnEntry(() => AddToCurrentPath(LeakageTestState.PressureTest1InProgress))
-                .OnEntryFrom(LeakageTestTrigger.PressureTest1Started, OnPressureTest1InProgress);
+                .OnEntryFrom(LeakageTestTrigger.StartPressureTest, OnPressureTest1InProgress);
 
             WorkflowStateMachine.Configure(LeakageTestState.PressureTest2InProgress)
-                .Permit(LeakageTestTrigger.ExceptionOccured, LeakageTestState.EvSystemError)
-                .Permit(LeakageTestTrigger.TestResultReady, LeakageTestState.TestResultSuccess)
-                .Permit(LeakageTestTrigger.PlungerDepressurizationRequested, LeakageTestState.TestResultCanceled)
-                .Permit(LeakageTestTrigger.TestResultFailure, LeakageTestState.TestResultFailure)
+                .Permit(LeakageTestTrigger.LeakageTestError, LeakageTestState.Error)
+                .Permit(LeakageTestTrigger.PressureTestSuccess, LeakageTestState.PartialSuccess)
+                .Permit(LeakageTestTrigger.PressureTestCancel, LeakageTestState.PressureTestCanceled)
+                .Permit(LeakageTestTrigger.PressureTestFailed, LeakageTestState.Failure)
                 .OnEntry(() => AddToCurrentPath(LeakageTestState.PressureTest2InProgress))
-                .OnEntryFrom(LeakageTestTrigger.PressureFallbackTestStarted, OnPressureTest2InProgress);
+                .OnEntryFrom(LeakageTestTrigger.StartFallbackPressureTest, OnPressureTest2InProgress);
 
             #endregion
 
             #region Results
 
-            WorkflowStateMachine.Configure(LeakageTestState.TestResultSuccess)
+            WorkflowStateMachine.Configure(LeakageTestState.PartialSuccess)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.TestResultSuccess);
+                    AddToCurrentPath(LeakageTestState.PartialSuccess);
                     // Update value in the grid
                     HistoryPath.Last().Message = CurrentTestResult;
 
                     // Force next step
                     OnLeakageTestPartialSuccess();
                 })
-                .Permit(LeakageTestTrigger.EvResult, LeakageTestState.LeakageTestPartialSuccess)
-                .Permit(LeakageTestTrigger.MustUnlatch, LeakageTestState.IvDUnlatchState);
+                .Permit(LeakageTestTrigger.FinishTest, LeakageTestState.CompleteSuccess)
+                .Permit(LeakageTestTrigger.StartUnlatch, LeakageTestState.Unlatching);
 
-            WorkflowStateMachine.Configure(LeakageTestState.LeakageTestPartialSuccess)
+            WorkflowStateMachine.Configure(LeakageTestState.CompleteSuccess)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.LeakageTestPartialSuccess);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_LeakageTestSucceeded);
+                    AddToCurrentPath(LeakageTestState.CompleteSuccess);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_LeakageTestSucceeded);
                 });
 
-            WorkflowStateMachine.Configure(LeakageTestState.TestResultCanceled)
+            WorkflowStateMachine.Configure(LeakageTestState.PressureTestCanceled)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.TestResultCanceled);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_LeakageTestCanceledDuringPressureTest);
+                    AddToCurrentPath(LeakageTestState.PressureTestCanceled);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_LeakageTestCanceledDuringPressureTest);
                 });
 
-            WorkflowStateMachine.Configure(LeakageTestState.TestResultFailure)
+            WorkflowStateMachine.Configure(LeakageTestState.Failure)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.TestResultFailure);
+                    AddToCurrentPath(LeakageTestState.Failure);
 
                     // Update value in the list
                     HistoryPath.Last().Message = LeakageRateValue; // Failure
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_LeakageTestFailure);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_LeakageTestFailure);
                 });
 
-            WorkflowStateMachine.Configure(LeakageTestState.EvSystemError)
+            WorkflowStateMachine.Configure(LeakageTestState.Error)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPathAsError(LeakageTestState.EvSystemError);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_IVD_LeakageTestError);
+                    AddToCurrentPathAsError(LeakageTestState.Error);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_IVD_LeakageTestError);
                 });
 
             #endregion
@@ -943,11 +943,11 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             #region Finish event handling
 
             /* Abort state */
-            WorkflowStateMachine.Configure(LeakageTestState.LeakageTestAbortion)
+            WorkflowStateMachine.Configure(LeakageTestState.Cancel)
                 .OnEntry(() =>
                 {
-                    AddToCurrentPath(LeakageTestState.LeakageTestAbortion);
-                    GetLogger().Log(LogLevel.Information, LogCategory.EventOneProgramInformation, LogMessages.LeakageTestController_InitializeStateMachine_LeakageTestCanceled);
+                    AddToCurrentPath(LeakageTestState.Cancel);
+                    GetLogger().Log(LogLevel.Information, LogCategory.Ivd, LogMessages.LeakageTestController_InitializeStateMachine_LeakageTestCanceled);
                 });
 
             #endregion
@@ -964,7 +964,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             _isUnlatchedTestInProgress = false;
             _useInternalN2Supply = false;
 
-            AddToCurrentPath(LeakageTestState.Start);
+            AddToCurrentPath(LeakageTestState.Initial);
 
             #endregion
         }
@@ -981,7 +981,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             get
             {
-                yield return LeakageTestState.Start;
+                yield return LeakageTestState.Initial;
             }
         }
 
@@ -992,11 +992,11 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             get
             {
-                yield return LeakageTestState.LeakageTestPartialSuccess;
-                yield return LeakageTestState.TestResultFailure;
-                yield return LeakageTestState.EvSystemError;
-                yield return LeakageTestState.LeakageTestAbortion;
-                yield return LeakageTestState.TestResultCanceled;
+                yield return LeakageTestState.CompleteSuccess;
+                yield return LeakageTestState.Failure;
+                yield return LeakageTestState.Error;
+                yield return LeakageTestState.Cancel;
+                yield return LeakageTestState.PressureTestCanceled;
             }
         }
         /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Unity.InterceptionExtension;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Events.Maintenance;
@@ -129,10 +129,10 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             if (Result != null)
             {
-                return Result.MovementCheckOk ? MovementCheckState.IVD_MovementCheckSucceeded : MovementCheckState.IVD_MovementCheckFailed;
+                return Result.MovementCheckOk ? MovementCheckState.Success : MovementCheckState.Failure;
             }
 
-            return MovementCheckState.IVD_MovementCheckFailed;
+            return MovementCheckState.Failure;
         }
         #endregion
 
@@ -156,20 +156,20 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             catch (WelreviaUserException ex)
             {
                 CleanupAfterUnlatch();
-                GetLogger().Log(LogCategory.Error, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 //Set the attention message
                 SetLastErrorMessage(ex.Message);
                 //fire error trigger
-                WorkflowStateMachine.Fire(MovementCheckTrigger.Exception);
+                WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckError);
             }
             catch (WelreviaException ex)
             {
                 CleanupAfterUnlatch();
-                GetLogger().Log(LogCategory.Error, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 //Set the attention message
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 //fire error trigger
-                WorkflowStateMachine.Fire(MovementCheckTrigger.Exception);
+                WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckError);
             }
             catch (Exception)
             {
@@ -186,7 +186,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         private void OnUnlatchCartridgeEnd(EmptyEventArgument empty)
         {
             CleanupAfterUnlatch();
-            WorkflowStateMachine.Fire(MovementCheckTrigger.UnlatchOk);
+            WorkflowStateMachine.Fire(MovementCheckTrigger.Unlatch);
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             //Set the attention message
             SetLastErrorMessage(args.ErrorText);
             //fire error trigger
-            WorkflowStateMachine.Fire(MovementCheckTrigger.Exception);
+            WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckError);
         }
 
         /// <summary>
@@ -233,20 +233,20 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             catch (WelreviaUserException ex)
             {
                 CleanupAfterMovementCheck();
-                GetLogger().Log(LogCategory.Error, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 //Set the attention message
                 SetLastErrorMessage(ex.Message);
                 //fire error trigger
-                WorkflowStateMachine.Fire(MovementCheckTrigger.Exception);
+                WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckError);
             }
             catch (WelreviaException ex)
             {
                 CleanupAfterMovementCheck();
-                GetLogger().Log(LogCategory.Error, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 //Set the attention message
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 //fire error trigger
-                WorkflowStateMachine.Fire(MovementCheckTrigger.Exception);
+                WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckError);
             }
             catch (Exception)
             {
@@ -262,7 +262,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         /// <param name="arg">The arg.</param>
         private void OnMovementCheckResultEvent(MovementCheckResultEventArgument arg)
         {
-            WorkflowStateMachine.Fire(MovementCheckTrigger.PartialResultMovementCheck);
+            WorkflowStateMachine.Fire(MovementCheckTrigger.NewResult);
             HistoryPath.Last().CanAbort = true;
             HistoryPath.Last().Data = arg;
         }
@@ -275,7 +275,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             CleanupAfterMovementCheck();
             Result = arg.SystemTest.MovementCheck;
-            WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckCompleted);
+            WorkflowStateMachine.Fire(MovementCheckTrigger.MovingToPositionFinished);
         }
 
         /// <summary>
@@ -285,7 +285,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         private void OnMovementCheckAborted(EmptyEventArgument args)
         {
             CleanupAfterMovementCheck();
-            WorkflowStateMachine.Fire(MovementCheckTrigger.Abort);
+            WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckCancel);
         }
 
         /// <summary>
@@ -298,7 +298,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             //Set the attention message
             SetLastErrorMessage(arg.ErrorText);
             //fire error trigger
-            WorkflowStateMachine.Fire(MovementCheckTrigger.Exception);
+            WorkflowStateMachine.Fire(MovementCheckTrigger.MovementCheckError);
         }
 
         /// <summary>
@@ -329,19 +329,19 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 if (HwStatusController.IsCartridgeInserted())
                 {
                     return HwStatusController.GetInstrumentStatus().CartridgeLatched
-                               ? MovementCheckState.IVD_UnlatchCartridge
-                               : MovementCheckState.IVD_ConfirmCartridgeRemoved;
+                               ? MovementCheckState.Unlatching
+                               : MovementCheckState.RemoveCartridgeRequest;
                 }
                 else //No cartridge inserted
                 {
-                    return MovementCheckState.IVD_MovementCheck;
+                    return MovementCheckState.WaitingForHome;
                 }
             }
             catch (WelreviaException ex)
             {
-                GetLogger().Log(LogCategory.Error, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                return MovementCheckState.IVD_Error;
+                return MovementCheckState.Error;
             }
         }
 
@@ -356,16 +356,16 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 switch (TestService.IsCartridgeInserted())
                 {
                     case true:
-                        return MovementCheckState.IVD_CartridgeNotRemovedError;
+                        return MovementCheckState.FailureCartridgeNotRemoved;
                     default:
-                        return MovementCheckState.IVD_MovementCheck;
+                        return MovementCheckState.WaitingForHome;
                 }
             }
             catch (WelreviaException ex)
             {
-                GetLogger().Log(LogCategory.Error, ex);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
-                return MovementCheckState.IVD_Error;
+                return MovementCheckState.Error;
             }
         }
         #endregion
@@ -378,68 +378,69 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         /// </summary>
         protected override void InitializeStateMachine()
         {
-                       WorkflowStateMachine = new StateMachine<MovementCheckState, MovementCheckTrigger>(MovementCheckState.IVD_MovementCheckStarted);
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_MovementCheckStarted)
-                            .PermitDynamic(MovementCheckTrigger.StartMovementCheck, PermitDynamicStartPrepareMovementCheck)
-                            .OnEntry(() => AddToCurrentPath(MovementCheckState.IVD_MovementCheckStarted))
-                            .OnExit(() => GetLogger().Log(LogLevel.Debug, LogCategory.Info, LogMessages.MovementCheckController_IVD_MovementCheckStarted));
+                       WorkflowStateMachine = new StateMachine<MovementCheckState, MovementCheckTrigger>(MovementCheckState.Initial);
+                        WorkflowStateMachine.Configure(MovementCheckState.Initial)
+                            .PermitDynamic(MovementCheckTrigger.StartPrepareMovementCheck, PermitDynamicStartPrepareMovementCheck)
+                            .OnEntry(() => AddToCurrentPath(MovementCheckState.Initial))
+                            .OnExit(() => GetLogger().Log(LogLevel.Verbose, LogCategory.Ivd, LogMessages.MovementCheckController_IVD_MovementCheckStarted));
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_UnlatchCartridge)
-                            .Permit(MovementCheckTrigger.UnlatchOk, MovementCheckState.IVD_ConfirmCartridgeRemoved)
-                            .Permit(MovementCheckTrigger.Exception, MovementCheckState.IVD_Error)
-                            .OnEntry(() => AddToCurrentPath(MovementCheckState.IVD_UnlatchCartridge))
-                            .OnEntryFrom(MovementCheckTrigger.StartMovementCheck, UnlatchCartridge);
+                        WorkflowStateMachine.Configure(MovementCheckState.Unlatching)
+                            .Permit(MovementCheckTrigger.Unlatch, MovementCheckState.RemoveCartridgeRequest)
+                            .Permit(MovementCheckTrigger.MovementCheckError, MovementCheckState.Error)
+                            .OnEntry(() => AddToCurrentPath(MovementCheckState.Unlatching))
+                            .OnEntryFrom(MovementCheckTrigger.StartPrepareMovementCheck, UnlatchCartridge);
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_ConfirmCartridgeRemoved)
-                            .PermitDynamic(MovementCheckTrigger.UnlatchOk, PermitDynamicConfirmCartridgeRemoved)
-                            .Permit(MovementCheckTrigger.Abort, MovementCheckState.IVD_Aborted)
-                            .OnEntry(() => AddToCurrentPath(MovementCheckState.IVD_ConfirmCartridgeRemoved));
+                        WorkflowStateMachine.Configure(MovementCheckState.RemoveCartridgeRequest)
+                            .PermitDynamic(MovementCheckTrigger.ConfirmCartridgeRemoved, PermitDynamicConfirmCartridgeRemoved)
+                            .Permit(MovementCheckTrigger.MovementCheckCancel, MovementCheckState.Cancel)
+                            .OnEntry(() => AddToCurrentPath(MovementCheckState.RemoveCartridgeRequest));
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_CartridgeNotRemovedError)
-                            .OnEntry(() => AddToCurrentPath(MovementCheckState.IVD_CartridgeNotRemovedError));
+                        WorkflowStateMachine.Configure(MovementCheckState.FailureCartridgeNotRemoved)
+                            .OnEntry(() => AddToCurrentPath(MovementCheckState.FailureCartridgeNotRemoved));
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_MovementCheck)
-                            .Permit(MovementCheckTrigger.Exception, MovementCheckState.IVD_Error)
-                            .Permit(MovementCheckTrigger.Abort, MovementCheckState.IVD_Aborted)
-                            .PermitDynamic(MovementCheckTrigger.MovementCheckCompleted, OnMovementCheckFinished)
-                            .OnEntry(() => AddToCurrentPath(MovementCheckState.IVD_MovementCheck))
-                            .OnEntryFrom(MovementCheckTrigger.StartMovementCheck, StartMovementCheck)
-                            .OnEntryFrom(MovementCheckTrigger.CartridgeRemoved, StartMovementCheck)
-                            .OnEntryFrom(MovementCheckTrigger.UnlatchOk, StartMovementCheck);
+                        WorkflowStateMachine.Configure(MovementCheckState.WaitingForHome)
+                            .Permit(MovementCheckTrigger.MovementCheckError, MovementCheckState.Error)
+                            .Permit(MovementCheckTrigger.MovementCheckCancel, MovementCheckState.Cancel)
+                            .PermitDynamic(MovementCheckTrigger.MovingToPositionFinished, OnMovementCheckFinished)
+                            .PermitReentry(MovementCheckTrigger.NewResult)
+                            .OnEntry(() => AddToCurrentPath(MovementCheckState.WaitingForHome))
+                            .OnEntryFrom(MovementCheckTrigger.StartPrepareMovementCheck, StartMovementCheck)
+                            .OnEntryFrom(MovementCheckTrigger.ConfirmCartridgeRemoved, StartMovementCheck)
+                            .OnEntryFrom(MovementCheckTrigger.Unlatch, StartMovementCheck);
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_MovementCheckSucceeded)
+                        WorkflowStateMachine.Configure(MovementCheckState.Success)
                             .OnEntry(() =>
                             {
-                                AddToCurrentPath(MovementCheckState.IVD_MovementCheckSucceeded);
-                                GetLogger().Log(LogLevel.Debug, LogCategory.Info, LogMessages.MovementCheckController_IVD_MovementCheckSucceeded);
+                                AddToCurrentPath(MovementCheckState.Success);
+                                GetLogger().Log(LogLevel.Verbose, LogCategory.Ivd, LogMessages.MovementCheckController_IVD_MovementCheckSucceeded);
                             });
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_Aborted)
+                        WorkflowStateMachine.Configure(MovementCheckState.Cancel)
                             .OnEntry(() =>
                             {
-                                AddToCurrentPath(MovementCheckState.IVD_Aborted);
-                                GetLogger().Log(LogLevel.Debug, LogCategory.Info, LogMessages.MovementCheckController_IVD_MovementCheckCanceled);
+                                AddToCurrentPath(MovementCheckState.Cancel);
+                                GetLogger().Log(LogLevel.Verbose, LogCategory.Ivd, LogMessages.MovementCheckController_IVD_MovementCheckCanceled);
                             });
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_Error)
+                        WorkflowStateMachine.Configure(MovementCheckState.Error)
                             .OnEntry(() =>
                             {
-                                AddToCurrentPathAsError(MovementCheckState.IVD_Error);
-                                GetLogger().Log(LogLevel.Debug, LogCategory.Info, LogMessages.MovementCheckController_IVD_MovementCheckError);
+                                AddToCurrentPathAsError(MovementCheckState.Error);
+                                GetLogger().Log(LogLevel.Verbose, LogCategory.Ivd, LogMessages.MovementCheckController_IVD_MovementCheckError);
                             });
 
-                        WorkflowStateMachine.Configure(MovementCheckState.IVD_MovementCheckFailed)
+                        WorkflowStateMachine.Configure(MovementCheckState.Failure)
                             .OnEntry(() =>
                             {
-                                AddToCurrentPath(MovementCheckState.IVD_MovementCheckFailed);
-                                GetLogger().Log(LogLevel.Debug, LogCategory.Info, LogMessages.MovementCheckController_IVD_MovementCheckFailed);
+                                AddToCurrentPath(MovementCheckState.Failure);
+                                GetLogger().Log(LogLevel.Verbose, LogCategory.Ivd, LogMessages.MovementCheckController_IVD_MovementCheckFailed);
                             });
  
 
             //We need to make sure that all Controllers have the same initial history path state
             HistoryPath.Clear();
             Result = new MovementCheck { MovementCheckOk = false };
-            AddToCurrentPath(MovementCheckState.IVD_MovementCheckStarted);
+            AddToCurrentPath(MovementCheckState.Initial);
         }
 
         /// <summary>
@@ -452,11 +453,11 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             get
             {
-                yield return MovementCheckState.IVD_MovementCheckSucceeded;
-                yield return MovementCheckState.IVD_MovementCheckFailed;
-                yield return MovementCheckState.IVD_Error;
-                yield return MovementCheckState.IVD_Aborted;
-                yield return MovementCheckState.IVD_CartridgeNotRemovedError;
+                yield return MovementCheckState.Success;
+                yield return MovementCheckState.Failure;
+                yield return MovementCheckState.Error;
+                yield return MovementCheckState.Cancel;
+                yield return MovementCheckState.FailureCartridgeNotRemoved;
             }
         }
         /// <summary>
@@ -469,7 +470,7 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
         {
             get
             {
-                yield return MovementCheckState.IVD_MovementCheckStarted;
+                yield return MovementCheckState.Initial;
             }
         }
 
