@@ -2,9 +2,14 @@ namespace Welrevia.Tests.Instrument
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Microsoft.Practices.Composite.Events;
+    using Welrevia.Infrastructure.Events;
     using Welrevia.Infrastructure.Events.HardwareStatusController;
+    using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Events.Maintenance;
     using Welrevia.Infrastructure.Events.RunController;
+    using Welrevia.ObjectModel.Models.SystemSettings;
+    using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.ObjectModel.Models.Utilities.HardwareStatusControllerEventData;
     using Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData;
@@ -56,7 +61,7 @@ namespace Welrevia.Tests.Instrument
         }
 
         [Fact]
-        public void Connect_OnAPortWithoutInstrument_ReportsTheDeviceNotAvailable()
+        public void Connect_OnAPortWithoutInstrument_ReportsTheDeviceNotAvailable_UntilTheSettingsNameTheInstrumentsPort()
         {
             using (InstrumentRig rig = new InstrumentRig("COM7"))
             {
@@ -68,6 +73,14 @@ namespace Welrevia.Tests.Instrument
                 Assert.False(rig.Hardware.IsDeviceAvailable());
                 Assert.False(rig.Hardware.IsTryingConnectToDevice());
                 Assert.Throws<WelreviaMaintenanceServiceException>(() => rig.Maintenance.LatchCartridge());
+
+                ISystemSettingsService settings = rig.Resolve<ISystemSettingsService>();
+                Settings global = settings.GetSettings();
+                global.SettingsInstrument.ComChannel = "Mock";
+                settings.SaveSettings(global, SettingsType.Global);
+                rig.Resolve<IEventAggregator>().GetEvent<ComChannelSettingChangedEvent>().Publish(EmptyEventArgument.Empty);
+                rig.WaitUntil(rig.Hardware.IsDeviceAvailable);
+                Assert.Equal("Mock", rig.Hardware.GetLastUsedComChannel());
             }
         }
 

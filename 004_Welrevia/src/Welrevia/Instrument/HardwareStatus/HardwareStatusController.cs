@@ -5,6 +5,7 @@ namespace Welrevia.Instrument.HardwareStatus
     using Microsoft.Practices.Unity.InterceptionExtension;
     using Unity;
     using Welrevia.Infrastructure.BaseClasses;
+    using Welrevia.Infrastructure.Events;
     using Welrevia.Infrastructure.Events.HardwareStatusController;
     using Welrevia.Infrastructure.Events.RunController;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
@@ -39,6 +40,7 @@ namespace Welrevia.Instrument.HardwareStatus
         private bool deviceAvailable;
         private bool isConnecting;
         private bool isDisconnecting;
+        private bool reconnect;
         #endregion
 
         /// <summary>
@@ -58,6 +60,7 @@ namespace Welrevia.Instrument.HardwareStatus
             events.GetEvent<StatusEvent>().Subscribe(this.OnStatus);
             events.GetEvent<CartridgeEvent>().Subscribe(this.OnCartridge);
             events.GetEvent<ErrorRunEvent>().Subscribe(this.OnError);
+            events.GetEvent<ComChannelSettingChangedEvent>().Subscribe(this.OnComChannelSettingChanged);
         }
 
         #region IHardwareStatusController
@@ -256,6 +259,18 @@ namespace Welrevia.Instrument.HardwareStatus
         #endregion
 
         #region Run controller events
+        /// <summary>
+        /// The COM channel of the settings has changed: connect through it, disconnecting first when connected.
+        /// </summary>
+        private void OnComChannelSettingChanged(EmptyEventArgument arg)
+        {
+            this.reconnect = this.DisconnectFromDevice();
+            if (!this.reconnect)
+            {
+                this.ConnectToDevice();
+            }
+        }
+
         private void OnActivateDeviceRunEnd(EmptyEventArgument arg)
         {
             this.GetLogger().Log(LogLevel.Information, LogCategory.Instrument, LogMessages.HardwareStatusController_InstrumentConnected, this.GetLastUsedComChannel());
@@ -288,6 +303,11 @@ namespace Welrevia.Instrument.HardwareStatus
             this.GetLogger().Log(LogLevel.Information, LogCategory.Instrument, LogMessages.HardwareStatusController_InstrumentDisconnected);
             this.SetDeviceAvailable(false);
             this.GetEventAggregator().GetEvent<DisconnectFromDeviceFinishedEvent>().Publish(EmptyEventArgument.Empty);
+            if (this.reconnect)
+            {
+                this.reconnect = false;
+                this.ConnectToDevice();
+            }
         }
 
         /// <summary>
