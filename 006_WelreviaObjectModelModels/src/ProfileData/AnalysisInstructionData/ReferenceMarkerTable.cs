@@ -334,7 +334,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
             newDescriptorEntry = new DescriptorEntry();
             newDescriptorEntry.DescriptorKey = "RunDate";
             newDescriptorEntry.DescriptorValue =
-                this.RunDate.ToString("yyyyMMdd.HHmmss", CultureInfo.InvariantCulture);
+                this.RunDate.ToString("yyyy-MM-dd HH:mm:ss zzz", CultureInfo.InvariantCulture);
             entityDescriptor.LogicalKeys.Add(newDescriptorEntry);
 
             newDescriptorEntry = new DescriptorEntry();
