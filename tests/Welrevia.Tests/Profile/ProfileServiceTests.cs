@@ -155,6 +155,31 @@ namespace Welrevia.Tests.Profile
             Assert.False(methods.IsProfileExists("PCR 2"));
         }
 
+        [Fact]
+        public void MarkerAndCartridgeTypeLists_HoldOnlyTheProfilesOfTheCurrentRunMode()
+        {
+            this.context.LogOn("ann", "Administrator", RunMode.Dna);
+            ISizeMarkerService sizeMarkers = this.context.Resolve<ISizeMarkerService>();
+            foreach (RunMode mode in new[] { RunMode.Dna, RunMode.Rna })
+            {
+                SizeMarker sizeMarker = sizeMarkers.NewSizeMarker(mode);
+                sizeMarker.Name = "Ladder " + mode;
+                sizeMarkers.Save(sizeMarker, null);
+            }
+
+            IAlignmentMarkerService alignmentMarkers = this.context.Resolve<IAlignmentMarkerService>();
+            alignmentMarkers.Save(new AlignmentMarker { Name = "AM two", AlignmentMarkerType = Peaks.TwoPeaks }, null);
+            alignmentMarkers.Save(new AlignmentMarker { Name = "AM one", AlignmentMarkerType = Peaks.OnePeaks }, null);
+
+            IPersistenceService persistence = this.context.Resolve<IPersistenceService>();
+            persistence.Save(EntityType.CatridgeType, new CartridgeType { Name = "DNA IVD", Ivd = true, RunMode = RunMode.Dna }, "DNA IVD", false);
+            persistence.Save(EntityType.CatridgeType, new CartridgeType { Name = "RNA IVD", Ivd = true, RunMode = RunMode.Rna }, "RNA IVD", false);
+
+            Assert.Equal(new List<string> { sizeMarkers.GetDefaultName(), "Ladder Dna" }, sizeMarkers.GetAllNames().Select(p => p.Name).ToList());
+            Assert.Equal(new List<string> { "AM two" }, alignmentMarkers.GetAllNames().Select(p => p.Name).ToList());
+            Assert.Equal(new List<string> { "DNA IVD" }, this.context.Resolve<ICartridgeTypeService>().GetAllNames().Select(p => p.Name).ToList());
+        }
+
         private sealed class RefusingMethodService : MethodService
         {
             public RefusingMethodService(IUnityContainer container)
