@@ -691,6 +691,9 @@ namespace Welrevia.Utility.Logging
                         logTraceListenerList.Add(this.traceFileListenerList[LogDestination.Main]);
                         logTraceListenerList.Add(this.traceFileListenerList[LogDestination.Ivd]);
                         break;
+                    case LogCategory.General:
+                    case LogCategory.Exception:
+                    case LogCategory.FaultTolerant:
                     case LogCategory.Other:
                         logTraceListenerList.Add(this.traceFileListenerList[LogDestination.Main]);
                         logTraceListenerList.Add(this.traceFileListenerList[LogDestination.Other]);
@@ -740,6 +743,9 @@ namespace Welrevia.Utility.Logging
                 case LogCategory.Ivd:
                     currentSetting = this.logSettingList[LogDestination.Ivd];
                     break;
+                case LogCategory.General:
+                case LogCategory.Exception:
+                case LogCategory.FaultTolerant:
                 case LogCategory.Other:
                     currentSetting = this.logSettingList[LogDestination.Other];
                     break;

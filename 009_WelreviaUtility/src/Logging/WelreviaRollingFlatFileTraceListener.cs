@@ -160,8 +160,18 @@ namespace Welrevia.Utility.Logging
 
             LogLevel level = (LogLevel)entry.Priority;
             LogLevel maximum;
-            return (this.LogLevelsPerCategory.TryGetValue(entry.Categories.First(), out maximum) || this.LogLevelsPerCategory.TryGetValue(AllCategories, out maximum))
+            return (this.LogLevelsPerCategory.TryGetValue(DestinationCategory(entry.Categories.First()), out maximum) || this.LogLevelsPerCategory.TryGetValue(AllCategories, out maximum))
                 && level != LogLevel.None && level <= maximum;
+        }
+
+        /// <summary>
+        /// Gets the category whose level applies: the categories after <see cref="LogCategory.Other"/> (general
+        /// events, exceptions, tolerated faults) have no log file of their own and are logged as Other.
+        /// </summary>
+        private static string DestinationCategory(string category)
+        {
+            LogCategory parsed;
+            return Enum.TryParse(category, out parsed) && parsed > LogCategory.Other ? LogCategory.Other.ToString() : category;
         }
 
         private void Append(string message, bool newLine)

@@ -47,6 +47,7 @@ namespace Welrevia.Tests.Utility
                 logger.Log(LogLevel.Information, LogCategory.Instrument, "too verbose");
                 logger.Log(LogLevel.Error, LogCategory.Instrument, "pump {0} failed", 2);
                 logger.Log(LogLevel.Error, LogCategory.User, "not for the sink");
+                logger.Log(LogLevel.Information, LogCategory.General, "profile saved");
                 logger.Shutdown();
             }
 
@@ -55,6 +56,7 @@ namespace Welrevia.Tests.Utility
             Assert.DoesNotContain("too verbose", instrumentLog);
             Assert.Contains("pump 2 failed", File.ReadAllText(Directory.GetFiles(this.folder, "Main logs - *.log").Single()));
             Assert.Empty(Directory.GetFiles(this.folder, "User logs - *.log"));
+            Assert.Contains("profile saved", File.ReadAllText(Directory.GetFiles(this.folder, "Main logs - *.log").Single()));
             Assert.Equal(new[] { "pump 2 failed" }, sink.Entries.Select(e => e.Message));
         }
 
