@@ -99,7 +99,8 @@ static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static pthread_cond_t wake = PTHREAD_COND_INITIALIZER;
 static char *properties[PROPERTY_SLOTS];
 static int connected, status_dirty, cartridge_dirty, position[2], half_step[2], test_mode[2], separation_time;
-static MotorCoordinatesRun coordinates = { 120, 140, 160, 200, 600, 900, 2300, 0 };
+static const MotorCoordinatesRun taught_coordinates = { 120, 140, 160, 200, 600, 900, 2300, 0 };
+static MotorCoordinatesRun coordinates;
 
 static int slot(int id)
 {
@@ -497,6 +498,7 @@ void InitializeLibrary(void)
     put(SERIAL, ""); put(11, "");
     for (size_t i = 0; i < sizeof defaults / sizeof defaults[0]; i++) put(atoi(defaults[i][0]), defaults[i][1]);
     connected = status_dirty = cartridge_dirty = abort_nr = separation_time = 0;
+    coordinates = taught_coordinates;
     memset(position, 0, sizeof position);
     memset(half_step, 0, sizeof half_step);
     memset(test_mode, 0, sizeof test_mode);
