@@ -22,6 +22,7 @@ namespace Welrevia.Shell
     using Welrevia.Utility.Persistence;
     using Welrevia.Utility.Wrappers;
     using Welrevia.Instrument;
+    using Welrevia.InstrumentUI;
 
     /// <summary>
     /// The services and the modules of the parts, in the order they are initialised.
@@ -72,7 +73,8 @@ namespace Welrevia.Shell
             {
                 container.Resolve<InfrastructureModule>(),
                 container.Resolve<ProfileModule>(),
-                container.Resolve<InstrumentModule>()
+                container.Resolve<InstrumentModule>(),
+                container.Resolve<InstrumentUIModule>(),
             };
         }
     }

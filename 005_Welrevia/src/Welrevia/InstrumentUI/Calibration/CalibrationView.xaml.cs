@@ -4,14 +4,12 @@ namespace Welrevia.InstrumentUI.Calibration
   using System.Windows.Controls;
   using System.Windows.Controls.Primitives;
   using System.Windows.Media;
-  using Microsoft.Practices.ServiceLocation;
-  using Microsoft.Practices.Unity;
+  using CommonServiceLocator;
+  using Unity;
   using Welrevia.Controls;
-  using Welrevia.InstrumentUI.SerializableRelativeSource;
   using Welrevia.InstrumentUI.Styles;
   using Welrevia.Infrastructure.BaseClasses;
   using Welrevia.InstrumentUI.Common;
-  using Welrevia.ObjectModel.Models.Analysis;
   using Resources = Resources;
 
   /// <summary>

@@ -2,7 +2,7 @@ namespace Welrevia.InstrumentUI.Common
 {
   using System;
 
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   using Welrevia.Infrastructure.Interfaces;
   using Welrevia.Infrastructure.Mvvm;

@@ -3,7 +3,7 @@ namespace Welrevia.InstrumentUI.Common
   using System;
 
   using Microsoft.Practices.Composite.Events;
-  using Microsoft.Practices.Unity;
+  using Unity;
 
   using Welrevia.Infrastructure.Events;
   using Welrevia.Infrastructure.Events.HardwareStatusController;

@@ -1,6 +1,6 @@
 namespace Welrevia.InstrumentUI.Common
 {
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using Welrevia.Infrastructure.Mvvm;
 	using Welrevia.Instrument;
 	using Welrevia.InstrumentUI.Resources;

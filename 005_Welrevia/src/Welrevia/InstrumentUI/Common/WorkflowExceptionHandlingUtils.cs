@@ -2,8 +2,8 @@ namespace Welrevia.InstrumentUI.Common
 {
   using System;
 
-  using Microsoft.Practices.ServiceLocation;
-  using Microsoft.Practices.Unity;
+  using CommonServiceLocator;
+  using Unity;
 
   using Welrevia.Infrastructure.Interfaces.GlobalDialogs;
   using Welrevia.Infrastructure.Interfaces.Instrument;

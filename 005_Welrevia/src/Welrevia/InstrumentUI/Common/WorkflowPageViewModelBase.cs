@@ -1,6 +1,6 @@
 namespace Welrevia.InstrumentUI.Common
 {
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using Welrevia.Infrastructure.BaseClasses;
 	using Welrevia.Infrastructure.Events;
 	using Welrevia.Infrastructure.Interfaces;

@@ -41,7 +41,10 @@ namespace Welrevia.InstrumentUI.Logging
         /// <param name="e">Event arguments.</param>
         void LoggingView_DataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
-            ((INotifyPropertyChanged)ViewModel).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(ViewModel_PropertyChanged);
+            if (e.OldValue is INotifyPropertyChanged)
+                ((INotifyPropertyChanged)e.OldValue).PropertyChanged -= ViewModel_PropertyChanged;
+            if (e.NewValue is INotifyPropertyChanged)
+                ((INotifyPropertyChanged)e.NewValue).PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(ViewModel_PropertyChanged);
         }
 
         /// <summary>

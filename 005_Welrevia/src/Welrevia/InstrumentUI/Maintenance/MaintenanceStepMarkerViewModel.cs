@@ -1,5 +1,5 @@
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Mvvm;
 using Welrevia.InstrumentUI.Common;

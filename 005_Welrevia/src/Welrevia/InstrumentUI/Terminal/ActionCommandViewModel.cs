@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.Instrument;
@@ -102,7 +102,7 @@ namespace Welrevia.InstrumentUI.Terminal
             ResolveDependencies();
 
             _resulStateContext = new WelreviaContext<MethodAction>();
-            _resulStateContext.Data = new MethodAction(isInvariant: true);
+            _resulStateContext.Data = new MethodAction(skipActionPositionValidation: true);
 
             _actionViewModel.Initialize(_resulStateContext);
             _actionViewModel.IsApplyCancelRegionCollapsed = true;
@@ -123,8 +123,8 @@ namespace Welrevia.InstrumentUI.Terminal
 
         private MethodAction CreateValidMethodAction()
         {
-            var methodAction = new MethodAction(isInvariant: true);
-            methodAction.Action = Welrevia.ObjectModel.Models.Utilities.ActionType.AbortMethodExecution;
+            var methodAction = new MethodAction(skipActionPositionValidation: true);
+            methodAction.Action = Welrevia.ObjectModel.Models.Utilities.ActionType.None;
             methodAction.Position = Welrevia.ObjectModel.Models.Utilities.Position.None;
             return methodAction;
         }
@@ -141,7 +141,7 @@ namespace Welrevia.InstrumentUI.Terminal
                 if (_resulStateContext == null)
                 {
                     _resulStateContext = new WelreviaContext<MethodAction>();
-                    _resulStateContext.Data = new MethodAction(isInvariant: true);
+                    _resulStateContext.Data = new MethodAction(skipActionPositionValidation: true);
                 }
 
                 //add the action region for  Action commands

@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Globalization;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.InstrumentUI.Common;
 using Welrevia.InstrumentUI.Licensing;
 using Welrevia.InstrumentUI.Resources;

@@ -10,12 +10,11 @@ using Welrevia.Infrastructure.Interfaces.Instrument;
 using Welrevia.InstrumentUI.Resources;
 using Welrevia.ObjectModel.Utilities;
 using Welrevia.Utility.Collections;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.ObjectModel.Utilities.TestExceptions;
 using Welrevia.Utility.Exceptions;
 using System;
 using Welrevia.Utility.Logging;
-using Welrevia.Utility.Logging.Core;
 
 #endregion
 
@@ -179,6 +178,8 @@ namespace Welrevia.InstrumentUI.Terminal
                         this.currentlySelectedCommand = value;
                         if (this.currentlySelectedCommand != null)
                         {
+                            while (this.cmdParams.Count < Math.Max(this.currentlySelectedCommand.ParamCount, this.currentlySelectedCommand.FirmwareCommandDataList.Count))
+                                this.cmdParams.Add(string.Empty);
                             for (int i = 0; i < this.currentlySelectedCommand.ParamCount; i++)
                                 this.cmdParams[i] = string.Empty;
 

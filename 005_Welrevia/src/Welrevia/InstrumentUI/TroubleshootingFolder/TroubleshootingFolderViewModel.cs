@@ -1,13 +1,14 @@
 using System;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Interfaces;
+using Welrevia.Infrastructure.Interfaces.Instrument;
 using Welrevia.Utility;
 using Welrevia.Utility.Collections;
 using Welrevia.Utility.Logging;
 using Welrevia.InstrumentUI.Resources;
-using Welrevia.Utility.Authorisation;
+using Welrevia.InstrumentUI.Licensing;
 using System.ComponentModel;
 
 namespace Welrevia.InstrumentUI.TroubleshootingFolder
@@ -15,7 +16,7 @@ namespace Welrevia.InstrumentUI.TroubleshootingFolder
     /// <summary>
     /// This class is the view model for the TroubleshootingFolderView.
     /// </summary>
-    [LicenseProvider(typeof(LicenseProviderHandler))]
+    [LicenseProvider(typeof(ComponentLicenseProvider))]
     public class TroubleshootingFolderViewModel : ModalDialogViewModelBase, ITroubleshootingFolderViewModel
     {
         #region FIELDS
@@ -221,7 +222,7 @@ namespace Welrevia.InstrumentUI.TroubleshootingFolder
                 {
                     switch (LogInfo.LoggingInfoType)
                     {
-                        case LogDestination.ErrorLog:
+                        case LogDestination.Error:
                             IsCopyErrorlog = LogInfo.IsSelected;
                             break;
                         case LogDestination.Instrument:
@@ -285,6 +286,13 @@ namespace Welrevia.InstrumentUI.TroubleshootingFolder
             MessageBoxResult result = base.ShowView();
 
             ExtractTroubleshootingData();
+
+            if (result == MessageBoxResult.OK)
+            {
+                // copy the chosen results and logs of the period
+                Resolve<ITestService>().CopyToTroubleshootFolder(StartDate, EndDate, IsMoveDetectorTest, IsMoveFilterCheck, IsMoveLeakageTest, IsMoveMovementCheck,
+                    IsCopyMainLog, IsCopyIvdLog, IsCopyInstrumentLog, IsCopyUserLog, IsCopyViewLog, IsCopyServiceLog, IsCopyPersistenceLog, IsCopyErrorlog, IsCopyOtherlog);
+            }
 
             return result;
         }

@@ -4,21 +4,16 @@ using System.ComponentModel;
 using System.Linq;
 using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Controls;
 using Welrevia.Infrastructure;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.Interfaces.Instrument;
-using Welrevia.Infrastructure.Logging;
 using Welrevia.Infrastructure.Mvvm;
 using Welrevia.Infrastructure.Utils;
 using Welrevia.InstrumentUI.Common;
-using Welrevia.InstrumentUI.Common.MaintenancePages;
-using Welrevia.InstrumentUI.Common.UserControls.Feedback;
 using Welrevia.InstrumentUI.Resources;
-using Welrevia.InstrumentUI.Views;
-using Welrevia.Instrument.MaintenanceServiceCommon;
 using Welrevia.ObjectModel.Models.UserData;
 using Welrevia.Utility;
 using Welrevia.Utility.Collections;
@@ -98,7 +93,7 @@ namespace Welrevia.InstrumentUI.Maintenance.EmptyN2BottlePage {
                 }
 
                 // add a fake state to force the display of an empty item
-                yield return new StateWrapper<EmptyNitrogenGasBottleState>(EmptyNitrogenGasBottleState.AwaitUserInput);
+                yield return new StateWrapper<EmptyNitrogenGasBottleState>(EmptyNitrogenGasBottleState.MoreStatesAheadDummy);
             }
         }
 

@@ -38,7 +38,7 @@ namespace Welrevia.InstrumentUI.Maintenance.PurgePage
                 case PurgeState.Initial: 
                     return InitialTemplate;
 
-                case PurgeState.PurgeCompleted:
+                case PurgeState.Success:
                     return SuccessStateTemplate;
 
                 case PurgeState.MovingToHomePosition:
@@ -50,7 +50,7 @@ namespace Welrevia.InstrumentUI.Maintenance.PurgePage
                 case PurgeState.Latching:
                     return LatchingTemplate;
 
-                case PurgeState.Cancled:
+                case PurgeState.Canceled:
                     return CanceledTemplate;
 
                 case PurgeState.FailureNoCartridgeInserted:

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Utility;
 using Welrevia.Utility.Collections;
 using Welrevia.Infrastructure.Interfaces;
@@ -39,7 +39,7 @@ namespace Welrevia.InstrumentUI.Maintenance.PurgePage {
             CreateLocalCommands();
 
             DisplayName = Resources.Labels.PurgePage_Title;
-            HelpTopic = a.VFngko406hetLXChbm.U324YUp8t(17656);
+            HelpTopic = "Purge";
         }
 
         protected override Type GetViewType() {
@@ -65,7 +65,7 @@ namespace Welrevia.InstrumentUI.Maintenance.PurgePage {
                 if (!_purgeController.HasFollowUpStates || _purgeController.IsInInitialState || _purgeController.IsInFinalState) {
                     yield break;
                 } else {
-                    yield return new StateWrapper<PurgeState>(PurgeState.SelectPurgePosition);
+                    yield return new StateWrapper<PurgeState>(PurgeState.MoreStatesAheadDummy);
                 }
             }
         }
@@ -150,11 +150,11 @@ namespace Welrevia.InstrumentUI.Maintenance.PurgePage {
 
         private void OnHistoryPathCollectionChanged(object sender, NotifyCollectionChangedEventArgs args) {
             // property CurrentStateIndex is a derived property that does not use INotifyPropertyChanged
-            OnPropertyChanged(a.VFngko406hetLXChbm.U324YUp8t(17670));
+            OnPropertyChanged("CurrentPathView");
             // as is CurrentPathView
-            OnPropertyChanged(a.VFngko406hetLXChbm.U324YUp8t(17704));
+            OnPropertyChanged("IsInInitialState");
             // also raise changed event for View Steps
-            OnPropertyChanged(a.VFngko406hetLXChbm.U324YUp8t(17740));
+            OnPropertyChanged("IsInFinalState");
 
             ReevaluateCommandsCanExecute();
         }

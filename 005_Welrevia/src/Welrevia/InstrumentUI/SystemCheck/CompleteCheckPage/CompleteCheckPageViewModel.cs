@@ -1,12 +1,10 @@
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.Unity;
-using Welrevia.Infrastructure.Extensions;
+using Unity;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.Interfaces.Instrument;
 using Welrevia.InstrumentUI.Common;
 using Welrevia.InstrumentUI.Resources;
-using Welrevia.ObjectModel.Models.ProfileData.CartridgeLotData;
 using Welrevia.ObjectModel.Models.UserData;
 using Welrevia.ObjectModel.Models.Utilities;
 using Welrevia.Utility;
@@ -56,7 +54,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.CompleteCheckPage
 
         private bool OnStartCompleteCheckCommandCanExecute(EmptyCommandArgument parameter)
         {
-            return _testService.CanPerformSystemCheck();
+            return (_testService ?? (_testService = ResolveService<ITestService>())).CanPerformSystemCheck();
         }
         #endregion
 

@@ -8,7 +8,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.DetectorTestPage
     using System.Windows;
     using System.Windows.Controls;
 
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
@@ -54,7 +54,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.DetectorTestPage
         #endregion
         protected override Type GetViewType()
         {
-            return typeof(DetectorTestPage);
+            return typeof(DetectorTestPageView);
         }
 
         public override bool HasPermission
@@ -84,7 +84,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.DetectorTestPage
                     yield break;
                 }
 
-                yield return new StateWrapper<DetectorTestState>(DetectorTestState.Electrical);
+                yield return new StateWrapper<DetectorTestState>(DetectorTestState.MoreStatesAheadDummy);
             }
         }
 
@@ -255,7 +255,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.DetectorTestPage
             // a single test outside a system check is saved on its own
             if (!this.IsCompleteCheckRunning)
             {
-                if (this.detectorTestController.HistoryPath.Last().State == DetectorTestState.Aborted)
+                if (this.detectorTestController.HistoryPath.Last().State == DetectorTestState.Cancel)
                 {
                     // aborted tests are not saved
                     return;

@@ -35,7 +35,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.DetectorTestPage
                 case DetectorTestState.Initial: 
                     return InitialTemplate;
 
-                case DetectorTestState.TestInProgress:
+                case DetectorTestState.DetectorTestInProgress:
                     return DetectorTestInProgressTemplate;
 
                 case DetectorTestState.AcceptTestResultRequest:

@@ -51,11 +51,11 @@ public class FilterCheckDataTemplateSelector : DataTemplateSelector
                 return InsertTissueRequestTemplate;
             case FilterState.RemoveTissueRequest:
                 return RemoveTissueRequestTemplate;
-            case FilterState.PurgeHeardConfirm:
+            case FilterState.PurgeHeardConfirmation:
                 return PurgeHeardConfirmationTemplate;
-            case FilterState.FilterClogged:
+            case FilterState.FilterCloggedInformation:
                 return FilterCloggedInformationTemplate;
-            case FilterState.FilterCloggedGelOnTissue:
+            case FilterState.FilterCloggedGelOnTissueInformation:
                 return FilterCloggedGelOnTissueInformationTemplate;
             case FilterState.Unlatching:
                 return UnlatchingTemplate;
@@ -63,11 +63,11 @@ public class FilterCheckDataTemplateSelector : DataTemplateSelector
                 return InitialUnlatchingTemplate;
             case FilterState.Latching:
                 return LatchingTemplate;
-            case FilterState.GelInTissueConfirm:
+            case FilterState.GelInTissueConfirmation:
                 return GelInTissueConfirmationTemplate;
             case FilterState.Purging:
                 return PurgingTemplate;
-            case FilterState.GoingToStartPurge:
+            case FilterState.GoingToStartPurgeInformation:
                 return GoingToStartPurgeInformationTemplate;
             case FilterState.Failure:
                 return FailureStateTemplate;
@@ -75,7 +75,7 @@ public class FilterCheckDataTemplateSelector : DataTemplateSelector
                 return ErrorStateTemplate;
             case FilterState.Success:
                 return SuccessStateTemplate;
-            case FilterState.Canceled:
+            case FilterState.Cancel:
                 return CanceledStateTemplate;
             case FilterState.FailureCartridgeNotRemoved:
                 return FailureCartridgeNotRemovedTemplate;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.Interfaces.Instrument;
@@ -13,8 +13,6 @@ using Welrevia.ObjectModel.Models.UserData;
 using Welrevia.Utility;
 using Welrevia.Utility.Internationalization;
 using Welrevia.Utility.Logging;
-using Welrevia.Utility.Mvvm.Input;
-using Welrevia.Instrument.SystemCheck;
 using Welrevia.InstrumentUI.Resources;
 using Welrevia.ObjectModel.Models.SystemCheck;
 
@@ -70,7 +68,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.FilterCheckPage
         /// <returns>Returns the type of the data context, i.e. this type.</returns>
         protected override Type GetViewType()
         {
-            return typeof(FilterCheckPage);
+            return typeof(FilterCheckPageView);
         }
 
         #region Properties
@@ -116,7 +114,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.FilterCheckPage
                     yield break;
                 }
 
-                yield return new StateWrapper<FilterCheckState>(FilterCheckState.BusyWithQuestioning);
+                yield return new StateWrapper<FilterCheckState>(FilterCheckState.MoreStatesAheadDummy);
             }
         }
 
@@ -134,7 +132,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.FilterCheckPage
         private void OnPerformTransitionCommand(FilterCheckTrigger arg)
         {
             var trigger = _triggerTranslator.Translate(arg);
-            GetLogger().Log(LogLevel.Info, LogCategory.Ui, trigger.Translation);
+            GetLogger().Log(LogLevel.Information, LogCategory.View, trigger.Translation);
             _filterCheckController.PerformTransition(arg);
             ReevaluateCommandsCanExecute();
         }
@@ -322,7 +320,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.FilterCheckPage
             else
             {
                 // Do not save result in case of aborted filter check.
-                if (_filterCheckController.HistoryPath.Last().State == FilterCheckState.Aborted)
+                if (_filterCheckController.HistoryPath.Last().State == FilterCheckState.Cancel)
                 {
                     return;
                 }

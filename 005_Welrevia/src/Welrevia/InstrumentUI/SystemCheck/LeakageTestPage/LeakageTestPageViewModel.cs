@@ -6,12 +6,11 @@ using System.Collections.Specialized;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.Events;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.Interfaces.Instrument;
-using Welrevia.Infrastructure.Interfaces.WelreviaAuthorization;
 using Welrevia.Infrastructure.Mvvm;
 using Welrevia.Infrastructure.Utils;
 using Welrevia.InstrumentUI.Common;
@@ -39,7 +38,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.LeakageTestPage
 
 		protected override Type GetViewType()
 		{
-			return typeof (LeakageTestPage);
+			return typeof (LeakageTestPageView);
 		}
 
 		public override bool HasPermission
@@ -60,7 +59,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.LeakageTestPage
 
 				if (_instrumentController.HasFollowUpStates && _instrumentController.IsInInitialState == false &&
 				    _instrumentController.IsInFinalState == false)
-					yield return new StateWrapper<LeakageTestState>(LeakageTestState.DilutionInProgress);
+					yield return new StateWrapper<LeakageTestState>(LeakageTestState.MoreStatesAheadDummy);
 			}
 		}
 
@@ -85,7 +84,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.LeakageTestPage
 
 		private void OnPerformTransitionCommand(LeakageTestTrigger arg)
 		{
-			GetLogger().Log(LogLevel.Debug, LogCategory.General, _transitionTranslator.Translate(arg).Translation);
+			GetLogger().Log(LogLevel.Verbose, LogCategory.General, _transitionTranslator.Translate(arg).Translation);
 			_instrumentController.PerformTransition(arg);
 			ReevaluateCommandsCanExecute();
 		}
@@ -193,7 +192,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.LeakageTestPage
 
 			if (IsCompleteCheckRunning == false)
 			{
-				if (_instrumentController.HistoryPath.Last().State == LeakageTestState.LeakageTestFailed || _instrumentController.HistoryPath.Last().State == LeakageTestState.TestAborted)
+				if (_instrumentController.HistoryPath.Last().State == LeakageTestState.Failure || _instrumentController.HistoryPath.Last().State == LeakageTestState.Cancel)
 					return;
 
 				SystemTest systemTestResult = new SystemTest { CompleteLeakageTest = _instrumentController.CompleteLeakageTestResult };

@@ -68,10 +68,10 @@ namespace Welrevia.InstrumentUI.SystemCheck.LeakageTestPage
                 case LeakageTestState.Error:
                     return ErrorStateTemplate;
 
-                case LeakageTestState.PressureTestCompleteSuccessInformation:
+                case LeakageTestState.CompleteSuccess:
                     return PressureTestCompleteSuccessInformationStateTemplate;
 
-                case LeakageTestState.InformUserAboutLeakRate:
+                case LeakageTestState.Failure:
                     return InformUserAboutLeakRateStateTemplate;
 
                 case LeakageTestState.PressureTestCanceled:
@@ -110,7 +110,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.LeakageTestPage
                 case LeakageTestState.Unlatching:
                     return UnlatchingStateTemplate;
 
-                case LeakageTestState.PressureTestPartialSuccessInformation:
+                case LeakageTestState.PartialSuccess:
                     return
                         PressureTestPartialSuccessInformationStateTemplate;
 

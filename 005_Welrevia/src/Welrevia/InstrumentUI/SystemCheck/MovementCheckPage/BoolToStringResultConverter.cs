@@ -13,7 +13,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.MovementCheckPage
     /// <summary>
     /// Converter to convert overall step result  type to the correct string
     /// </summary>
-    [ValueConversion(typeof(bool), typeof(bool), ParameterType=typeof(MovementCheckResultType))]
+    [ValueConversion(typeof(bool), typeof(string), ParameterType=typeof(MovementCheckResultType))]
     public class BoolToStringResultConverter : IValueConverter
     {
         #region IValueConverter Members
