@@ -39,7 +39,7 @@ namespace Welrevia.InstrumentUI.Common
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(ex2.Message);
+        ShowErrorDialog(errorDialog, ex2.Message);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
         result = false;
       }
@@ -47,7 +47,7 @@ namespace Welrevia.InstrumentUI.Common
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotAbortSystemCheckProcess);
+        ShowErrorDialog(errorDialog, Resources.Messages.WorkflowError_CouldNotAbortSystemCheckProcess);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
         result = false;
       }
@@ -75,7 +75,7 @@ namespace Welrevia.InstrumentUI.Common
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(ex2.Message);
+        ShowErrorDialog(errorDialog, ex2.Message);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
         result = false;
       }
@@ -83,7 +83,7 @@ namespace Welrevia.InstrumentUI.Common
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotAbortMaintenanceProcess);
+        ShowErrorDialog(errorDialog, Resources.Messages.WorkflowError_CouldNotAbortMaintenanceProcess);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
         result = false;
       }
@@ -106,7 +106,7 @@ namespace Welrevia.InstrumentUI.Common
       {
         maintenancePageViewModel.ResetInternalStates();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(ex2.Message);
+        ShowErrorDialog(errorDialog, ex2.Message);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
         result = false;
       }
@@ -114,7 +114,7 @@ namespace Welrevia.InstrumentUI.Common
       {
         maintenancePageViewModel.ResetInternalStates();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotAbortMaintenanceProcess);
+        ShowErrorDialog(errorDialog, Resources.Messages.WorkflowError_CouldNotAbortMaintenanceProcess);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
         result = false;
       }
@@ -142,7 +142,7 @@ namespace Welrevia.InstrumentUI.Common
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(ex2.Message);
+        ShowErrorDialog(errorDialog, ex2.Message);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
         result = false;
       }
@@ -150,12 +150,21 @@ namespace Welrevia.InstrumentUI.Common
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        errorDialog.ShowDialog(Resources.Messages.WorkflowError_CouldNotSaveSystemTestResult);
+        ShowErrorDialog(errorDialog, Resources.Messages.WorkflowError_CouldNotSaveSystemTestResult);
         container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
         result = false;
       }
 
       return result;
+    }
+
+    /// <summary>
+    /// Shows the error dialog; kept in a method of its own, so that the paths without an error never touch the
+    /// dialog's WPF types.
+    /// </summary>
+    private static void ShowErrorDialog(IErrorDialog errorDialog, string message)
+    {
+      errorDialog.ShowDialog(message);
     }
   }
 }
