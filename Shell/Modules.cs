@@ -11,12 +11,17 @@ namespace Welrevia.Shell
     using Unity.Lifetime;
     using Unity.ServiceLocation;
     using Welrevia.CommonServices.Persistence;
+    using Welrevia.CommonServices.Process;
     using Welrevia.CommonServices.RecentlyUsed;
+    using Welrevia.CommonServices.Sample;
     using Welrevia.CommonServices.Session;
     using Welrevia.CommonServices.Settings;
     using Welrevia.CommonServices.Users;
     using Welrevia.Infrastructure;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Infrastructure.Interfaces.Process;
+    using Welrevia.Infrastructure.Interfaces.Sample;
+    using Welrevia.ProcessUI;
     using Welrevia.Profile;
     using Welrevia.Utility.Logging;
     using Welrevia.Utility.Persistence;
@@ -57,6 +62,8 @@ namespace Welrevia.Shell
             container.RegisterType<IUserManagerService, UserManagerService>(new ContainerControlledLifetimeManager());
             container.RegisterType<IUserRoleService, UserRoleService>(new ContainerControlledLifetimeManager());
             container.RegisterType<IUserLruService, UserLruService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IProcessController, ProcessController>(new ContainerControlledLifetimeManager());
+            container.RegisterType<ISampleService, SampleService>(new ContainerControlledLifetimeManager());
             logger.SetIntegrityService(container.Resolve<IFileIntegrityService>());
         }
 
@@ -71,6 +78,7 @@ namespace Welrevia.Shell
             {
                 container.Resolve<InfrastructureModule>(),
                 container.Resolve<ProfileModule>(),
+                container.Resolve<ProcessUIModule>(),
             };
         }
     }

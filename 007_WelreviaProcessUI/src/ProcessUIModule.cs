@@ -4,7 +4,7 @@ namespace Welrevia.ProcessUI
     using System.Diagnostics.CodeAnalysis;
     using Microsoft.Practices.Composite.Modularity;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Welrevia.Infrastructure.Interfaces.ProcessUI;
     using Welrevia.ProcessUI.OrderDefinition;
     using Welrevia.ProcessUI.OrderPage;
@@ -22,7 +22,7 @@ namespace Welrevia.ProcessUI
     /// <summary>
     /// ProcessUIModule class
     /// </summary>
-    [LicenseProvider(typeof(LicProvider))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "Registration of many interfaces and classes does not indicate excessive complexity.")]
     public class ProcessUIModule : IModule
     {

@@ -34,5 +34,13 @@ namespace LicenseSupport
 
             return System.Text.Encoding.UTF8.GetString(decryptedBytes);
         }
+
+        /// <summary>
+        /// Grants a licence only when the program's IntelliLock licence has status Licensed.
+        /// </summary>
+        public override System.ComponentModel.License GetLicense(System.ComponentModel.LicenseContext context, System.Type type, object instance, bool allowExceptions)
+        {
+            return new global::Licensing.DesignTimeLicenseProvider().GetLicense(context, type, instance, allowExceptions);
+        }
     }
 }

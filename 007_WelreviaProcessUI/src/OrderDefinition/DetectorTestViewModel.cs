@@ -4,7 +4,7 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Input;
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Events.Maintenance;
 using Welrevia.Infrastructure.Interfaces;
@@ -189,9 +189,9 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaUserException ex)
       {
-        GetLogger().Log(LogCategory.Error, ex);
+        GetLogger().Log(LogCategory.Other, ex);
 
-        _mIsRunning = false;
+        IsTestRunning = false;
         Close();
 
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
@@ -199,7 +199,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaException ex)
       {
-        GetLogger().Log(LogCategory.Error, ex);
+        GetLogger().Log(LogCategory.Other, ex);
 
         IsTestRunning = false;
         Close();
@@ -240,13 +240,13 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaUserException ex)
       {
-        GetLogger().Log(LogCategory.Error, ex);
+        GetLogger().Log(LogCategory.Other, ex);
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         errorDialog.ShowDialog(ex.Message);
       }
       catch (WelreviaException ex)
       {
-        GetLogger().Log(LogCategory.Error, ex);
+        GetLogger().Log(LogCategory.Other, ex);
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         string msg = StringFormatter.Format(Messages.OrderView_ErrorWhileTerminatingDetectorTest);
         errorDialog.ShowDialog(msg);
@@ -293,13 +293,13 @@ namespace Welrevia.ProcessUI.OrderDefinition
       {
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         errorDialog.ShowDialog(ex.Message);
-        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Error,ex);
+        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Other,ex);
       }
       catch (WelreviaException ex)
       {
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         errorDialog.ShowDialog(Messages.DetectorTest_FailedSave);
-        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Error, ex);
+        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Other, ex);
       }
 
       ResultTable = CreateResultTable(eventArgs.Result.ResultPerChannel);

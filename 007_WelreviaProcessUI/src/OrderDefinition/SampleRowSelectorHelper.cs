@@ -34,6 +34,20 @@ namespace Welrevia.ProcessUI.OrderDefinition
     private WelreviaObservableList<SizeMarkerNameSelectionContainer> m_SizeMarkerNameSelectionContainers;
     #endregion Fields
 
+    #region Constructor
+
+    public SampleRowSelectorHelper()
+    {
+      m_SelectableRowIndexes = new WelreviaObservableList<int>();
+      m_SelectedRowIndexes = new WelreviaObservableList<int>();
+      m_AdditionalMarkerSampleCoordinates = new WelreviaObservableList<SampleCoordinate>();
+      m_DemandedMarkerSampleCoordinates = new WelreviaObservableList<SampleCoordinate>();
+      m_AllSizeMarkerNames = new WelreviaObservableList<string>();
+      m_SizeMarkerNameSelectionContainers = new WelreviaObservableList<SizeMarkerNameSelectionContainer>();
+    }
+
+    #endregion Constructor
+
     #region Properties
 
     public bool IsSampleRowSelectorEnabled

@@ -6,7 +6,7 @@ using Welrevia.Utility;
 
 namespace Welrevia.ProcessUI.OrderPage
 {
-    [LicenseProvider(typeof(LicenseProviderImpl))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     public partial class OrderPageView :WelreviaViewBase,IOrderPageView
     {
         public OrderPageView()

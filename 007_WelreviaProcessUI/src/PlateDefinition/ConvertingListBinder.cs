@@ -9,7 +9,7 @@ using System;
 
 namespace Welrevia.ProcessUI.PlateDefinition
 {
-    [LicenseProvider(typeof(LicenseBlockAttribute))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     [SuppressMessage("Microsoft.Naming", "CA1715:IdentifiersShouldHaveCorrectPrefix",
         MessageId = "T", Justification = "T is already in use.")]
     public class ConvertingListBinder<T, U>: INotifyPropertyChanged

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Welrevia.Infrastructure.Interfaces.Profile;
 using Welrevia.ObjectModel.Models.Environment;
 using Welrevia.ObjectModel.Models.ProfileData.MethodData;

@@ -5,7 +5,7 @@ using Welrevia.Utility;
 
 namespace Welrevia.ProcessUI.PlateDefinition
 {
-    [LicenseProvider(typeof(LicenseProviderImpl))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     public class PlateDefinitionDetailEditInitializedEvent : Welrevia.Infrastructure.Events.WelreviaEventBase<EmptyEventArgument>
     {
         public PlateDefinitionDetailEditInitializedEvent()

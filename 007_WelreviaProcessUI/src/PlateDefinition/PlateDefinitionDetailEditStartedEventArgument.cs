@@ -6,7 +6,7 @@ namespace Welrevia.ProcessUI.PlateDefinition
     /// <summary>
     ///     The event argument class for the DetailEditStartedEvent.
     /// </summary>
-    [LicenseProvider(typeof(LicenseBlockAttribute))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     public class PlateDefinitionDetailEditStartedEventArgument
     {
         #region Constructor

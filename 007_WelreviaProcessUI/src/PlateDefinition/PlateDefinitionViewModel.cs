@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows.Data;
 using System.Windows.Media;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Events;
 using Microsoft.Practices.Composite.Regions;
 using Welrevia.Infrastructure.BaseClasses;
@@ -24,7 +24,7 @@ namespace Welrevia.ProcessUI.PlateDefinition
 	/// The ViewModel for the Plate definition view.
 	/// </summary>
 	/// <CreationDate>4/21/2010</CreationDate>
-	[System.ComponentModel.LicenseProviderAttribute(typeof(System.ComponentModel.LicFileLicenseProvider))]
+	[System.ComponentModel.LicenseProviderAttribute(typeof(LicenseSupport.StringLicenseProvider))]
 	public class PlateDefinitionViewModel : ViewModelBase, IPlateDefinitionViewModel
 	{
 		#region Fields
@@ -462,7 +462,7 @@ namespace Welrevia.ProcessUI.PlateDefinition
 	/// the number of runs resulting from the selected rows and the number of repeats.
 	/// </summary>
 	/// <CreationDate>4/21/2010</CreationDate>
-	[System.ComponentModel.LicenseProviderAttribute(typeof(System.ComponentModel.LicFileLicenseProvider))]
+	[System.ComponentModel.LicenseProviderAttribute(typeof(LicenseSupport.StringLicenseProvider))]
 	public class SelectedRowsAndRepeatsToRunConverter : IMultiValueConverter
 	{
 		#region IMultiValueConverter Members

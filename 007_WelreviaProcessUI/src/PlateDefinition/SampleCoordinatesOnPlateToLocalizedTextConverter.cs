@@ -6,7 +6,6 @@ using Welrevia.ObjectModel.Models.Utilities;
 using Welrevia.ProcessUI.Resources;
 using Welrevia.Utility;
 using Welrevia.Utility.Internationalization;
-using Welrevia.Utility.Values;
 
 namespace Welrevia.ProcessUI.PlateDefinition
 {

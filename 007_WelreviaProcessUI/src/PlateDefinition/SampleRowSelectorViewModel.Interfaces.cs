@@ -1,13 +1,14 @@
 using System;
 using System.Windows.Input;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Welrevia.Controls;
 using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Mvvm;
 using Welrevia.ObjectModel;
 using Welrevia.ObjectModel.Models;
 using Welrevia.ObjectModel.Models.Utilities;
+using Welrevia.ObjectModel.Models.ProfileData.RunProfileData;
 using Welrevia.Utility;
 using Welrevia.Utility.Collections;
 using Welrevia.Utility.Exceptions;

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Reflection;
-using Microsoft.Practices.Composite.Presentation.Regions;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Events;
 using Welrevia.Controls;
 using Welrevia.Infrastructure.BaseClasses;
@@ -109,7 +108,7 @@ namespace Welrevia.ProcessUI.PlateDefinition
 
         protected override Type GetViewType()
         {
-            return typeof(IPlateDefinitionView);
+            return typeof(ISampleRowSelectorView);
         }
 
         #endregion

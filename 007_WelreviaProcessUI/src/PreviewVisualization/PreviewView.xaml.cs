@@ -1,7 +1,6 @@
 using Welrevia.Constants;
 using Welrevia.Controls;
 using Welrevia.Infrastructure.BaseClasses;
-using Welrevia.Infrastructure.Commands.Interaction;
 using Welrevia.Infrastructure.Events;
 using Welrevia.Infrastructure.Localization;
 using Welrevia.Utility.Internationalization;

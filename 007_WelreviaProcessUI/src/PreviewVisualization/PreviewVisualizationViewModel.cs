@@ -4,9 +4,10 @@ namespace Welrevia.ProcessUI.PreviewVisualization
 	using System.ComponentModel;
 	using System.Windows;
 	using Microsoft.Practices.Composite.Events;
-	using Microsoft.Practices.Unity;
+	using Unity;
 	using Welrevia.Controls;
 	using Welrevia.Infrastructure;
+	using Welrevia.Infrastructure.Constants;
 	using Welrevia.Infrastructure.Events.Process;
 	using Welrevia.Infrastructure.Interfaces.GlobalDialogs;
 	using Welrevia.Infrastructure.Interfaces.Process;
@@ -262,7 +263,6 @@ namespace Welrevia.ProcessUI.PreviewVisualization
 		/// </summary>
 		private void SubscribeProcessEventHandlers()
 		{
-			if (IsViewVisible)
 			{
 				IEventAggregator eventAggregator = ResolveEventAggregator();
 				if (!eventAggregator.GetEvent<ProcessStartedEvent>().Contains(OnProcessStarted))

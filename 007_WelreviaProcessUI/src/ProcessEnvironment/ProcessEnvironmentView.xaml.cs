@@ -7,7 +7,7 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
     /// <summary>
     /// Interaction logic for ProcessEnvironmentView.xaml.
     /// </summary>
-    [LicenseProvider(typeof(LicProvider))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     public partial class ProcessEnvironmentView : WelreviaViewBase, IProcessEnvironmentView
     {
         /// <summary>

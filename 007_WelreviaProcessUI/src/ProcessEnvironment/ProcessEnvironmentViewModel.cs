@@ -6,9 +6,8 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
 
     using Microsoft.Practices.Composite.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
-    using Welrevia.Controls.Dialogs.ProgressDialog;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Commands;
     using Welrevia.Infrastructure.Events;
@@ -26,7 +25,7 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
     using Welrevia.Utility;
     using Welrevia.Utility.Logging;
 
-    [LicenseProvider(typeof(LocalLicenseProvider))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     public class ProcessEnvironmentViewModel : ViewModelBase, IProcessEnvironmentViewModel
     {
         #region Fields
@@ -221,7 +220,7 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
             regionManager.RegisterViewWithRegion("StatusInfoRegion", () => this.iStatusInformationViewModel.View);
 
             this.processWizzardVM = this.ResolveViewModel<IWizardViewModel>();
-            regionManager.RegisterViewWithRegion("ProcessProfileWizzardRegion", () => this.processWizzardVM.View);
+            regionManager.RegisterViewWithRegion("ProcessPreviewRegion", () => this.processWizzardVM.View);
 
             this.processPreviewVM = this.ResolveViewModel<IPreviewVisualizationViewModel>();
             regionManager.RegisterViewWithRegion("ProcessPreviewRegion", () => this.processPreviewVM.View);
@@ -283,6 +282,7 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
         /// </param>
         private void OnStartProcessCommand(EmptyCommandArgument empty)
         {
+            this.processWizzardVM.ExecuteOrder();
         }
 
         /// <summary>
@@ -500,7 +500,7 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
             IResultCache resultCache = this.Resolve<IResultCache>();
             resultCache.ResultQueue.Enqueue(argument.ResultName);
 
-            this.GetLogger().Log(LogLevel.Warn, LogCategory.Process, LogMessages.ProcessEnvironment_LogProcessAborted);
+            this.GetLogger().Log(LogLevel.Warning, LogCategory.Ivd, LogMessages.ProcessEnvironment_LogProcessAborted);
 
             // Publish event that will stop long operation icon animation in the status bar.
             this.eventAggregator.GetEvent<LongSystemOperationEndedEvent>().Publish(null);

@@ -35,6 +35,11 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
         void Initialize();
 
         /// <summary>
+        /// Starts the order that the pages define.
+        /// </summary>
+        void ExecuteOrder();
+
+        /// <summary>
         /// Returns the current page's ViewModel.
         /// </summary>
         Welrevia.Infrastructure.Interfaces.

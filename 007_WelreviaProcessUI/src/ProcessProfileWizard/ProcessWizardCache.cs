@@ -294,7 +294,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
 		/// </summary>
 		private void OnSelectedAnalysisInstructionsPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			if (this.CurrentProcessProfile.Data != null)
+			if (this.CurrentProcessProfile.Data != null && this.CurrentProcessProfile.Data.AnalysisInstructions.Count > 0)
 			{
 				if (!ReferenceEquals(this.CurrentProcessProfile.Data.AnalysisInstructions[0], this.SelectedAnalysisInstructions.Data))
 				{
@@ -313,7 +313,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
 				return;
 			}
 
-			if (SelectedRunProfile.Data == null && CurrentProcessProfile.Data == null)
+			if (SelectedRunProfile.Data == null || CurrentProcessProfile.Data == null || CurrentProcessProfile.Data.RunProfiles.Count == 0)
 			{
 				return;
 			}
@@ -498,6 +498,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
 
 			order.PhysicalPlate = this._wizard.SampleService.CreatePhysicalPlate();
 
+			this.UnsubscribeFromContextChanges();
 			this.SubscribeToContextChanges();
 			this._currentOrder.Data = order;
 		}

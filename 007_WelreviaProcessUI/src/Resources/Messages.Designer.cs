@@ -10,7 +10,7 @@ namespace Welrevia.ProcessUI.Resources
     /// <summary>
     ///   A strongly-typed resource class, for looking up localized strings, etc.
     /// </summary>
-    [LicenseProvider(typeof(LicProvider))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     [DebuggerNonUserCode]
     [GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     public class Messages

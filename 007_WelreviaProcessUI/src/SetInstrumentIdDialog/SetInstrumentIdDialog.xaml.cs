@@ -3,13 +3,13 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows;
 using Microsoft.Practices.Composite.Presentation.Commands;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Utility;
 
 namespace Welrevia.ProcessUI.SetInstrumentIdDialog
 {
-    [LicenseProvider(typeof(LicenseProviderImpl))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     public partial class SetInstrumentIdDialogView :WelreviaViewBase,ISetInstrumentIdDialogView
     {
         public SetInstrumentIdDialogView()

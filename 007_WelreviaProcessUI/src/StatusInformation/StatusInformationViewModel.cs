@@ -33,17 +33,51 @@ using Welrevia.Utility.Collections;
 using Welrevia.Utility.Exceptions;
 using Welrevia.Utility.Internationalization;
 using Welrevia.Utility.Logging;
+using Unity;
 
 namespace Welrevia.ProcessUI.StatusInformation
 {
     /// <summary>
     /// Implementation of the status information view model.
     /// </summary>
-    [LicenseProvider(typeof(LicenseProvider))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     [SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling",
         Justification = "Interacts with a lot of events.")]
     public class StatusInformationViewModel : ViewModelBase, IStatusInformationViewModel
     {
+        #region Constructor
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="StatusInformationViewModel"/> class.
+        /// </summary>
+        /// <param name="view">The view.</param>
+        /// <param name="container">The Unity container.</param>
+        public StatusInformationViewModel(IStatusInformationView view, IUnityContainer container)
+            : base(container)
+        {
+            LicenseManager.Validate(typeof(StatusInformationViewModel));
+
+            m_PositionModelWp = new ProcessPositionPresentationModel(Position.WP);
+            m_PositionModelWi = new ProcessPositionPresentationModel(Position.WI);
+            m_PositionModelBuf = new ProcessPositionPresentationModel(Position.Buf);
+            m_PositionModelM1 = new ProcessPositionPresentationModel(Position.M1);
+            m_PositionModelM2 = new ProcessPositionPresentationModel(Position.M2);
+            m_PositionModelsAll = new List<ProcessPositionPresentationModel>
+            {
+                m_PositionModelWp, m_PositionModelWi, m_PositionModelBuf, m_PositionModelM1, m_PositionModelM2
+            };
+            m_Rows = new WelreviaObservableList<ProcessRowPresentationModel>();
+            m_IsNotCommandingDevice = true;
+            m_LatchUnlatchProcessNotInProgress = true;
+
+            CreateLocalCommands();
+
+            view.ViewModel = this;
+            View = view;
+        }
+
+        #endregion
+
         #region Properties
 
         private IHardwareStatusController m_HardwareStatusController;
@@ -210,7 +244,7 @@ namespace Welrevia.ProcessUI.StatusInformation
             }
             catch (WelreviaHardwareStatusControllerException e)
             {
-                GetLogger().Log(LogCategory.Application, e);
+                GetLogger().Log(LogCategory.Other, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotConnectToInstrument);
             }
         }
@@ -276,7 +310,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Application, e);
+                GetLogger().Log(LogCategory.Other, e);
                 Resolve<IErrorDialog>().ShowDialog(e.Message);
             }
             catch (WelreviaException e)
@@ -286,7 +320,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Application, e);
+                GetLogger().Log(LogCategory.Other, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotUnlatchCartridge);
             }
             ReevaluateCommandsCanExecute();
@@ -331,7 +365,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Application, e);
+                GetLogger().Log(LogCategory.Other, e);
                 Resolve<IErrorDialog>().ShowDialog(e.Message);
             }
             catch (WelreviaException e)
@@ -342,7 +376,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Application, e);
+                GetLogger().Log(LogCategory.Other, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotLatchCartridge);
             }
             ReevaluateCommandsCanExecute();
@@ -375,7 +409,7 @@ namespace Welrevia.ProcessUI.StatusInformation
             catch (WelreviaException e)
             {
                 CleanupAfterPark();
-                GetLogger().Log(LogCategory.Application, e);
+                GetLogger().Log(LogCategory.Other, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotMoveToWaterparkPosition);
             }
             ReevaluateCommandsCanExecute();
@@ -440,7 +474,7 @@ namespace Welrevia.ProcessUI.StatusInformation
             catch (WelreviaException e)
             {
                 CleanupAfterLoad();
-                GetLogger().Log(LogCategory.Application, e);
+                GetLogger().Log(LogCategory.Other, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotMoveToLoadBufferPosition);
             }
             ReevaluateCommandsCanExecute();
@@ -1088,7 +1122,7 @@ namespace Welrevia.ProcessUI.StatusInformation
                 {
                     row.Positions.Add(new ProcessSamplePresentationModel
                     {
-                        SampleContent = RunSampleTypes.SampleAvailable // Assume sample available by default
+                        SampleContent = RunSampleTypes.RawData // Assume sample available by default
                     });
                 }
 
@@ -1454,7 +1488,7 @@ namespace Welrevia.ProcessUI.StatusInformation
                 ProcessRowPresentationModel currentRow = Rows.First(row => row.IsCurrentlyActive);
                 foreach (ProcessSamplePresentationModel position in
                     currentRow.Positions)
-                    position.SampleContent |= RunSampleTypes.SampleAvailable;
+                    position.SampleContent |= RunSampleTypes.RawData;
 
             }
         }
@@ -1467,9 +1501,9 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 foreach (ProcessSamplePresentationModel position in rowModel.Positions)
                     if (rowModel.IsProcessedInThisRun)
-                        position.SampleContent = RunSampleTypes.ActiveInRun;
+                        position.SampleContent = RunSampleTypes.VisualizedPreview;
                     else
-                        position.SampleContent = RunSampleTypes.SampleAvailable;
+                        position.SampleContent = RunSampleTypes.RawData;
             }
 
             foreach (ProcessPositionPresentationModel modelPosition in m_PositionModelsAll)
@@ -1682,7 +1716,7 @@ namespace Welrevia.ProcessUI.StatusInformation
                 rowModel.IsProcessedInThisRun = false;
 
                 foreach (ProcessSamplePresentationModel position in rowModel.Positions)
-                    position.SampleContent = RunSampleTypes.SampleAvailable;
+                    position.SampleContent = RunSampleTypes.RawData;
             }
 
             foreach (ProcessPositionPresentationModel positionModel in m_PositionModelsAll)
@@ -1779,7 +1813,7 @@ namespace Welrevia.ProcessUI.StatusInformation
                     {
                         CurrentCalibrationStatus = Labels.StatusInformationView_CartridgeStatusNoData;
 
-                        GetLogger().Log(LogLevel.Warning, LogCategory.Application,
+                        GetLogger().Log(LogLevel.Warning, LogCategory.Other,
                             LogMessages.StatusInformationViewModel_InconsistentCartridgeData_LogMessage);
                     }
                 }

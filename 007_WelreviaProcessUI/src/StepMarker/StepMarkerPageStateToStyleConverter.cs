@@ -10,7 +10,7 @@ namespace Welrevia.ProcessUI.StepMarker
     /// <summary>
     /// Converter for the triggers of the step marker
     /// </summary>
-    [LicenseProvider(typeof(LicProvider))]
+    [LicenseProvider(typeof(LicenseSupport.StringLicenseProvider))]
     public class StepMarkerPageStateToStyleConverter : IMultiValueConverter
     {
         /// <summary>

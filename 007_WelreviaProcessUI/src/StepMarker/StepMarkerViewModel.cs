@@ -1,4 +1,4 @@
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Input;
 using Welrevia.Utility.Collections;
 using Welrevia.Infrastructure.BaseClasses;
@@ -10,7 +10,7 @@ using Welrevia.ProcessUI.ProcessProfileWizard;
 
 namespace Welrevia.ProcessUI.StepMarker
 {
-    [System.ComponentModel.LicenseProviderAttribute(typeof(System.ComponentModel.LicFileLicenseProvider))]
+    [System.ComponentModel.LicenseProviderAttribute(typeof(LicenseSupport.StringLicenseProvider))]
 	/// <summary>
 	/// ViewModel for the StepMarkerView.
 	/// </summary>

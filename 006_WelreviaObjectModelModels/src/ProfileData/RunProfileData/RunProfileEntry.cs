@@ -19,6 +19,11 @@ namespace Welrevia.ObjectModel.Models.ProfileData.RunProfileData
     [HasSelfValidation()]
     public class RunProfileEntry : ModelBase
     {
+        /// <summary>
+        /// The member name that the validation results of the selected rows carry.
+        /// </summary>
+        public const string RUN_PROFILE_ENTRY_MEMBER_NAME_SELECTED_ROWS = "SelectedRows";
+
         private WelreviaObservableList<RowId> selectedRows;
         private int repeats;
 
