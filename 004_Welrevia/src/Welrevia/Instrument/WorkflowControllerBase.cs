@@ -210,7 +210,8 @@ namespace Welrevia.Instrument
             this.progressState.EstimatedTimeTotal = TimeSpan.FromSeconds(durationInSeconds);
             this.progressState.EstimatedTimeRemaining = this.progressState.EstimatedTimeTotal;
             this.progressStart = DateTime.Now;
-            this.progressTimer = new WelreviaDispatcherTimer { Interval = TimeSpan.FromSeconds(1) };
+            this.progressTimer = this.container.Resolve<IWelreviaDispatcherTimer>();
+            this.progressTimer.Interval = TimeSpan.FromSeconds(1);
             this.progressTimer.Tick += this.OnProgressTimerTick;
             this.progressTimer.Start();
         }

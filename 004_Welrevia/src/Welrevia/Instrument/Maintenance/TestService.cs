@@ -70,6 +70,7 @@ namespace Welrevia.Instrument.Maintenance
         }
 
         #region Fields
+        private readonly IUnityContainer container;
         private readonly IRunControllerAdapter runController;
         private readonly List<DataEventArgument> detectorData = new List<DataEventArgument>();
         private readonly List<MovementCheckResultEventArgument> movementCheckResults = new List<MovementCheckResultEventArgument>();
@@ -87,6 +88,7 @@ namespace Welrevia.Instrument.Maintenance
         public TestService(IUnityContainer container)
             : base(container)
         {
+            this.container = container;
             this.runController = this.ResolveService<IRunControllerAdapter>();
             IEventAggregator events = this.GetEventAggregator();
             events.GetEvent<MoveToHomeRunEndEvent>().Subscribe(this.OnMoveToHomeRunEnd);
@@ -617,7 +619,8 @@ namespace Welrevia.Instrument.Maintenance
             this.StopPressureTimer();
             this.pressureTestStart = DateTime.Now;
             DateTime end = this.pressureTestStart.AddSeconds(durationInSeconds);
-            this.pressureTimer = new WelreviaDispatcherTimer { Interval = TimeSpan.FromMilliseconds(100) };
+            this.pressureTimer = this.container.Resolve<IWelreviaDispatcherTimer>();
+            this.pressureTimer.Interval = TimeSpan.FromMilliseconds(100);
             this.pressureTimer.Tick += (sender, e) => this.OnPressureTimerTick(end);
             this.pressureTimer.Start();
         }
