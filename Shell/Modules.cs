@@ -26,6 +26,7 @@ namespace Welrevia.Shell
     using Welrevia.Utility.Logging;
     using Welrevia.Utility.Persistence;
     using Welrevia.Utility.Wrappers;
+    using Welrevia.Instrument;
 
     /// <summary>
     /// The services and the modules of the parts, in the order they are initialised.
@@ -78,6 +79,7 @@ namespace Welrevia.Shell
             {
                 container.Resolve<InfrastructureModule>(),
                 container.Resolve<ProfileModule>(),
+                container.Resolve<InstrumentModule>(),
                 container.Resolve<ProcessUIModule>(),
             };
         }
