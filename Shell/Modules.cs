@@ -10,6 +10,7 @@ namespace Welrevia.Shell
     using Unity;
     using Unity.Lifetime;
     using Unity.ServiceLocation;
+    using Welrevia.CommonServices.Analysis;
     using Welrevia.CommonServices.Persistence;
     using Welrevia.CommonServices.Process;
     using Welrevia.CommonServices.RecentlyUsed;
@@ -18,6 +19,7 @@ namespace Welrevia.Shell
     using Welrevia.CommonServices.Settings;
     using Welrevia.CommonServices.Users;
     using Welrevia.Infrastructure;
+    using Welrevia.Infrastructure.Interfaces.Analysis;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Interfaces.Process;
     using Welrevia.Infrastructure.Interfaces.Sample;
@@ -65,6 +67,7 @@ namespace Welrevia.Shell
             container.RegisterType<IUserLruService, UserLruService>(new ContainerControlledLifetimeManager());
             container.RegisterType<IProcessController, ProcessController>(new ContainerControlledLifetimeManager());
             container.RegisterType<ISampleService, SampleService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IRfuConversionService, RfuConversionService>(new ContainerControlledLifetimeManager());
             logger.SetIntegrityService(container.Resolve<IFileIntegrityService>());
         }
 

@@ -121,7 +121,7 @@ namespace Welrevia.ObjectModel.Models.OrderData
                 PlateId.EndsWith(ApplicationConstants.CURRENT_FOLDER, StringComparison.Ordinal) ||
                 PlateId.StartsWith(ApplicationConstants.UP_ONE_FOLDER, StringComparison.Ordinal))
             {
-                string message = StringFormatter.Format(Messages.PlateId_InvalidCharacters);
+                string message = StringFormatter.Format(Messages.PlateId_InvalidCharacters, PlateId, string.Concat(System.Linq.Enumerable.Intersect(PlateId, Path.GetInvalidFileNameChars())));
                 results.AddResult(new ValidationResult(message, this, "PlateId", String.Empty, null));
             }
         }

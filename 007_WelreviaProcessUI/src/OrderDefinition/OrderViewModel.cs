@@ -171,8 +171,8 @@ namespace Welrevia.ProcessUI.OrderDefinition
     }
 
     /// <summary>
-    /// Gets or sets a value indicating whether the order is complete: a process profile, a valid plate id and lot
-    /// numbers, and at least one row that runs.
+    /// Gets or sets a value indicating whether the order is complete: a process profile, a valid plate id and at
+    /// least one row that runs.
     /// </summary>
     public bool IsPageValid
     {
@@ -316,7 +316,6 @@ namespace Welrevia.ProcessUI.OrderDefinition
       IsPageValid = m_Order != null
         && m_Order.ProcessProfile != null
         && m_PlateIdErrors.Count == 0
-        && (m_Order.LotInformation == null || m_Order.LotInformation.IsValid())
         && m_SampleRowSelectorHelper.SelectedRowIndexes.Count > 0;
     }
 

@@ -8,6 +8,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
     using Unity;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Events;
+    using Welrevia.Infrastructure.Events.Process;
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.GlobalDialogs;
     using Welrevia.Infrastructure.Interfaces.Instrument;
@@ -252,6 +253,9 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
             IEventAggregator eventAggregator = this.ResolveEventAggregator();
             eventAggregator.GetEvent<DetailEditEnterEvent>().Subscribe(this.OnDetailEditEnter);
             eventAggregator.GetEvent<DetailEditLeaveEvent>().Subscribe(this.OnDetailEditLeave);
+            eventAggregator.GetEvent<ProcessFinishedEvent>().Subscribe(this.OnProcessEnded);
+            eventAggregator.GetEvent<ProcessAbortedEvent>().Subscribe(this.OnProcessEnded);
+            eventAggregator.GetEvent<ProcessErrorEvent>().Subscribe(this.OnProcessEnded);
 
             this.PageRegion = this.ResolveRegionManager().Regions[PageRegionName];
             this.ChangePage(this.orderPage);
@@ -272,8 +276,8 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
         }
 
         /// <summary>
-        /// Starts the order with the errors and warnings of the run check, logs the user's confirmations and
-        /// begins a new order with the same process profile.
+        /// Starts the order with the errors and warnings of the run check and logs the user's confirmations. When
+        /// the process has ended, the wizard begins a new order with the same process profile.
         /// </summary>
         public void ExecuteOrder()
         {
@@ -298,11 +302,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
             {
                 this.GetLogger().Log(LogCategory.Ivd, ex);
                 this.ShowErrors(new[] { ex.Message }, Messages.ProcessProfileWizard_OrderExecutionFailed);
-                return;
             }
-
-            this.cache.InitializeOrder(true);
-            this.ChangePage(this.orderPage);
         }
 
         /// <summary>
@@ -360,6 +360,9 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
             IEventAggregator eventAggregator = this.ResolveEventAggregator();
             eventAggregator.GetEvent<DetailEditEnterEvent>().Unsubscribe(this.OnDetailEditEnter);
             eventAggregator.GetEvent<DetailEditLeaveEvent>().Unsubscribe(this.OnDetailEditLeave);
+            eventAggregator.GetEvent<ProcessFinishedEvent>().Unsubscribe(this.OnProcessEnded);
+            eventAggregator.GetEvent<ProcessAbortedEvent>().Unsubscribe(this.OnProcessEnded);
+            eventAggregator.GetEvent<ProcessErrorEvent>().Unsubscribe(this.OnProcessEnded);
         }
 
         private void ChangePage(IWizardPageViewModel newPage)
@@ -473,6 +476,12 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
         private void OnIsPageValidChanged(object sender, EventArgs e)
         {
             this.ReevaluateCommandsCanExecute();
+        }
+
+        private void OnProcessEnded(object argument)
+        {
+            this.cache.InitializeOrder(true);
+            this.ChangePage(this.orderPage);
         }
 
         private void OnDetailEditEnter(DetailEditEventArgument argument)

@@ -7,19 +7,21 @@ namespace Welrevia.ProcessUI.RunCheckPage
     using Unity;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Events.HardwareStatusController;
+    using Welrevia.Infrastructure.Events.RunController;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Interfaces.Process;
     using Welrevia.Infrastructure.Mvvm;
     using Welrevia.ObjectModel.Models.OrderData;
     using Welrevia.ObjectModel.Models.Utilities.HardwareStatusControllerEventData;
     using Welrevia.ProcessUI.ProcessProfileWizard;
+    using Welrevia.Utility;
     using Welrevia.Utility.Collections;
     using Welrevia.Utility.Exceptions;
     using Welrevia.Utility.Logging;
 
     /// <summary>
     /// The run check page of the process profile wizard: the errors and warnings of the order on the instrument as
-    /// it is, checked again when the instrument or the cartridge changes, and the user's confirmation that the
+    /// it is, checked again when the instrument, its id or the cartridge changes, and the user's confirmation that the
     /// sample rows, the size marker and the alignment marker are in place.
     /// </summary>
     public class RunCheckPageViewModel : ViewModelBase, IRunCheckPageViewModel
@@ -176,6 +178,7 @@ namespace Welrevia.ProcessUI.RunCheckPage
             IEventAggregator eventAggregator = this.ResolveEventAggregator();
             eventAggregator.GetEvent<InstrumentStatusChangedEvent>().Subscribe(this.OnInstrumentStatusChanged);
             eventAggregator.GetEvent<CartridgeStateChangedEvent>().Subscribe(this.OnCartridgeStateChanged);
+            eventAggregator.GetEvent<WriteInstrumentIdRunEndEvent>().Subscribe(this.OnInstrumentIdWritten);
         }
 
         /// <summary>
@@ -196,6 +199,7 @@ namespace Welrevia.ProcessUI.RunCheckPage
             IEventAggregator eventAggregator = this.ResolveEventAggregator();
             eventAggregator.GetEvent<InstrumentStatusChangedEvent>().Unsubscribe(this.OnInstrumentStatusChanged);
             eventAggregator.GetEvent<CartridgeStateChangedEvent>().Unsubscribe(this.OnCartridgeStateChanged);
+            eventAggregator.GetEvent<WriteInstrumentIdRunEndEvent>().Unsubscribe(this.OnInstrumentIdWritten);
         }
 
         private void CheckOrder()
@@ -248,6 +252,14 @@ namespace Welrevia.ProcessUI.RunCheckPage
         }
 
         private void OnCartridgeStateChanged(CartridgeStateChangedEventArgument argument)
+        {
+            if (this.isActive)
+            {
+                this.CheckOrder();
+            }
+        }
+
+        private void OnInstrumentIdWritten(EmptyEventArgument argument)
         {
             if (this.isActive)
             {

@@ -1,0 +1,224 @@
+namespace Welrevia.Tests.ProcessUI
+{
+    using System.Collections.Generic;
+    using System.Linq;
+    using Welrevia.Controls;
+    using Welrevia.Infrastructure.Events.Process;
+    using Welrevia.Infrastructure.Interfaces;
+    using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Infrastructure.Interfaces.Instrument;
+    using Welrevia.Infrastructure.Interfaces.Process;
+    using Welrevia.Infrastructure.Mvvm;
+    using Welrevia.ObjectModel.Models.Environment;
+    using Welrevia.ObjectModel.Models.OrderData;
+    using Welrevia.ObjectModel.Models.ProfileData.MethodData;
+    using Welrevia.ObjectModel.Models.ProfileData.ProcessProfileData;
+    using Welrevia.ObjectModel.Models.ProfileData.RunProfileData;
+    using Welrevia.ObjectModel.Models.ResultData;
+    using Welrevia.ObjectModel.Models.Utilities;
+    using Welrevia.ObjectModel.Models.Utilities.ProcessEventData;
+    using Welrevia.ProcessUI.OrderDefinition;
+    using Welrevia.ProcessUI.OrderPage;
+    using Welrevia.ProcessUI.PlateDefinition;
+    using Welrevia.ProcessUI.ProcessProfileWizard;
+    using Welrevia.ProcessUI.RunCheckPage;
+    using Welrevia.Utility;
+    using Xunit;
+
+    public class ProcessUITests
+    {
+        [Fact]
+        public void PlateDefinition_TheMethodTableTakesTheEntryTheEditorApplies_AndTheSampleRowSelectorSetsTheSizeMarker()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                ProcessProfile profile = rig.SaveProfile();
+                WelreviaContext<RunProfile> runProfile = new WelreviaContext<RunProfile>(profile.RunProfiles[0]);
+                WelreviaContext<CartridgeType> cartridgeType = new WelreviaContext<CartridgeType>(profile.RequiredCartridgeType);
+                WelreviaContext<ProfileEntryDataItem> detailEdit = new WelreviaContext<ProfileEntryDataItem>();
+
+                // Joined as the plate definition joins them.
+                IRunProfileEntryEditorViewModel editor = rig.Resolve<IRunProfileEntryEditorViewModel>();
+                editor.Initialize(detailEdit, runProfile, cartridgeType);
+                MethodTableViewModel methodTable = (MethodTableViewModel)rig.Resolve<IMethodTableViewModel>();
+                methodTable.Initialize(runProfile, cartridgeType, new WelreviaContext<Method>(), detailEdit);
+                Assert.True(methodTable.HasErrors);
+
+                methodTable.AddEntryCommand.Execute(null);
+                RunProfileEntryEditorViewModel entryEditor = (RunProfileEntryEditorViewModel)editor;
+                Assert.True(entryEditor.IsRunProfileEntryEditorViewEnabled);
+                entryEditor.SelectedMethod = entryEditor.AllMethodsContext.Data.Single(method => method.Name == ProcessUIRig.MethodName);
+                detailEdit.Data.RunProfileEntry.SelectedRows.AddRange(new[] { RowId.A, RowId.C });
+                Assert.False(methodTable.AddEntryCommand.CanExecute(null));
+                Assert.True(entryEditor.ApplyChangesCommand.CanExecute(null));
+                entryEditor.ApplyChangesCommand.Execute(null);
+
+                RunProfileEntry entry = profile.RunProfiles[0].RunProfileEntryList.Single();
+                Assert.Equal(ProcessUIRig.MethodName, entry.Method.Name);
+                Assert.Equal(new List<RowId> { RowId.A, RowId.C }, entry.SelectedRows.ToList());
+                Assert.False(methodTable.HasErrors);
+                Assert.Same(entry, methodTable.SelectedEntry);
+
+                Order order = new Order { ProcessProfile = profile, PhysicalPlate = rig.Resolve<Welrevia.Infrastructure.Interfaces.Sample.ISampleService>().CreatePhysicalPlate() };
+                SampleRowSelectorHelper selector = new SampleRowSelectorHelper { IsSetSizeMarkerPositionAllowed = true, IsSampleRowSelectorEnabled = true };
+                selector.Update(order);
+                Assert.Equal(new List<int> { 0, 2 }, selector.SelectedRowIndexes.ToList());
+
+                selector.SelectedRowIndexes.Remove(2);
+                Assert.True(order.PhysicalPlate.GetPhysicalRowById(RowId.C).RowIsManuallyExcluded);
+
+                selector.LastRightClickedSample = new SampleRowSelectorSample(new SampleCoordinate(0, 4));
+                Assert.True(selector.IsToggleDemandedMarkerContextMenuVisible);
+                selector.ToggleDemandedMarker();
+                Assert.Equal(RowId.A, order.OverridingSizeMarkerPosition.Row);
+                Assert.Equal(ColumnId.Column5, order.OverridingSizeMarkerPosition.Column);
+                Assert.True(order.PhysicalPlate.GetPhysicalRowById(RowId.A).GetPhysicalSampleByColumnId(ColumnId.Column5).SampleInfo.IsMarker);
+            }
+        }
+
+        [Fact]
+        public void Wizard_StepsToAValidOrder_AndTheRunCheckListsErrorsAndWarnings_UntilTheCartridgeIsLatched()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                rig.SaveProfile(RowId.A, RowId.B);
+                rig.Instrument.Connect();
+                ProcessProfileWizardViewModel wizard = (ProcessProfileWizardViewModel)rig.Resolve<IWizardViewModel>();
+                wizard.Initialize();
+                OrderPageViewModel orderPage = (OrderPageViewModel)wizard.Pages[0];
+                IRunCheckPageViewModel runCheck = (IRunCheckPageViewModel)wizard.Pages[3];
+                Assert.Same(orderPage, wizard.CurrentPage);
+                Assert.False(orderPage.IsPageValid);
+                Assert.False(runCheck.IsEnabled);
+                Assert.False(wizard.NextPageCommand.CanExecute(null));
+
+                OrderViewModel order = (OrderViewModel)orderPage.OrderViewModel;
+                order.SelectedProcessProfile = order.ProcessProfiles.Single(profile => profile.Name == ProcessUIRig.ProfileName);
+                Assert.True(wizard.IsWizardEnabled);
+                Assert.True(orderPage.IsPageValid);
+                Assert.True(wizard.Pages[1].IsPageValid);
+                Assert.True(wizard.NextPageCommand.CanExecute(null));
+                Assert.True(wizard.ChangeToPageCommand.CanExecute(wizard.Pages[3]));
+
+                wizard.ChangeToPageCommand.Execute(wizard.Pages[3]);
+                Assert.Same(runCheck, wizard.CurrentPage);
+                Assert.Equal(new List<OrderValidationType> { OrderValidationType.RunCheckCartridgeLatched }, Types(runCheck, false));
+                Assert.Equal(new List<OrderValidationType> { OrderValidationType.RunCheckCartridgeExpired, OrderValidationType.RunCheckCartridgeCalibrated }, Types(runCheck, true));
+                Assert.False(runCheck.IsPageValid);
+
+                rig.Resolve<IMaintenanceService>().LatchCartridge();
+                rig.Instrument.WaitUntil(() => Types(runCheck, false).Count == 0);
+                Assert.False(runCheck.IsPageValid);
+                Confirm(runCheck);
+                Assert.True(runCheck.IsPageValid);
+            }
+        }
+
+        [Fact]
+        public void StartingARun_RunsTheMethodOnEachRowOfTheOrder_PublishesTheRunEvents_AndSavesTheResult()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                ProcessProfileWizardViewModel wizard = PrepareOrder(rig, RowId.A, RowId.B);
+                string plateId = wizard.Cache.CurrentOrder.Data.PhysicalPlate.PlateId;
+                List<RunStartedEventArgument> runs = rig.Instrument.Record<RunStartedEvent, RunStartedEventArgument>();
+                List<RunProfileActionStartedEventArgument> actions = rig.Instrument.Record<RunProfileActionStartedEvent, RunProfileActionStartedEventArgument>();
+                List<EmptyEventArgument> runsFinished = rig.Instrument.Record<RunFinishedEvent, EmptyEventArgument>();
+                List<ProcessFinishedEventArgument> finished = rig.Instrument.Record<ProcessFinishedEvent, ProcessFinishedEventArgument>();
+
+                wizard.ExecuteOrder();
+                rig.Instrument.WaitUntil(() => finished.Count == 1, 30);
+                Assert.Same(wizard.Pages[0], wizard.CurrentPage);
+                Assert.NotEqual(plateId, wizard.Cache.CurrentOrder.Data.PhysicalPlate.PlateId);
+                Assert.Equal(ProcessUIRig.ProfileName, wizard.Cache.CurrentOrder.Data.ProcessProfile.Name);
+
+                Assert.Equal(new List<RowId> { RowId.A, RowId.B }, runs.Select(run => run.CurrentRunRow.RowId).ToList());
+                Assert.Equal(new List<Position> { Position.A, Position.Buf, Position.B, Position.Buf }, actions.Select(action => action.Position).ToList());
+                Assert.Equal(new List<ActionType> { ActionType.SampleInject, ActionType.Separate, ActionType.SampleInject, ActionType.Separate }, actions.Select(action => action.Action).ToList());
+                Assert.Equal(2, runsFinished.Count);
+                Assert.Equal(plateId, finished[0].ResultName);
+                Assert.Equal(2, finished[0].Warnings.Count);
+
+                DnaResult result = (DnaResult)rig.Resolve<IPersistenceService>().Load(EntityType.DnaResult, plateId, true);
+                RunPlate plate = result.RunPlates.Single();
+                Assert.Equal(ProcessUIRig.MethodName, plate.AppliedMethod.Name);
+                Assert.Equal(new List<RowId> { RowId.A, RowId.B }, plate.RunRows.Select(row => row.RowId).ToList());
+                Assert.All(plate.RunRows.SelectMany(row => row.RunSamples), sample => Assert.NotEmpty(sample.RawData.RawDataValues));
+                Assert.Equal(98, rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().RemainingNumberRuns);
+            }
+        }
+
+        [Fact]
+        public void StoppingARun_AbortsItOnTheInstrument_AndSavesWhatWasMeasured()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                ProcessProfileWizardViewModel wizard = PrepareOrder(rig, RowId.A, RowId.B);
+                string plateId = wizard.Cache.CurrentOrder.Data.PhysicalPlate.PlateId;
+                List<RunStartedEventArgument> runs = rig.Instrument.Record<RunStartedEvent, RunStartedEventArgument>();
+                List<ProcessAbortedEventArgument> aborted = rig.Instrument.Record<ProcessAbortedEvent, ProcessAbortedEventArgument>();
+                List<ProcessFinishedEventArgument> finished = rig.Instrument.Record<ProcessFinishedEvent, ProcessFinishedEventArgument>();
+
+                wizard.ExecuteOrder();
+                rig.Instrument.WaitUntil(() => runs.Count == 1);
+                rig.Resolve<IProcessController>().AbortProcess();
+                rig.Instrument.WaitUntil(() => aborted.Count == 1);
+                rig.Instrument.Pump(500);
+
+                Assert.Equal(plateId, aborted[0].ResultName);
+                Assert.Empty(finished);
+                Assert.Single(runs);
+                DnaResult result = (DnaResult)rig.Resolve<IPersistenceService>().Load(EntityType.DnaResult, plateId, true);
+                Assert.Equal(RowId.A, result.RunPlates.Single().RunRows.Single().RowId);
+            }
+        }
+
+        [Fact]
+        public void SettingTheInstrumentId_WritesItToTheInstrument_AndTheRunCheckNoLongerMissesIt()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                rig.Instrument.Set(MockProperty.InstrumentSerialNumber, string.Empty);
+                ProcessProfileWizardViewModel wizard = PrepareOrder(rig, RowId.A);
+                IRunCheckPageViewModel runCheck = (IRunCheckPageViewModel)wizard.CurrentPage;
+                Assert.Equal(new List<OrderValidationType> { OrderValidationType.RunCheckInstrumentId }, Types(runCheck, false));
+
+                Assert.True(wizard.ChangeInstrumentId("LAB-7"));
+                rig.Instrument.WaitUntil(() => Types(runCheck, false).Count == 0);
+                Assert.Equal("LAB-7", rig.Resolve<IHardwareStatusController>().GetInstrumentId());
+                Assert.Equal("LAB-7", rig.Instrument.Adapter.GetMockDeviceProperty(MockProperty.InstrumentSerialNumber));
+            }
+        }
+
+        /// <summary>
+        /// Connects, latches the cartridge, chooses the profile on the order page of a new wizard, checks the order
+        /// and confirms the conditions.
+        /// </summary>
+        private static ProcessProfileWizardViewModel PrepareOrder(ProcessUIRig rig, params RowId[] rows)
+        {
+            rig.SaveProfile(rows);
+            rig.Instrument.Connect();
+            rig.Instrument.Set(MockProperty.CartridgeLatch, "1");
+            rig.Instrument.WaitUntil(() => rig.Resolve<IHardwareStatusController>().GetInstrumentStatus().CartridgeLatched);
+            ProcessProfileWizardViewModel wizard = (ProcessProfileWizardViewModel)rig.Resolve<IWizardViewModel>();
+            wizard.Initialize();
+            OrderViewModel order = (OrderViewModel)((OrderPageViewModel)wizard.Pages[0]).OrderViewModel;
+            order.SelectedProcessProfile = order.ProcessProfiles.Single(profile => profile.Name == ProcessUIRig.ProfileName);
+            wizard.ChangeToPageCommand.Execute(wizard.Pages[3]);
+            Confirm((IRunCheckPageViewModel)wizard.Pages[3]);
+            return wizard;
+        }
+
+        private static void Confirm(IRunCheckPageViewModel runCheck)
+        {
+            runCheck.IsSampleRowConditionChecked = true;
+            runCheck.IsSizeMarkerConditionChecked = true;
+            runCheck.IsAlignmentMarkerConditionChecked = true;
+        }
+
+        private static List<OrderValidationType> Types(IRunCheckPageViewModel runCheck, bool warnings)
+        {
+            return runCheck.ValidationItems.Where(item => item.IsWarning == warnings).Select(item => item.ValidationType).ToList();
+        }
+    }
+}
