@@ -10,6 +10,7 @@ namespace Welrevia.Shell
     using Unity;
     using Unity.Lifetime;
     using Unity.ServiceLocation;
+    using Welrevia.ConfigurationUI;
     using Welrevia.CommonServices.Persistence;
     using Welrevia.CommonServices.RecentlyUsed;
     using Welrevia.CommonServices.Session;
@@ -69,6 +70,7 @@ namespace Welrevia.Shell
             return new List<IModule>
             {
                 container.Resolve<InfrastructureModule>(),
+                container.Resolve<ConfigurationUIModule>(),
             };
         }
     }

@@ -3,7 +3,7 @@ namespace Welrevia.ConfigurationUI
     using System.Diagnostics.CodeAnalysis;
     using Microsoft.Practices.Composite.Modularity;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Welrevia.ConfigurationUI.ConfigurationEnvironment;
     using Welrevia.ConfigurationUI.ConfigurationSettings;
     using Welrevia.ConfigurationUI.ProfileManagerEnvironment;

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
-using Microsoft.Practices.Unity;
-using Welrevia.ConfigurationUI.ConfigurationEnvironment.ViewModels;
+using Unity;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Constants;
 using Welrevia.Infrastructure.Events;

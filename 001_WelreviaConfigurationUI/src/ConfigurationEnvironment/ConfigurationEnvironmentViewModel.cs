@@ -3,11 +3,11 @@ using Welrevia.Infrastructure.Interfaces;
 using Welrevia.Infrastructure.Interfaces.ConfigurationUI;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.Infrastructure.BaseClasses;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Practices.Composite.Regions;
 using Welrevia.ObjectModel.Models.UserData;
 using Welrevia.Infrastructure.Events;
-using Welrevia.ObjectModel.Models.UserData.Validation;
+using Welrevia.Infrastructure.SharedResources;
 using System.ComponentModel;
 using Welrevia.ConfigurationUI.UserManagerEnvironment;
 using Welrevia.ConfigurationUI.ConfigurationSettings;
@@ -19,7 +19,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationEnvironment
 	/// <summary>
 	/// Configuration environment view model
 	/// </summary>
-	[LicenseProvider]    
+	[LicenseProvider(typeof(iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]    
     public class ConfigurationEnvironmentViewModel : ViewModelBase, IEnvironmentViewModel, IConfigurationEnvironmentViewModel
 	{
 		#region Constructor
@@ -196,7 +196,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationEnvironment
 		/// </summary>
 		public void Initialize()
 		{
-			if (!DesignerProperties.GetIsInDesignMode(this))
+			if (LicenseManager.UsageMode != LicenseUsageMode.Designtime)
 			{
 				// Register the BlankTabs to the corresponding regions.
                 IRegionManager regionManager = ResolveRegionManager();
@@ -205,6 +205,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationEnvironment
                 
                 regionManager.RegisterViewWithRegion(RegionsRegistry.UserManagerEnvRegion, () => UserManagerViewModel.View);
                 regionManager.RegisterViewWithRegion(RegionsRegistry.ConfigurationSettingsEnvRegion, () => ConfigurationSettingsEditorViewModel.View);
+                regionManager.RegisterViewWithRegion(RegionsRegistry.ProfileManagerEnvRegion, () => ProfileManagerViewModel.View);
 
 
                 UserManagerViewModel.Initialize();

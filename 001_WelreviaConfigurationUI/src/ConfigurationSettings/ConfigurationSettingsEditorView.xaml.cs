@@ -3,14 +3,14 @@ using System.ComponentModel;
 using System.Windows;
 using Welrevia.ObjectModel.Models.SystemSettings;
 using Welrevia.Controls;
-using Microsoft.Windows.Controls;
+using System.Windows.Controls;
 
 namespace Welrevia.ConfigurationUI.ConfigurationSettings
 {       
     /// <summary>
     /// The Configuration Settings Editor View  
     /// </summary>
-    [LicenseProvider]
+    [LicenseProvider(typeof(iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
     public partial class ConfigurationSettingsEditorView : WelreviaViewBase, IConfigurationSettingsEditorView        
     {
         /// <summary>
@@ -36,7 +36,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             {
                 foreach (DirectoryTableEntry Folder in dg.Items)
                 {
-                    if (Folder.DirectoryType == "ApplicationData")
+                    if (Folder.DirectoryType == Settings.RootData)
                     {
                         DataGridRow Row = (DataGridRow)dg.ItemContainerGenerator.ContainerFromItem(Folder);
                         if (Row != null)

@@ -8,7 +8,7 @@ using System.Text;
 using System.Windows;
 
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Events;
@@ -26,7 +26,6 @@ using Welrevia.Utility.Collections;
 using Welrevia.Utility.Exceptions;
 using Welrevia.Utility.Helpers;
 using Welrevia.Utility.Internationalization;
-using Welrevia.Utility.Licencing;
 using Welrevia.Utility.Logging;
 
 using StringFormatter = Welrevia.Utility.Internationalization.StringFormatter;
@@ -36,7 +35,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
     /// <summary>
     /// This is the view model, for the settingsEditorView.
     /// </summary>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
     public class ConfigurationSettingsEditorViewModel : ViewModelBase, IConfigurationSettingsEditorViewModel
     {
         private ISystemSettingsEditorService settingsService;
@@ -381,13 +380,13 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
             catch (WelreviaUserException exception)
             {
-                GetLogger().Log(LogCategory.Error, exception);
+                GetLogger().Log(LogCategory.Exception, exception);
                 var errorDialog = Resolve<IErrorDialog>();
                 errorDialog.ShowDialog(exception.Message);
             }
             catch (WelreviaException exception)
             {
-                GetLogger().Log(LogCategory.Error, exception);
+                GetLogger().Log(LogCategory.Exception, exception);
                 var errorDialog = Resolve<IErrorDialog>();
                 string message = Welrevia.ConfigurationUI.Resources.Messages.SettingEditor_LoadFailed;
                 errorDialog.ShowDialog(message);
@@ -733,7 +732,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             {
                 IErrorDialog errorDialog = Resolve<IErrorDialog>();
                 errorDialog.ShowDialog(exception.Message);
-                GetLogger().Log(LogCategory.Error, exception);
+                GetLogger().Log(LogCategory.Exception, exception);
                 LoadSettings(); // reset to the old values
             }
         }
@@ -742,7 +741,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
         {
             foreach (var logValue in this.settingsPropertiesLog)
             {
-                GetLogger().Log(LogLevel.Info, LogCategory.Application, logValue.Value);
+                GetLogger().Log(LogLevel.Information, LogCategory.General, logValue.Value);
             }
         }
 
@@ -795,7 +794,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
 
         private void OnDirectoryPathCommand(EmptyCommandArgument parameter)
         {
-            if (this.settings == null)
+            if (this.settings == null || this.DirectorySelectedIndex < 0)
             {
                 return;
             }
@@ -825,9 +824,9 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
 
             List<string> filter = new List<string>();
-            filter.Add("Directory");
+            filter.Add("*.*");
 
-            if (saveDialog.ShowDialog(path, filter, filter[0], DirectoryFilterChoice.ValidDirectoriesOnly, "Select settings directory", String.Empty, "Select")
+            if (saveDialog.ShowDialog(path, filter, filter[0], DirectoryFilterChoice.DirectoryInFilterListAndSelected, "Select", String.Empty, "Select settings directory")
                 == MessageBoxResult.OK)
             {
                 Settings.SettingsDirectories.DisplayDirectoryTable[this.DirectorySelectedIndex].DirectoryPath = string.Empty;

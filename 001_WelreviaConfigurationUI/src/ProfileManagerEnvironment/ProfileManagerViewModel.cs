@@ -4,13 +4,11 @@ namespace Welrevia.ConfigurationUI.ProfileManagerEnvironment
     using Microsoft.Practices.Composite.Logging;
     using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
-    using Welrevia.Controls.Messaging;
+    using Unity;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Constants;
     using Welrevia.Infrastructure.Events;
     using Welrevia.Infrastructure.Interfaces;
-    using Welrevia.Infrastructure.Messaging;
     using Welrevia.ObjectModel.Models.ProfileData;
     using Welrevia.Utility.Logging;
 

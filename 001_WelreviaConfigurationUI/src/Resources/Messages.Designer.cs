@@ -9,7 +9,7 @@ namespace Welrevia.ConfigurationUI.Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    [global::System.ComponentModel.LicenseProviderAttribute()]
+    [global::System.ComponentModel.LicenseProviderAttribute(typeof(global::iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
     public class Messages {
         
         private static global::System.Resources.ResourceManager resourceMan;

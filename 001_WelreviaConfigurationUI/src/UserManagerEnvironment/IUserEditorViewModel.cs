@@ -37,5 +37,9 @@ namespace Welrevia.ConfigurationUI.UserManagerEnvironment
 
 		Welrevia.Infrastructure.Mvvm.WelreviaCommand DiscardUserAccountChangesCommand { get; }
 
+		event System.EventHandler EditingCompleted;
+
+		event System.EventHandler EditingCanceled;
+
 	}
 }

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 
 using Welrevia.Infrastructure.Mvvm;
-using Welrevia.Controls.EditableTable;
 using Welrevia.Infrastructure.Interfaces.CommonServices;
 using Welrevia.ObjectModel.Models.UserData;
 

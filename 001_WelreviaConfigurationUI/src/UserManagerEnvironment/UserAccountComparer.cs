@@ -1,5 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Reflection;
 using Welrevia.ObjectModel.Models.UserData;
 namespace Welrevia.ConfigurationUI.UserManagerEnvironment
 {
@@ -19,6 +22,27 @@ namespace Welrevia.ConfigurationUI.UserManagerEnvironment
     {
       get { return _direction; }
       private set { _direction = value; }
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="UserAccountComparer"/> class that compares the accounts by
+    /// a property (texts without regard to case), ties by user id.
+    /// </summary>
+    /// <param name="propertyName">The name of the <see cref="UserAccount"/> property.</param>
+    /// <param name="direction">The sort direction.</param>
+    public UserAccountComparer(string propertyName, ListSortDirection direction)
+    {
+      PropertyName = propertyName;
+      Direction = direction == ListSortDirection.Ascending ? 1 : -1;
+      PropertyInfo property = typeof(UserAccount).GetProperty(propertyName);
+      _comparer = delegate(UserAccount userAccount1, UserAccount userAccount2)
+      {
+        object value1 = property.GetValue(userAccount1, null);
+        object value2 = property.GetValue(userAccount2, null);
+        if (property.PropertyType == typeof(string))
+          return String.Compare((string)value1, (string)value2, StringComparison.OrdinalIgnoreCase) * Direction;
+        return Comparer.Default.Compare(value1, value2) * Direction;
+      };
     }
 
     public int Compare(UserAccount x, UserAccount y)

@@ -5,15 +5,13 @@ namespace Welrevia.ConfigurationUI.UserManagerEnvironment
     using Microsoft.Practices.Composite.Logging;
     using Microsoft.Practices.Composite.Presentation.Events;
     using Microsoft.Practices.Composite.Regions;
-    using Microsoft.Practices.Unity;
-    using Welrevia.Controls.Messaging;
+    using Unity;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Constants;
-    using Welrevia.Infrastructure.CustomEventArgs;
     using Welrevia.Infrastructure.Events;
     using Welrevia.Infrastructure.Interfaces;
-    using Welrevia.Infrastructure.Messaging;
     using Welrevia.Infrastructure.Mvvm;
+    using Welrevia.Infrastructure.Utils;
     using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.Utility;
     using Welrevia.Utility.Logging;

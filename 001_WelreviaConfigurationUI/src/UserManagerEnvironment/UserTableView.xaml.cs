@@ -1,9 +1,8 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Microsoft.Practices.Unity;
-using Microsoft.Windows.Controls;
+using Unity;
+using System.Windows.Controls;
 using Welrevia.ConfigurationUI.Resources;
-using Welrevia.ConfigurationUI.UserManagerEnvironment.ViewModels;
 using Welrevia.Controls;
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Constants;

@@ -30,5 +30,58 @@ namespace iCFXCAGQcK2p8IyoU6
             fa(by);
             return (String)fb(@do);
         }
+
+        /// <summary>
+        /// Grants a licence only when the program's IntelliLock licence has status Licensed.
+        /// </summary>
+        public override License GetLicense(LicenseContext context, Type type, object instance, bool allowExceptions)
+        {
+            return new global::Licensing.DesignTimeLicenseProvider().GetLicense(context, type, instance, allowExceptions);
+        }
+
+        private static void hf(SymmetricAlgorithm algorithm, CipherMode mode)
+        {
+            algorithm.Mode = mode;
+        }
+
+        private static object hb(SymmetricAlgorithm algorithm, byte[] key, byte[] iv)
+        {
+            return algorithm.CreateDecryptor(key, iv);
+        }
+
+        private static object gs()
+        {
+            return new Func<String, byte[]>(Convert.FromBase64String);
+        }
+
+        private static object fv(object decoder, String encoded)
+        {
+            return ((Func<String, byte[]>)decoder)(encoded);
+        }
+
+        private static void he(Stream stream, byte[] buffer, int offset, int count)
+        {
+            stream.Write(buffer, offset, count);
+        }
+
+        private static void ey(CryptoStream stream)
+        {
+            stream.FlushFinalBlock();
+        }
+
+        private static object ez(MemoryStream stream)
+        {
+            return stream.ToArray();
+        }
+
+        private static void fa(Stream stream)
+        {
+            stream.Close();
+        }
+
+        private static object fb(byte[] bytes)
+        {
+            return System.Text.Encoding.UTF8.GetString(bytes);
+        }
     }
 }

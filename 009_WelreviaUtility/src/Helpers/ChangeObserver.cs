@@ -468,6 +468,15 @@ namespace Welrevia.Utility.Helpers
         }
 
         /// <summary>
+        /// Tells whether the observer still observes its root instance (until <see cref="Unsubscribe()"/>).
+        /// </summary>
+        /// <returns>True while changes are reported.</returns>
+        public bool IsEnabled()
+        {
+            return _observedInstances.ContainsKey(string.Empty);
+        }
+
+        /// <summary>
         /// Build or concat a full path
         /// </summary>
         /// <param name="basePath">Base path</param>

@@ -34,5 +34,17 @@ namespace Welrevia.Utility.Logging
         /// This setting describes all lines not covered by one of the previous values.
         /// </summary>
         Other,
+        /// <summary>
+        /// This setting describes lines of general events, such as a profile saved or deleted.
+        /// </summary>
+        General,
+        /// <summary>
+        /// This setting describes lines that log a caught exception.
+        /// </summary>
+        Exception,
+        /// <summary>
+        /// This setting describes lines of errors that were tolerated, such as an invalid entry skipped.
+        /// </summary>
+        FaultTolerant,
     }
 }
