@@ -102,6 +102,20 @@ namespace Welrevia.CommonServices.Settings
         /// <inheritdoc />
         public Settings GetGeneralSettings()
         {
+            if (!this.Persistence.IsFileExists(EntityType.SystemSettings, GlobalSettingsName))
+            {
+                // A first run creates the folders that the shipped settings name and names them by their full paths,
+                // as the settings editor checks that the folders exist.
+                Settings shipped = ShippedData.Load<Settings>("Settings.xml");
+                foreach (DirectoryTableEntry entry in shipped.SettingsDirectories.DirectoryTable)
+                {
+                    entry.DirectoryPath = Directory.CreateDirectory(this.GetDirectoryPath(entry.DirectoryType, shipped)).FullName;
+                }
+
+                shipped.Name = GlobalSettingsName;
+                this.Persistence.Save(EntityType.SystemSettings, shipped, GlobalSettingsName, false);
+            }
+
             return this.LoadOrShip<Settings>(EntityType.SystemSettings, GlobalSettingsName, "Settings.xml");
         }
 

@@ -381,15 +381,13 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             catch (WelreviaUserException exception)
             {
                 GetLogger().Log(LogCategory.Exception, exception);
-                var errorDialog = Resolve<IErrorDialog>();
-                errorDialog.ShowDialog(exception.Message);
+                ShowErrorDialog(exception.Message);
             }
             catch (WelreviaException exception)
             {
                 GetLogger().Log(LogCategory.Exception, exception);
-                var errorDialog = Resolve<IErrorDialog>();
                 string message = Welrevia.ConfigurationUI.Resources.Messages.SettingEditor_LoadFailed;
-                errorDialog.ShowDialog(message);
+                ShowErrorDialog(message);
             }
         }
 
@@ -715,7 +713,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
                             message = StringFormatter.Format(Welrevia.ConfigurationUI.Resources.Labels.SettingsEditor_ConnectThroughNewPort, newComChannel);
                         }
 
-                        if (MessageBoxResult.Yes == confirmReconnect.ShowDialog(Welrevia.ConfigurationUI.Resources.Labels.SettingsEditor_ConfirmConnectOnNewComPort, message, MessageBoxButton.YesNo))
+                        if (IsReconnectConfirmed(confirmReconnect, message))
                         {
                             EventAggregator.GetEvent<ComChannelSettingChangedEvent>().Publish(EmptyEventArgument.Empty);
                         }
@@ -730,11 +728,30 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
             catch (WelreviaUserException exception)
             {
-                IErrorDialog errorDialog = Resolve<IErrorDialog>();
-                errorDialog.ShowDialog(exception.Message);
+                ShowErrorDialog(exception.Message);
                 GetLogger().Log(LogCategory.Exception, exception);
                 LoadSettings(); // reset to the old values
             }
+        }
+
+        /// <summary>
+        /// Shows an error in the error dialog. Kept apart from its callers, which then run without WPF (the dialog returns WPF's MessageBoxResult).
+        /// </summary>
+        /// <param name="message">The error message.</param>
+        private void ShowErrorDialog(string message)
+        {
+            Resolve<IErrorDialog>().ShowDialog(message);
+        }
+
+        /// <summary>
+        /// Asks whether to connect through the new COM channel.
+        /// </summary>
+        /// <param name="confirmReconnect">The confirmation dialog.</param>
+        /// <param name="message">The question.</param>
+        /// <returns>True when the user confirms.</returns>
+        private static bool IsReconnectConfirmed(IConfirmationDialog confirmReconnect, string message)
+        {
+            return MessageBoxResult.Yes == confirmReconnect.ShowDialog(Welrevia.ConfigurationUI.Resources.Labels.SettingsEditor_ConfirmConnectOnNewComPort, message, MessageBoxButton.YesNo);
         }
 
         private void LogChanges()

@@ -1,0 +1,135 @@
+namespace Welrevia.Tests.ConfigurationUI
+{
+    using System;
+    using System.Collections.Generic;
+    using System.IO;
+    using System.Runtime.Remoting.Messaging;
+    using System.Runtime.Remoting.Proxies;
+    using System.Windows.Threading;
+    using Unity;
+    using Welrevia.ConfigurationUI.ConfigurationEnvironment;
+    using Welrevia.ConfigurationUI.ConfigurationSettings;
+    using Welrevia.ConfigurationUI.ProfileManagerEnvironment;
+    using Welrevia.ConfigurationUI.UserManagerEnvironment;
+    using Welrevia.Infrastructure.Interfaces;
+    using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Infrastructure.Interfaces.ConfigurationUI;
+    using Welrevia.Infrastructure.Interfaces.Instrument;
+    using Welrevia.ObjectModel.Models.UserData;
+    using Welrevia.ObjectModel.Models.Utilities;
+    using Welrevia.Shell;
+    using Welrevia.Utility;
+    using Welrevia.Utility.Logging;
+    using Xunit;
+
+    /// <summary>
+    /// The program's container (<see cref="Modules.RegisterServices"/>) with the view models that
+    /// ConfigurationUIModule registers, the data in a folder of its own. The module's WPF views cannot be loaded
+    /// under Mono: a plain view takes their place.
+    /// </summary>
+    internal sealed class ConfigurationContext : IDisposable, IWelreviaLogSink
+    {
+        public readonly string Folder = Path.Combine(Path.GetTempPath(), "welrevia-data-" + Guid.NewGuid().ToString("N"));
+
+        public readonly List<string> LoggedLines = new List<string>();
+
+        public ConfigurationContext()
+        {
+            WelreviaApplicationSettings.DataFolderPath = this.Folder;
+            WelreviaApplicationSettings.LogFolderPath = Path.Combine(this.Folder, "Logs");
+
+            // The settings' folder check compares with the Windows profile folders.
+            Environment.SetEnvironmentVariable("LOCALAPPDATA", Path.Combine(this.Folder, "Profile", "Local"));
+            Environment.SetEnvironmentVariable("APPDATA", Path.Combine(this.Folder, "Profile", "Roaming"));
+
+            this.Container = new UnityContainer();
+            Modules.RegisterServices(this.Container, Dispatcher.CurrentDispatcher);
+            this.Container
+                .RegisterType<IConfigurationEnvironmentViewModel, ConfigurationEnvironmentViewModel>()
+                .RegisterType<IUserManagerViewModel, UserManagerViewModel>()
+                .RegisterType<IUserTableViewModel, UserTableViewModel>()
+                .RegisterType<IUserEditorViewModel, UserEditorViewModel>()
+                .RegisterType<IConfigurationSettingsEditorViewModel, ConfigurationSettingsEditorViewModel>()
+                .RegisterType<IProfileManagerViewModel, ProfileManagerViewModel>()
+                .RegisterType<IProfileTableViewModel, ProfileTableViewModel>()
+                .RegisterType<IConfigurationEnvironmentView, PlainView>()
+                .RegisterType<IUserManagerView, PlainView>()
+                .RegisterType<IUserTableView, PlainView>()
+                .RegisterType<IUserEditorView, PlainView>()
+                .RegisterType<IConfigurationSettingsEditorView, PlainView>()
+                .RegisterType<IProfileManagerView, PlainView>()
+                .RegisterType<IProfileTableView, PlainView>();
+
+            // The settings editor resolves the instrument's services when it is created; no test calls them.
+            this.Container.RegisterInstance((IRunControllerAdapter)new Absent(typeof(IRunControllerAdapter)).GetTransparentProxy());
+            this.Container.RegisterInstance((IHardwareStatusController)new Absent(typeof(IHardwareStatusController)).GetTransparentProxy());
+
+            this.Container.Resolve<IWelreviaLoggerFacade>().RegisterLogSink(this, new List<LogLevel> { LogLevel.Information }, new List<LogCategory> { LogCategory.General, LogCategory.User });
+        }
+
+        public IUnityContainer Container { get; private set; }
+
+        public IUserManagerService Users
+        {
+            get { return this.Container.Resolve<IUserManagerService>(); }
+        }
+
+        public ISessionController Session
+        {
+            get { return this.Container.Resolve<ISessionController>(); }
+        }
+
+        public static PasswordClass Password(string text)
+        {
+            return new PasswordClass { Password = text };
+        }
+
+        /// <summary>Logs the shipped administrator on, changing the expired first-run password.</summary>
+        public void LogOnAdministrator()
+        {
+            Assert.Equal(string.Empty, this.Users.UpdateUserAccountIfValidNewPassword(this.Users.LoadUserAccountByName("admin"), Password("secret1")));
+            Assert.Equal(AuthenticationResult.AuthenticationSuccessful, this.Session.StartNewSession("admin", Password("secret1"), RunMode.Dna).Result);
+        }
+
+        /// <summary>Saves a user account with the password "secret2".</summary>
+        public void AddUser(string userId, string lastName, string role, ActivationStatus status)
+        {
+            UserAccount account = new UserAccount { UserId = userId, LastName = lastName, UserRole = role, ActivationStatus = status };
+            account.Modes.Add(RunMode.Dna);
+            Assert.Equal(string.Empty, this.Users.UpdateUserAccountIfValidNewPassword(account, Password("secret2")));
+        }
+
+        public void LogMessage(WelreviaLogEntry entry)
+        {
+            this.LoggedLines.Add(entry.Message);
+        }
+
+        public void Dispose()
+        {
+            if (Directory.Exists(this.Folder))
+            {
+                Directory.Delete(this.Folder, true);
+            }
+        }
+
+        /// <summary>The view of a view model, without WPF.</summary>
+        private class PlainView : IConfigurationEnvironmentView, IUserManagerView, IUserTableView, IUserEditorView, IConfigurationSettingsEditorView, IProfileManagerView, IProfileTableView
+        {
+            public IViewModel ViewModel { get; set; }
+        }
+
+        /// <summary>A service that is not in this build: any call fails.</summary>
+        private class Absent : RealProxy
+        {
+            public Absent(Type type)
+                : base(type)
+            {
+            }
+
+            public override IMessage Invoke(IMessage msg)
+            {
+                throw new NotSupportedException(((IMethodCallMessage)msg).MethodName);
+            }
+        }
+    }
+}
