@@ -18,6 +18,7 @@ namespace Welrevia.Shell
     using Welrevia.CommonServices.Users;
     using Welrevia.Infrastructure;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Profile;
     using Welrevia.Utility.Logging;
     using Welrevia.Utility.Persistence;
     using Welrevia.Utility.Wrappers;
@@ -70,6 +71,7 @@ namespace Welrevia.Shell
             return new List<IModule>
             {
                 container.Resolve<InfrastructureModule>(),
+                container.Resolve<ProfileModule>(),
                 container.Resolve<ConfigurationUIModule>(),
             };
         }
