@@ -10,8 +10,8 @@ namespace Welrevia.ConfigurationUI.ProfileManagerEnvironment
     using Welrevia.ObjectModel.Models.Utilities;
 
     /// <summary>
-    /// View-model of the profile table: lists the profile types and the profiles of the selected types, through the
-    /// profile services.
+    /// View-model of the profile table: lists the profile types and the stored profiles of the selected types (all of
+    /// them, without the new-profile entry of the editors' lists), through the profile services.
     /// </summary>
     public class ProfileTableViewModel : ViewModelBase, IProfileTableViewModel
     {
@@ -31,13 +31,13 @@ namespace Welrevia.ConfigurationUI.ProfileManagerEnvironment
         {
             this.profileLists = new Dictionary<string, Func<List<ProfileLoadInformation>>>
             {
-                { Labels.ProfileManager_AnalysisProfile, () => this.ResolveService<IAnalysisProfileService>().GetAllNames() },
-                { Labels.ProfileManager_BinaryPeakProfile, () => this.ResolveService<IBinaryPeakDefinitionTableService>().GetAllNames() },
-                { Labels.ProfileManager_MethodEditorProfile, () => this.ResolveService<IMethodService>().GetAllNames() },
-                { Labels.ProfileManager_ProcessProfile, () => this.ResolveService<IProcessProfileService>().GetAllNames() },
-                { Labels.ProfileManager_ReferenceMarkertable, () => this.ResolveService<IReferenceMarkerTableService>().GetAllNames() },
-                { Labels.ProfileManager_ReportExportProfile, () => this.ResolveService<IReportExportProfileService>().GetAllNames() },
-                { Labels.ProfileManager_SizeMarkertable, () => this.ResolveService<ISizeMarkerService>().GetAllNames() },
+                { Labels.ProfileManager_AnalysisProfile, () => this.ResolveService<IAnalysisProfileService>().GetAllNamesNotFiltered() },
+                { Labels.ProfileManager_BinaryPeakProfile, () => this.ResolveService<IBinaryPeakDefinitionTableService>().GetAllNamesNotFiltered() },
+                { Labels.ProfileManager_MethodEditorProfile, () => this.ResolveService<IMethodService>().GetAllNamesNotFiltered() },
+                { Labels.ProfileManager_ProcessProfile, () => this.ResolveService<IProcessProfileService>().GetAllNamesNotFiltered() },
+                { Labels.ProfileManager_ReferenceMarkertable, () => this.ResolveService<IReferenceMarkerTableService>().GetAllNamesNotFiltered() },
+                { Labels.ProfileManager_ReportExportProfile, () => this.ResolveService<IReportExportProfileService>().GetAllNamesNotFiltered() },
+                { Labels.ProfileManager_SizeMarkertable, () => this.ResolveService<ISizeMarkerService>().GetAllNamesNotFiltered() },
             };
 
             view.ViewModel = this;

@@ -17,14 +17,15 @@ namespace Welrevia.Tests.ConfigurationUI
     using Welrevia.Infrastructure.Interfaces.Instrument;
     using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.ObjectModel.Models.Utilities;
+    using Welrevia.Profile;
     using Welrevia.Shell;
     using Welrevia.Utility;
     using Welrevia.Utility.Logging;
     using Xunit;
 
     /// <summary>
-    /// The program's container (<see cref="Modules.RegisterServices"/>) with the view models that
-    /// ConfigurationUIModule registers, the data in a folder of its own. The module's WPF views cannot be loaded
+    /// The program's container (<see cref="Modules.RegisterServices"/>, the profile services of ProfileModule) with
+    /// the view models that ConfigurationUIModule registers, the data in a folder of its own. The module's WPF views cannot be loaded
     /// under Mono: a plain view takes their place.
     /// </summary>
     internal sealed class ConfigurationContext : IDisposable, IWelreviaLogSink
@@ -44,6 +45,7 @@ namespace Welrevia.Tests.ConfigurationUI
 
             this.Container = new UnityContainer();
             Modules.RegisterServices(this.Container, Dispatcher.CurrentDispatcher);
+            this.Container.Resolve<ProfileModule>().Initialize();
             this.Container
                 .RegisterType<IConfigurationEnvironmentViewModel, ConfigurationEnvironmentViewModel>()
                 .RegisterType<IUserManagerViewModel, UserManagerViewModel>()
