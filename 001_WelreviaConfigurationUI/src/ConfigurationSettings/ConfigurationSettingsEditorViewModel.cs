@@ -462,6 +462,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
                 }
 
                 ReevaluateCommandsCanExecute();
+                OnPropertyChanged("PlateId");
 
                 AppendLog(e.ChangedPath);
             }
@@ -735,7 +736,8 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
         }
 
         /// <summary>
-        /// Shows an error in the error dialog. Kept apart from its callers, which then run without WPF (the dialog returns WPF's MessageBoxResult).
+        /// Shows an error in the error dialog. Kept apart from its callers, which then run without WPF (the dialog
+        /// returns WPF's MessageBoxResult).
         /// </summary>
         /// <param name="message">The error message.</param>
         private void ShowErrorDialog(string message)

@@ -105,9 +105,12 @@ namespace Welrevia.Tests.ConfigurationUI
             string today = DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             Assert.Matches("^" + today + @"_\d\d-\d\d-\d\d$", this.editor.PlateId);
 
+            int announced = 0;
+            this.editor.PropertyChanged += (sender, e) => announced += e.PropertyName == "PlateId" ? 1 : 0;
             this.editor.Settings.SettingsPlateIdGeneration.UseCartridgeId = true;
             this.editor.Settings.SettingsPlateIdGeneration.PlateIdUniquenessAddon = PlateIdUniquenessAddon.Counter;
             Assert.Equal("091120A99_" + today + "_0123", this.editor.PlateId);
+            Assert.Equal(2, announced);
         }
     }
 }
