@@ -10,6 +10,7 @@ namespace Welrevia.Shell
     using Unity;
     using Unity.Lifetime;
     using Unity.ServiceLocation;
+    using Welrevia.ConfigurationUI;
     using Welrevia.CommonServices.Persistence;
     using Welrevia.CommonServices.RecentlyUsed;
     using Welrevia.CommonServices.Session;
@@ -72,7 +73,8 @@ namespace Welrevia.Shell
             {
                 container.Resolve<InfrastructureModule>(),
                 container.Resolve<ProfileModule>(),
-                container.Resolve<InstrumentModule>()
+                container.Resolve<InstrumentModule>(),
+                container.Resolve<ConfigurationUIModule>(),
             };
         }
     }
