@@ -11,6 +11,7 @@ namespace Welrevia.Shell
     using Unity.Lifetime;
     using Unity.ServiceLocation;
     using Welrevia.CommonServices.Analysis;
+    using Welrevia.ConfigurationUI;
     using Welrevia.CommonServices.Persistence;
     using Welrevia.CommonServices.Process;
     using Welrevia.CommonServices.RecentlyUsed;
@@ -84,6 +85,7 @@ namespace Welrevia.Shell
                 container.Resolve<ProfileModule>(),
                 container.Resolve<InstrumentModule>(),
                 container.Resolve<ProcessUIModule>(),
+                container.Resolve<ConfigurationUIModule>(),
             };
         }
     }

@@ -1,9 +1,10 @@
-using System.Windows.Controls;
-
 namespace Welrevia.Controls
 {
+    using System.Windows.Controls;
+
     /// <summary>
-    /// The data grid of the tables of the screens (method table, user table, directory table).
+    /// The data grid of the program's tables (users, directories, methods): a WPF DataGrid that its views fill
+    /// with their columns.
     /// </summary>
     public class WelreviaDataGrid : DataGrid
     {

@@ -8,7 +8,7 @@ using System.Text;
 using System.Windows;
 
 using Microsoft.Practices.Composite.Events;
-using Microsoft.Practices.Unity;
+using Unity;
 
 using Welrevia.Infrastructure.BaseClasses;
 using Welrevia.Infrastructure.Events;
@@ -26,7 +26,6 @@ using Welrevia.Utility.Collections;
 using Welrevia.Utility.Exceptions;
 using Welrevia.Utility.Helpers;
 using Welrevia.Utility.Internationalization;
-using Welrevia.Utility.Licencing;
 using Welrevia.Utility.Logging;
 
 using StringFormatter = Welrevia.Utility.Internationalization.StringFormatter;
@@ -36,7 +35,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
     /// <summary>
     /// This is the view model, for the settingsEditorView.
     /// </summary>
-    [LicenseProvider(typeof(WelreviaLicenseProvider))]
+    [LicenseProvider(typeof(iCFXCAGQcK2p8IyoU6.snd5hxL6SKiL9H8g8w))]
     public class ConfigurationSettingsEditorViewModel : ViewModelBase, IConfigurationSettingsEditorViewModel
     {
         private ISystemSettingsEditorService settingsService;
@@ -381,16 +380,14 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
             catch (WelreviaUserException exception)
             {
-                GetLogger().Log(LogCategory.Error, exception);
-                var errorDialog = Resolve<IErrorDialog>();
-                errorDialog.ShowDialog(exception.Message);
+                GetLogger().Log(LogCategory.Exception, exception);
+                ShowErrorDialog(exception.Message);
             }
             catch (WelreviaException exception)
             {
-                GetLogger().Log(LogCategory.Error, exception);
-                var errorDialog = Resolve<IErrorDialog>();
+                GetLogger().Log(LogCategory.Exception, exception);
                 string message = Welrevia.ConfigurationUI.Resources.Messages.SettingEditor_LoadFailed;
-                errorDialog.ShowDialog(message);
+                ShowErrorDialog(message);
             }
         }
 
@@ -465,6 +462,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
                 }
 
                 ReevaluateCommandsCanExecute();
+                OnPropertyChanged("PlateId");
 
                 AppendLog(e.ChangedPath);
             }
@@ -716,7 +714,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
                             message = StringFormatter.Format(Welrevia.ConfigurationUI.Resources.Labels.SettingsEditor_ConnectThroughNewPort, newComChannel);
                         }
 
-                        if (MessageBoxResult.Yes == confirmReconnect.ShowDialog(Welrevia.ConfigurationUI.Resources.Labels.SettingsEditor_ConfirmConnectOnNewComPort, message, MessageBoxButton.YesNo))
+                        if (IsReconnectConfirmed(confirmReconnect, message))
                         {
                             EventAggregator.GetEvent<ComChannelSettingChangedEvent>().Publish(EmptyEventArgument.Empty);
                         }
@@ -731,18 +729,38 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
             catch (WelreviaUserException exception)
             {
-                IErrorDialog errorDialog = Resolve<IErrorDialog>();
-                errorDialog.ShowDialog(exception.Message);
-                GetLogger().Log(LogCategory.Error, exception);
+                ShowErrorDialog(exception.Message);
+                GetLogger().Log(LogCategory.Exception, exception);
                 LoadSettings(); // reset to the old values
             }
+        }
+
+        /// <summary>
+        /// Shows an error in the error dialog. Kept apart from its callers, which then run without WPF (the dialog
+        /// returns WPF's MessageBoxResult).
+        /// </summary>
+        /// <param name="message">The error message.</param>
+        private void ShowErrorDialog(string message)
+        {
+            Resolve<IErrorDialog>().ShowDialog(message);
+        }
+
+        /// <summary>
+        /// Asks whether to connect through the new COM channel.
+        /// </summary>
+        /// <param name="confirmReconnect">The confirmation dialog.</param>
+        /// <param name="message">The question.</param>
+        /// <returns>True when the user confirms.</returns>
+        private static bool IsReconnectConfirmed(IConfirmationDialog confirmReconnect, string message)
+        {
+            return MessageBoxResult.Yes == confirmReconnect.ShowDialog(Welrevia.ConfigurationUI.Resources.Labels.SettingsEditor_ConfirmConnectOnNewComPort, message, MessageBoxButton.YesNo);
         }
 
         private void LogChanges()
         {
             foreach (var logValue in this.settingsPropertiesLog)
             {
-                GetLogger().Log(LogLevel.Info, LogCategory.Application, logValue.Value);
+                GetLogger().Log(LogLevel.Information, LogCategory.General, logValue.Value);
             }
         }
 
@@ -795,7 +813,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
 
         private void OnDirectoryPathCommand(EmptyCommandArgument parameter)
         {
-            if (this.settings == null)
+            if (this.settings == null || this.DirectorySelectedIndex < 0)
             {
                 return;
             }
@@ -825,9 +843,9 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
 
             List<string> filter = new List<string>();
-            filter.Add("Directory");
+            filter.Add("*.*");
 
-            if (saveDialog.ShowDialog(path, filter, filter[0], DirectoryFilterChoice.ValidDirectoriesOnly, "Select settings directory", String.Empty, "Select")
+            if (saveDialog.ShowDialog(path, filter, filter[0], DirectoryFilterChoice.DirectoryInFilterListAndSelected, "Select", String.Empty, "Select settings directory")
                 == MessageBoxResult.OK)
             {
                 Settings.SettingsDirectories.DisplayDirectoryTable[this.DirectorySelectedIndex].DirectoryPath = string.Empty;
