@@ -189,7 +189,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaUserException ex)
       {
-        GetLogger().Log(LogCategory.Other, ex);
+        GetLogger().Log(LogCategory.Exception, ex);
 
         IsTestRunning = false;
         Close();
@@ -199,7 +199,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaException ex)
       {
-        GetLogger().Log(LogCategory.Other, ex);
+        GetLogger().Log(LogCategory.Exception, ex);
 
         IsTestRunning = false;
         Close();
@@ -240,13 +240,13 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaUserException ex)
       {
-        GetLogger().Log(LogCategory.Other, ex);
+        GetLogger().Log(LogCategory.Exception, ex);
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         errorDialog.ShowDialog(ex.Message);
       }
       catch (WelreviaException ex)
       {
-        GetLogger().Log(LogCategory.Other, ex);
+        GetLogger().Log(LogCategory.Exception, ex);
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         string msg = StringFormatter.Format(Messages.OrderView_ErrorWhileTerminatingDetectorTest);
         errorDialog.ShowDialog(msg);
@@ -293,13 +293,13 @@ namespace Welrevia.ProcessUI.OrderDefinition
       {
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         errorDialog.ShowDialog(ex.Message);
-        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Other,ex);
+        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception,ex);
       }
       catch (WelreviaException ex)
       {
         IErrorDialog errorDialog = Resolve<IErrorDialog>();
         errorDialog.ShowDialog(Messages.DetectorTest_FailedSave);
-        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Other, ex);
+        Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex);
       }
 
       ResultTable = CreateResultTable(eventArgs.Result.ResultPerChannel);

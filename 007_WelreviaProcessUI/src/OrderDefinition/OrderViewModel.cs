@@ -123,7 +123,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
           }
           catch (WelreviaException ex)
           {
-            GetLogger().Log(LogCategory.Other, ex);
+            GetLogger().Log(LogCategory.Exception, ex);
             m_Order.ProcessProfile = null;
             ShowError(ex.Message);
           }
@@ -228,7 +228,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaException ex)
       {
-        GetLogger().Log(LogCategory.Other, ex);
+        GetLogger().Log(LogCategory.Exception, ex);
       }
 
       OnOrderContextChanged(null, null);
@@ -246,7 +246,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
       }
       catch (WelreviaException ex)
       {
-        GetLogger().Log(LogCategory.Other, ex);
+        GetLogger().Log(LogCategory.Exception, ex);
         m_PlateIdErrors.Add(Messages.OrderView_ErrorCheckingPlateId);
       }
 

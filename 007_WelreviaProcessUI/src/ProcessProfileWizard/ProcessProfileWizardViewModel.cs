@@ -300,7 +300,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
             }
             catch (WelreviaException ex)
             {
-                this.GetLogger().Log(LogCategory.Ivd, ex);
+                this.GetLogger().Log(LogCategory.Exception, ex);
                 this.ShowErrors(new[] { ex.Message }, Messages.ProcessProfileWizard_OrderExecutionFailed);
             }
         }
@@ -321,7 +321,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
             catch (WelreviaException ex)
             {
                 logger.Log(LogLevel.Error, LogCategory.Ivd, LogMessages.ProcessProfileWizardViewModel_IVD_ChangeInstrumentId_LogFailedServiceCall, instrumentId);
-                logger.Log(LogCategory.Ivd, ex);
+                logger.Log(LogCategory.Exception, ex);
                 this.ShowErrors(new[] { ex.Message }, Messages.ProcessProfileWizard_OrderExecutionFailed);
                 return false;
             }

@@ -214,7 +214,7 @@ namespace Welrevia.ProcessUI.RunCheckPage
                 }
                 catch (WelreviaException ex)
                 {
-                    this.GetLogger().Log(LogCategory.Other, ex);
+                    this.GetLogger().Log(LogCategory.Exception, ex);
                 }
 
                 this.validationItems.AddRange(list);

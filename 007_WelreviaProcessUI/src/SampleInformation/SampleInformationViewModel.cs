@@ -371,7 +371,7 @@ namespace Welrevia.ProcessUI.SampleInformation
       }
       catch (WelreviaException ex)
       {
-        GetLogger().Log(LogCategory.Other, ex);
+        GetLogger().Log(LogCategory.Exception, ex);
         ShowError(Messages.SampleInformation_ErrorDuringImport);
       }
 

@@ -244,7 +244,7 @@ namespace Welrevia.ProcessUI.StatusInformation
             }
             catch (WelreviaHardwareStatusControllerException e)
             {
-                GetLogger().Log(LogCategory.Other, e);
+                GetLogger().Log(LogCategory.General, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotConnectToInstrument);
             }
         }
@@ -310,7 +310,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Other, e);
+                GetLogger().Log(LogCategory.General, e);
                 Resolve<IErrorDialog>().ShowDialog(e.Message);
             }
             catch (WelreviaException e)
@@ -320,7 +320,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Other, e);
+                GetLogger().Log(LogCategory.General, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotUnlatchCartridge);
             }
             ReevaluateCommandsCanExecute();
@@ -365,7 +365,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Other, e);
+                GetLogger().Log(LogCategory.General, e);
                 Resolve<IErrorDialog>().ShowDialog(e.Message);
             }
             catch (WelreviaException e)
@@ -376,7 +376,7 @@ namespace Welrevia.ProcessUI.StatusInformation
 
                 LatchUnlatchProcessNotInProgress = true;
 
-                GetLogger().Log(LogCategory.Other, e);
+                GetLogger().Log(LogCategory.General, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotLatchCartridge);
             }
             ReevaluateCommandsCanExecute();
@@ -409,7 +409,7 @@ namespace Welrevia.ProcessUI.StatusInformation
             catch (WelreviaException e)
             {
                 CleanupAfterPark();
-                GetLogger().Log(LogCategory.Other, e);
+                GetLogger().Log(LogCategory.General, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotMoveToWaterparkPosition);
             }
             ReevaluateCommandsCanExecute();
@@ -474,7 +474,7 @@ namespace Welrevia.ProcessUI.StatusInformation
             catch (WelreviaException e)
             {
                 CleanupAfterLoad();
-                GetLogger().Log(LogCategory.Other, e);
+                GetLogger().Log(LogCategory.General, e);
                 Resolve<IErrorDialog>().ShowDialog(Messages.StatusInformationView_CouldNotMoveToLoadBufferPosition);
             }
             ReevaluateCommandsCanExecute();
@@ -1813,7 +1813,7 @@ namespace Welrevia.ProcessUI.StatusInformation
                     {
                         CurrentCalibrationStatus = Labels.StatusInformationView_CartridgeStatusNoData;
 
-                        GetLogger().Log(LogLevel.Warning, LogCategory.Other,
+                        GetLogger().Log(LogLevel.Warning, LogCategory.General,
                             LogMessages.StatusInformationViewModel_InconsistentCartridgeData_LogMessage);
                     }
                 }

@@ -15,6 +15,8 @@ namespace Welrevia.Tests.ProcessUI
     using Welrevia.ObjectModel.Models.ProfileData.ProcessProfileData;
     using Welrevia.ObjectModel.Models.ProfileData.RunProfileData;
     using Welrevia.ObjectModel.Models.ResultData;
+    using Welrevia.ObjectModel.Models.SystemSettings;
+    using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.ObjectModel.Models.Utilities.ProcessEventData;
     using Welrevia.ProcessUI.OrderDefinition;
@@ -22,6 +24,7 @@ namespace Welrevia.Tests.ProcessUI
     using Welrevia.ProcessUI.PlateDefinition;
     using Welrevia.ProcessUI.ProcessProfileWizard;
     using Welrevia.ProcessUI.RunCheckPage;
+    using Welrevia.ProcessUI.SampleInformation;
     using Welrevia.Utility;
     using Xunit;
 
@@ -187,6 +190,39 @@ namespace Welrevia.Tests.ProcessUI
                 rig.Instrument.WaitUntil(() => Types(runCheck, false).Count == 0);
                 Assert.Equal("LAB-7", rig.Resolve<IHardwareStatusController>().GetInstrumentId());
                 Assert.Equal("LAB-7", rig.Instrument.Adapter.GetMockDeviceProperty(MockProperty.InstrumentSerialNumber));
+            }
+        }
+
+        [Fact]
+        public void SampleInformation_GivesTheSelectedRangeOfSamplesTheirText_ButNoTextLongerThanThirtyCharacters()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                ISystemSettingsService settings = rig.Resolve<ISystemSettingsService>();
+                Settings global = settings.GetSettings();
+                global.SettingsOrder.CanUserProvideSampleInformation = true;
+                settings.SaveSettings(global, SettingsType.Global);
+                rig.SaveProfile(RowId.A);
+                ProcessProfileWizardViewModel wizard = (ProcessProfileWizardViewModel)rig.Resolve<IWizardViewModel>();
+                wizard.Initialize();
+                OrderViewModel order = (OrderViewModel)((OrderPageViewModel)wizard.Pages[0]).OrderViewModel;
+                order.SelectedProcessProfile = order.ProcessProfiles.Single(profile => profile.Name == ProcessUIRig.ProfileName);
+                SampleInformationViewModel sampleInformation = (SampleInformationViewModel)wizard.Pages[2];
+                Assert.True(sampleInformation.IsVisible);
+                Assert.True(sampleInformation.IsEnabled);
+
+                sampleInformation.AddSampleToSelection(new SampleCoordinatesOnPlate { Row = RowId.A, Column = ColumnId.Column11 });
+                sampleInformation.SetLastSampleInSelection(new SampleCoordinatesOnPlate { Row = RowId.B, Column = ColumnId.Column2 });
+                sampleInformation.SampleInfoText = new string('x', 31);
+                Assert.False(sampleInformation.ApplyChangesCommand.CanExecute(null));
+                sampleInformation.SampleInfoText = "Patient 1";
+                Assert.True(sampleInformation.ApplyChangesCommand.CanExecute(null));
+                sampleInformation.ApplyChangesCommand.Execute(null);
+
+                List<string> texts = sampleInformation.PhysicalSamples.Select(sample => sample.SampleInfo.InfoText).ToList();
+                Assert.Equal(new List<string> { string.Empty, "Patient 1", "Patient 1", "Patient 1", "Patient 1", string.Empty }, texts.Skip(9).Take(6).ToList());
+                Assert.Equal(4, texts.Count(text => text == "Patient 1"));
+                Assert.True(sampleInformation.IsPageValid);
             }
         }
 
