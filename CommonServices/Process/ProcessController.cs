@@ -489,6 +489,11 @@ namespace Welrevia.CommonServices.Process
 
         private void StartNextRun()
         {
+            if (!this.isRunning)
+            {
+                return;
+            }
+
             if (this.isAbortRequested)
             {
                 this.End(null);
@@ -701,6 +706,11 @@ namespace Welrevia.CommonServices.Process
 
         private void OnMethodRunEnd(EmptyEventArgument argument)
         {
+            if (!this.isRunning)
+            {
+                return;
+            }
+
             this.currentRow = null;
             this.EventAggregator.GetEvent<RunFinishedEvent>().Publish(EmptyEventArgument.Empty);
             if (this.isAbortRequested || this.isCalibration)
@@ -726,7 +736,10 @@ namespace Welrevia.CommonServices.Process
 
         private void OnAbortFinished(EmptyEventArgument argument)
         {
-            this.End(null);
+            if (this.isRunning)
+            {
+                this.End(null);
+            }
         }
 
         private void OnError(ErrorRunEventArgument argument)
