@@ -276,14 +276,18 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
         }
 
         /// <summary>
-        /// Starts the order with the errors and warnings of the run check and logs the user's confirmations. When
-        /// the process has ended, the wizard begins a new order with the same process profile.
+        /// Checks the order again and starts it with its warnings, unless it has errors, and logs the user's
+        /// confirmations. When the process has ended, the wizard begins a new order with the same process profile.
         /// </summary>
         public void ExecuteOrder()
         {
             Order order = this.cache.CurrentOrder.Data;
             OrderValidationList validationItems = new OrderValidationList();
-            validationItems.AddRange(this.runCheckPage.ValidationItems);
+            if (order != null)
+            {
+                this.Resolve<IProcessController>().CheckOrder(order, validationItems);
+            }
+
             if (order == null || !this.ArePagesValid || validationItems.Any(item => !item.IsWarning))
             {
                 this.ShowErrors(validationItems.Where(item => !item.IsWarning).Select(item => item.Message), Messages.ProcessProfileWizard_OrderInvalidError_Header);
@@ -322,7 +326,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
             {
                 logger.Log(LogLevel.Error, LogCategory.Ivd, LogMessages.ProcessProfileWizardViewModel_IVD_ChangeInstrumentId_LogFailedServiceCall, instrumentId);
                 logger.Log(LogCategory.Exception, ex);
-                this.ShowErrors(new[] { ex.Message }, Messages.ProcessProfileWizard_OrderExecutionFailed);
+                this.ShowError(ex.Message);
                 return false;
             }
 
@@ -393,6 +397,11 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
         private void ShowErrors(System.Collections.Generic.IEnumerable<string> messages, string title)
         {
             this.Resolve<IErrorDialog>().ShowDialog(messages, title);
+        }
+
+        private void ShowError(string message)
+        {
+            this.Resolve<IErrorDialog>().ShowDialog(message);
         }
 
         #endregion
