@@ -8,6 +8,7 @@ namespace Welrevia.Tests.Instrument
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Events.Maintenance;
     using Welrevia.Infrastructure.Events.RunController;
+    using Welrevia.ObjectModel.Models.Environment;
     using Welrevia.ObjectModel.Models.SystemSettings;
     using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.ObjectModel.Models.Utilities;
@@ -16,6 +17,7 @@ namespace Welrevia.Tests.Instrument
     using Welrevia.ObjectModel.Models.Utilities.RunControllerEventData;
     using Welrevia.Utility;
     using Welrevia.Utility.Exceptions;
+    using Unity;
     using Xunit;
 
     public class HardwareAndMaintenanceTests
@@ -57,6 +59,27 @@ namespace Welrevia.Tests.Instrument
                 Assert.False(rig.Hardware.IsDeviceAvailable());
                 Assert.False(rig.Hardware.GetInstrumentStatus().Connected);
                 Assert.False(available.Last().Available);
+            }
+        }
+
+        [Fact]
+        public void AnInsertedCartridge_TakesTheCartridgeTypeOfTheShortcutInItsId()
+        {
+            using (InstrumentRig rig = new InstrumentRig())
+            {
+                rig.Container.Resolve<Welrevia.Profile.ProfileModule>().Initialize();
+                IUserManagerService users = rig.Container.Resolve<IUserManagerService>();
+                users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), new PasswordClass { Password = "secret1" });
+                rig.Container.Resolve<ISessionController>().StartNewSession("admin", new PasswordClass { Password = "secret1" }, RunMode.Dna);
+                rig.Container.Resolve<IPersistenceService>().Save(EntityType.CatridgeType, new CartridgeType { Name = "DNA Screening", Shortcut = "A" }, "DNA Screening", false);
+                List<CartridgeStateChangedEventArgument> cartridges = rig.Record<CartridgeStateChangedEvent, CartridgeStateChangedEventArgument>();
+                rig.Connect();
+
+                Assert.Equal("DNA Screening", rig.Hardware.GetCartridgeInformation().CartridgeType.Name);
+                Assert.Equal("DNA Screening", cartridges.Last().CartridgeType);
+                rig.Set(MockProperty.CartridgeSerialNumber, "5024010Q01");
+                rig.WaitUntil(() => rig.Hardware.GetCartridgeInformation().CartridgeId == "5024010Q01");
+                Assert.Null(rig.Hardware.GetCartridgeInformation().CartridgeType);
             }
         }
 

@@ -10,6 +10,7 @@ namespace Welrevia.Instrument.HardwareStatus
     using Welrevia.Infrastructure.Events.RunController;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Interfaces.Instrument;
+    using Welrevia.Infrastructure.Interfaces.Profile;
     using Welrevia.Instrument.Resources;
     using Welrevia.ObjectModel.Models.Environment;
     using Welrevia.ObjectModel.Models.Utilities;
@@ -43,6 +44,8 @@ namespace Welrevia.Instrument.HardwareStatus
         private bool reconnect;
         #endregion
 
+        private readonly IUnityContainer container;
+
         /// <summary>
         /// Initializes a new instance of the <see cref="HardwareStatusController"/> class and subscribes to the
         /// events of the run controller.
@@ -51,6 +54,7 @@ namespace Welrevia.Instrument.HardwareStatus
         public HardwareStatusController(IUnityContainer container)
             : base(container)
         {
+            this.container = container;
             this.runController = this.ResolveService<IRunControllerAdapter>();
             IEventAggregator events = this.GetEventAggregator();
             events.GetEvent<ActivateDeviceRunEndEvent>().Subscribe(this.OnActivateDeviceRunEnd);
@@ -337,7 +341,7 @@ namespace Welrevia.Instrument.HardwareStatus
             {
                 if (!wasInserted || this.cartridge == null || this.cartridge.CartridgeId != arg.CartridgeId)
                 {
-                    this.cartridge = new Cartridge { CartridgeId = arg.CartridgeId };
+                    this.cartridge = new Cartridge { CartridgeId = arg.CartridgeId, CartridgeType = this.FindCartridgeType(arg.CartridgeId) };
                     this.GetLogger().Log(LogLevel.Information, LogCategory.Instrument, LogMessages.HardwareStatusController_CartridgeInserted, arg.CartridgeId);
                 }
 
@@ -362,6 +366,33 @@ namespace Welrevia.Instrument.HardwareStatus
                 this.cartridge != null ? this.cartridge.ExpirationDate : DateTime.MinValue,
                 arg.RegularRuns,
                 arg.CalibrationRuns));
+        }
+
+        /// <summary>
+        /// Finds the cartridge type whose shortcut is the third last character of the cartridge id.
+        /// </summary>
+        /// <param name="cartridgeId">The cartridge id.</param>
+        /// <returns>The cartridge type, or null when no cartridge type has that shortcut.</returns>
+        private CartridgeType FindCartridgeType(string cartridgeId)
+        {
+            if (string.IsNullOrEmpty(cartridgeId) || cartridgeId.Length < 3 || !this.container.IsRegistered<ICartridgeTypeService>())
+            {
+                return null;
+            }
+
+            string shortcut = cartridgeId.Substring(cartridgeId.Length - 3, 1);
+            ICartridgeTypeService cartridgeTypes = this.ResolveService<ICartridgeTypeService>();
+            foreach (ProfileLoadInformation information in cartridgeTypes.GetAllNamesNotFiltered())
+            {
+                CartridgeType cartridgeType = cartridgeTypes.GetByName(information.Name, true);
+                if (cartridgeType != null && cartridgeType.Shortcut == shortcut)
+                {
+                    return cartridgeType;
+                }
+            }
+
+            this.GetLogger().Log(LogLevel.Warning, LogCategory.Instrument, LogMessages.HardwareStatusController_UnknownCartridgeShortcut, shortcut);
+            return null;
         }
 
         /// <summary>
