@@ -1,10 +1,12 @@
 namespace Welrevia.Tests.Licensing
 {
     using System;
-    using System.Collections.Specialized;
+    using System.Collections.Generic;
     using System.ComponentModel;
+    using System.IO;
+    using System.Linq;
+    using System.Reflection;
     using Welrevia.Infrastructure;
-    using Welrevia.Utility.Logging;
     using Xunit;
 
     public class LicenceTests
@@ -25,9 +27,19 @@ namespace Welrevia.Tests.Licensing
         }
 
         [Fact]
-        public void WithTheTestsGrant_TheGuardedCodeRuns()
+        public void WithoutALicence_NoLicensedClassOfTheProjectIsGranted()
         {
-            Assert.NotNull(new LogFileFormatter(new NameValueCollection()));
+            AppDomain domain = AppDomain.CreateDomain("unlicensed", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                domain.DoCallBack(ValidateAllUnlicensed);
+                Assert.True((int)domain.GetData("checked") > 100);
+                Assert.Equal(string.Empty, (string)domain.GetData("granted"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         private static void StartUnlicensed()
@@ -41,6 +53,52 @@ namespace Welrevia.Tests.Licensing
             {
                 AppDomain.CurrentDomain.SetData("refusal", ex.Message);
             }
+        }
+
+        /// <summary>
+        /// Asks LicenseManager for every type of the project that names a licence provider (those Mono can load).
+        /// </summary>
+        private static void ValidateAllUnlicensed()
+        {
+            string folder = Path.GetDirectoryName(typeof(LicenceTests).Assembly.Location);
+            List<string> granted = new List<string>();
+            int checkedTypes = 0;
+            foreach (string file in Directory.GetFiles(folder, "Welrevia.*.dll").Concat(Directory.GetFiles(folder, "CheckSignTool.exe")))
+            {
+                Type[] types;
+                try
+                {
+                    types = Assembly.LoadFrom(file).GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    types = ex.Types.Where(t => t != null).ToArray();
+                }
+
+                foreach (Type type in types)
+                {
+                    try
+                    {
+                        if (type.IsGenericTypeDefinition || !type.IsDefined(typeof(LicenseProviderAttribute), true))
+                        {
+                            continue;
+                        }
+
+                        checkedTypes++;
+                        if (LicenseManager.IsValid(type))
+                        {
+                            granted.Add(type.FullName);
+                        }
+                    }
+                    catch (TypeLoadException)
+                    {
+                        // A type that needs WPF, which Mono lacks, cannot be asked here.
+                    }
+                }
+            }
+
+            AppDomain.CurrentDomain.SetData("checked", checkedTypes);
+            AppDomain.CurrentDomain.SetData("granted", string.Join(", ", granted));
         }
     }
 }
