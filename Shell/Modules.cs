@@ -10,13 +10,21 @@ namespace Welrevia.Shell
     using Unity;
     using Unity.Lifetime;
     using Unity.ServiceLocation;
+    using Welrevia.CommonServices.Analysis;
+    using Welrevia.ConfigurationUI;
     using Welrevia.CommonServices.Persistence;
+    using Welrevia.CommonServices.Process;
     using Welrevia.CommonServices.RecentlyUsed;
+    using Welrevia.CommonServices.Sample;
     using Welrevia.CommonServices.Session;
     using Welrevia.CommonServices.Settings;
     using Welrevia.CommonServices.Users;
     using Welrevia.Infrastructure;
+    using Welrevia.Infrastructure.Interfaces.Analysis;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Infrastructure.Interfaces.Process;
+    using Welrevia.Infrastructure.Interfaces.Sample;
+    using Welrevia.ProcessUI;
     using Welrevia.Profile;
     using Welrevia.Utility.Logging;
     using Welrevia.Utility.Persistence;
@@ -59,6 +67,9 @@ namespace Welrevia.Shell
             container.RegisterType<IUserManagerService, UserManagerService>(new ContainerControlledLifetimeManager());
             container.RegisterType<IUserRoleService, UserRoleService>(new ContainerControlledLifetimeManager());
             container.RegisterType<IUserLruService, UserLruService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IProcessController, ProcessController>(new ContainerControlledLifetimeManager());
+            container.RegisterType<ISampleService, SampleService>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IRfuConversionService, RfuConversionService>(new ContainerControlledLifetimeManager());
             logger.SetIntegrityService(container.Resolve<IFileIntegrityService>());
         }
 
@@ -75,6 +86,8 @@ namespace Welrevia.Shell
                 container.Resolve<ProfileModule>(),
                 container.Resolve<InstrumentModule>(),
                 container.Resolve<InstrumentUIModule>(),
+                container.Resolve<ProcessUIModule>(),
+                container.Resolve<ConfigurationUIModule>(),
             };
         }
     }
