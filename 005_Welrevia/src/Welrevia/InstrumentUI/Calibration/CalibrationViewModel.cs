@@ -21,6 +21,7 @@ namespace Welrevia.InstrumentUI.Calibration
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.ObjectModel.Models.Utilities.ProcessEventData;
     using Welrevia.Utility;
+    using Welrevia.Utility.Exceptions;
     using Welrevia.Utility.Logging;
 
     /// <summary>
@@ -66,7 +67,7 @@ namespace Welrevia.InstrumentUI.Calibration
 
             this.StartCalibrationCommand = new WelreviaCommand(this, this.OnStartCalibrationCommand, empty => this.CanStartCalibration());
             this.FinishCalibrationCommand = new WelreviaCommand(this, this.OnFinishCalibrationCommand, empty => this.State == CalibrationViewModelState.WaitingForAcceptResults);
-            this.StopCalibrationCommand = new WelreviaCommand(this, empty => this.stateMachine.Fire(CalibrationViewModelTrigger.Abort), empty => this.stateMachine.CanFire(CalibrationViewModelTrigger.Abort));
+            this.StopCalibrationCommand = new WelreviaCommand(this, empty => this.FireOrFail(() => this.stateMachine.Fire(CalibrationViewModelTrigger.Abort)), empty => this.stateMachine.CanFire(CalibrationViewModelTrigger.Abort));
             this.ChangeViewModeCommand = new WelreviaParameterCommand<CalibrationViewMode>(this, mode => this.ViewMode = mode);
         }
 
@@ -295,7 +296,6 @@ namespace Welrevia.InstrumentUI.Calibration
 
             this.stateMachine.Configure(CalibrationViewModelState.WaitingForAcceptResults)
                 .Permit(CalibrationViewModelTrigger.DiscardOrAcceptResult, CalibrationViewModelState.FinishingCalibration)
-                .Permit(CalibrationViewModelTrigger.Abort, CalibrationViewModelState.Aborting)
                 .Permit(CalibrationViewModelTrigger.Error, CalibrationViewModelState.Idle)
                 .Ignore(CalibrationViewModelTrigger.Activate)
                 .Ignore(CalibrationViewModelTrigger.Deactivate);
@@ -303,6 +303,7 @@ namespace Welrevia.InstrumentUI.Calibration
             this.stateMachine.Configure(CalibrationViewModelState.FinishingCalibration)
                 .OnEntryFrom(this.discardOrAcceptTrigger, accepted => this.processController.AcceptAndStoreCalibration(accepted, this.calibrationMarkerLotId))
                 .Permit(CalibrationViewModelTrigger.CalibrationCompletelyFinished, CalibrationViewModelState.Idle)
+                .Permit(CalibrationViewModelTrigger.Aborted, CalibrationViewModelState.Idle)
                 .Permit(CalibrationViewModelTrigger.Error, CalibrationViewModelState.Idle)
                 .Ignore(CalibrationViewModelTrigger.Activate)
                 .Ignore(CalibrationViewModelTrigger.Deactivate);
@@ -342,7 +343,7 @@ namespace Welrevia.InstrumentUI.Calibration
             this.calibrationMarkerLotId = startDialog.CalibrationMarkerLotId;
             this.ErrorMessage = null;
             this.CalibrationResult = null;
-            this.stateMachine.Fire(CalibrationViewModelTrigger.StartCalibration);
+            this.FireOrFail(() => this.stateMachine.Fire(CalibrationViewModelTrigger.StartCalibration));
         }
 
         private void OnFinishCalibrationCommand(EmptyCommandArgument empty)
@@ -353,7 +354,8 @@ namespace Welrevia.InstrumentUI.Calibration
                 return;
             }
 
-            this.stateMachine.Fire(this.discardOrAcceptTrigger, finishDialog.IsCalibrationResultAccepted);
+            bool accepted = finishDialog.IsCalibrationResultAccepted;
+            this.FireOrFail(() => this.stateMachine.Fire(this.discardOrAcceptTrigger, accepted));
         }
 
         private void OnCalibrationWaitingForAcceptance(CalibrationWaitingForAcceptanceEventArgument args)
@@ -371,6 +373,24 @@ namespace Welrevia.InstrumentUI.Calibration
         {
             this.ErrorMessage = args.ErrorMessage;
             this.FireIfPermitted(CalibrationViewModelTrigger.Error);
+        }
+
+        /// <summary>
+        /// Fires a trigger whose entry action calls the process controller; a call it refuses shows its message and
+        /// returns the calibration to idle.
+        /// </summary>
+        private void FireOrFail(Action fire)
+        {
+            try
+            {
+                fire();
+            }
+            catch (WelreviaException ex)
+            {
+                this.GetLogger().Log(LogCategory.Exception, ex);
+                this.ErrorMessage = ex.Message;
+                this.FireIfPermitted(CalibrationViewModelTrigger.Error);
+            }
         }
 
         private void FireIfPermitted(CalibrationViewModelTrigger trigger)
