@@ -3,8 +3,6 @@ namespace Welrevia.Tests.ConfigurationUI
     using System;
     using System.Collections.Generic;
     using System.IO;
-    using System.Runtime.Remoting.Messaging;
-    using System.Runtime.Remoting.Proxies;
     using System.Windows.Threading;
     using Unity;
     using Welrevia.ConfigurationUI.ConfigurationEnvironment;
@@ -14,9 +12,9 @@ namespace Welrevia.Tests.ConfigurationUI
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Interfaces.ConfigurationUI;
-    using Welrevia.Infrastructure.Interfaces.Instrument;
     using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.ObjectModel.Models.Utilities;
+    using Welrevia.Instrument;
     using Welrevia.Profile;
     using Welrevia.Shell;
     using Welrevia.Utility;
@@ -62,9 +60,8 @@ namespace Welrevia.Tests.ConfigurationUI
                 .RegisterType<IProfileManagerView, PlainView>()
                 .RegisterType<IProfileTableView, PlainView>();
 
-            // The settings editor resolves the instrument's services when it is created; no test calls them.
-            this.Container.RegisterInstance((IRunControllerAdapter)new Absent(typeof(IRunControllerAdapter)).GetTransparentProxy());
-            this.Container.RegisterInstance((IHardwareStatusController)new Absent(typeof(IHardwareStatusController)).GetTransparentProxy());
+            // The settings editor resolves the instrument's services when it is created.
+            this.Container.Resolve<InstrumentModule>().Initialize();
 
             this.Container.Resolve<IWelreviaLoggerFacade>().RegisterLogSink(this, new List<LogLevel> { LogLevel.Information }, new List<LogCategory> { LogCategory.General, LogCategory.User });
         }
@@ -118,20 +115,6 @@ namespace Welrevia.Tests.ConfigurationUI
         private class PlainView : IConfigurationEnvironmentView, IUserManagerView, IUserTableView, IUserEditorView, IConfigurationSettingsEditorView, IProfileManagerView, IProfileTableView
         {
             public IViewModel ViewModel { get; set; }
-        }
-
-        /// <summary>A service that is not in this build: any call fails.</summary>
-        private class Absent : RealProxy
-        {
-            public Absent(Type type)
-                : base(type)
-            {
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                throw new NotSupportedException(((IMethodCallMessage)msg).MethodName);
-            }
         }
     }
 }
