@@ -1,10 +1,16 @@
 namespace Welrevia.Tests.Instrument
 {
+    using System;
     using System.Collections.Generic;
+    using System.Globalization;
+    using System.IO;
     using System.Linq;
     using Welrevia.Infrastructure.Events.Maintenance;
     using Welrevia.Infrastructure.Interfaces.Instrument;
+    using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.ObjectModel.Models.ProfileData.MethodData;
+    using Welrevia.ObjectModel.Models.SystemCheck;
+    using Welrevia.ObjectModel.Models.SystemSettings;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.ObjectModel.Models.Utilities.MaintenanceEventData;
     using Welrevia.ObjectModel.Utilities;
@@ -83,6 +89,38 @@ namespace Welrevia.Tests.Instrument
                 logger.Log(LogLevel.Error, LogCategory.User, "account locked");
                 Assert.Equal(new[] { "pump failed", "password expires" }, sink.Entries.Select(entry => entry.Message));
             }
+        }
+    
+
+        [Fact]
+        public void TroubleshootingFolder_TakesTheLogLinesOfTheDateRange_AndMovesTheChosenSystemTests()
+        {
+            using (InstrumentRig rig = new InstrumentRig())
+            {
+                DateTime now = DateTime.Now;
+                Directory.CreateDirectory(WelreviaApplicationSettings.LogFolderPath);
+                File.WriteAllLines(
+                    Path.Combine(WelreviaApplicationSettings.LogFolderPath, "Instrument logs - 20260101_000000.log"),
+                    new[] { Line(now.AddDays(-2), "old line"), Line(now.AddMinutes(-1), "recent line"), "   its second line" });
+                rig.Tests.SaveSystemTestLog(new SystemTest { DetectorTest = new DetectorTest() });
+                rig.Tests.SaveSystemTestLog(new SystemTest { FilterCheck = new FilterCheck() });
+
+                rig.Tests.CopyToTroubleshootFolder(now.AddHours(-1), now.AddHours(1), true, false, false, false, false, false, true, false, false, false, false, false, false);
+
+                string folder = rig.Resolve<ISystemSettingsService>().GetDirectoryPath(Settings.Troubleshooting);
+                string target = Path.Combine(folder, Welrevia.Instrument.Resources.Messages.TestService_TroubleShootSubFolder);
+                string copied = File.ReadAllText(Path.Combine(target, "Instrument logs - 20260101_000000.log"));
+                Assert.Contains("recent line", copied);
+                Assert.Contains("its second line", copied);
+                Assert.DoesNotContain("old line", copied);
+                Assert.Single(Directory.GetFiles(target, "SystemTest *.xml"));
+                Assert.Single(Directory.GetFiles(folder, "SystemTest *.xml"));
+            }
+        }
+
+        private static string Line(DateTime time, string message)
+        {
+            return "[" + time.ToString("dd.MM.yyyy HH:mm:ss:fff", CultureInfo.InvariantCulture) + " +1:0:Instrument :Information ] " + message;
         }
     }
 }

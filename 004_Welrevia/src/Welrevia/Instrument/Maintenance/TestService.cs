@@ -259,14 +259,14 @@ namespace Welrevia.Instrument.Maintenance
                     { LogDestination.User, copyUserLog }, { LogDestination.View, copyViewLog }, { LogDestination.Service, copyServiceLog },
                     { LogDestination.Persistence, copyPersistenceLog }, { LogDestination.Error, copyErrorlog }, { LogDestination.Other, copyOtherlog }
                 };
+                IFileService fileService = this.ResolveService<IFileService>();
                 foreach (LogDestination destination in logs.Where(log => log.Value).Select(log => log.Key))
                 {
                     foreach (string file in Directory.GetFiles(WelreviaApplicationSettings.LogFolderPath, destination + " logs - *.log"))
                     {
-                        DateTime written = File.GetLastWriteTime(file);
-                        if (written >= startDateTime && written <= endDateTime)
+                        if (File.GetLastWriteTime(file) >= startDateTime)
                         {
-                            File.Copy(file, Path.Combine(target, Path.GetFileName(file)), true);
+                            fileService.CopyTextFileInTimeSpan(file, Path.Combine(target, Path.GetFileName(file)), startDateTime, endDateTime);
                         }
                     }
                 }
