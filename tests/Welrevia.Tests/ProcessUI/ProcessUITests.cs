@@ -230,6 +230,38 @@ namespace Welrevia.Tests.ProcessUI
         /// Connects, latches the cartridge, chooses the profile on the order page of a new wizard, checks the order
         /// and confirms the conditions.
         /// </summary>
+        [Fact]
+        public void Calibration_RunsTheCartridgeTypesCalibrationProfile_AndIsStoredOnlyWhenAccepted()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                ProcessProfile calibration = rig.SaveProfile(RowId.A);
+                calibration.Name = "Calibration";
+                rig.Resolve<IPersistenceService>().Save(EntityType.CalibrationProcessProfile, calibration, calibration.Name, false);
+                rig.Resolve<IPersistenceService>().Save(EntityType.CatridgeType, new CartridgeType { Name = "DNA Screening", Shortcut = "A", RunMode = RunMode.Dna, CalibrationProfileName = "Calibration" }, "DNA Screening", false);
+                rig.Instrument.Connect();
+                rig.Instrument.Set(MockProperty.CartridgeLatch, "1");
+                IProcessController process = rig.Resolve<IProcessController>();
+                List<CalibrationWaitingForAcceptanceEventArgument> waiting = rig.Instrument.Record<CalibrationWaitingForAcceptanceEvent, CalibrationWaitingForAcceptanceEventArgument>();
+                List<EmptyEventArgument> aborted = rig.Instrument.Record<CalibrationAbortedEvent, EmptyEventArgument>();
+                List<EmptyEventArgument> finished = rig.Instrument.Record<CalibrationFinishedEvent, EmptyEventArgument>();
+
+                process.CalibrateCartridge();
+                rig.Instrument.WaitUntil(() => waiting.Count == 1, 30);
+                Assert.True(process.IsCartridgeCalibrationInProgress());
+                process.AcceptAndStoreCalibration(false, "L1");
+                Assert.Single(aborted);
+                Assert.Null(rig.Resolve<IHardwareStatusController>().GetCartridgeCalibrationData());
+
+                process.CalibrateCartridge();
+                rig.Instrument.WaitUntil(() => waiting.Count == 2, 30);
+                process.AcceptAndStoreCalibration(true, "L1");
+                Assert.Single(finished);
+                Assert.True(rig.Resolve<IHardwareStatusController>().GetCartridgeCalibrationData().CalibrationStatus.CalibrationSuccessfull);
+                rig.Instrument.WaitUntil(() => rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().RemainingNumberCalibration == 9);
+            }
+        }
+
         private static ProcessProfileWizardViewModel PrepareOrder(ProcessUIRig rig, params RowId[] rows)
         {
             rig.SaveProfile(rows);
