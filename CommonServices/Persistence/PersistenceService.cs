@@ -252,16 +252,15 @@ namespace Welrevia.CommonServices.Persistence
         /// <inheritdoc />
         public FileIntegrityInfo ApplyFileInfo(string fileName)
         {
-            string text = File.ReadAllText(fileName, Encoding.UTF8);
-            int begin = text.LastIndexOf(FileInfoBegin, StringComparison.Ordinal);
+            string fileInfo;
+            byte[] payload = ReadPayload(fileName, out fileInfo);
             FileIntegrityInfo info = new FileIntegrityInfo();
-            if (begin < 0)
+            if (fileInfo == null)
             {
                 return info;
             }
 
-            string[] parts = text.Substring(begin + FileInfoBegin.Length).Split(new[] { SignatureEnd }, StringSplitOptions.None)[0].Split(';');
-            byte[] payload = Encoding.UTF8.GetBytes(text.Substring(0, begin));
+            string[] parts = fileInfo.Split(new[] { SignatureEnd }, StringSplitOptions.None)[0].Split(';');
             info.PayloadSizeInBytes = payload.Length;
             info.Signature = parts.Length == 2 ? parts[1] : string.Empty;
             try
@@ -280,9 +279,8 @@ namespace Welrevia.CommonServices.Persistence
         /// <inheritdoc />
         public string CalculateFileInfo(string fileName)
         {
-            string text = File.ReadAllText(fileName, Encoding.UTF8);
-            int begin = text.LastIndexOf(FileInfoBegin, StringComparison.Ordinal);
-            byte[] payload = Encoding.UTF8.GetBytes(begin < 0 ? text : text.Substring(0, begin));
+            string fileInfo;
+            byte[] payload = ReadPayload(fileName, out fileInfo);
             return payload.Length + ";" + Convert.ToBase64String(this.signer.ComputeSign(payload));
         }
 
@@ -300,6 +298,20 @@ namespace Welrevia.CommonServices.Persistence
         {
             XmlRootAttribute root = (XmlRootAttribute)Attribute.GetCustomAttribute(type, typeof(XmlRootAttribute));
             return root != null && !string.IsNullOrEmpty(root.ElementName) ? root.ElementName : type.Name;
+        }
+
+        /// <summary>
+        /// Reads a text file and splits it into its payload (the bytes before its last file info) and the file info.
+        /// </summary>
+        /// <param name="fileName">The file.</param>
+        /// <param name="fileInfo">The file info after its beginning, or null when the file has none.</param>
+        /// <returns>The payload as UTF-8 bytes.</returns>
+        private static byte[] ReadPayload(string fileName, out string fileInfo)
+        {
+            string text = File.ReadAllText(fileName, Encoding.UTF8);
+            int begin = text.LastIndexOf(FileInfoBegin, StringComparison.Ordinal);
+            fileInfo = begin < 0 ? null : text.Substring(begin + FileInfoBegin.Length);
+            return Encoding.UTF8.GetBytes(begin < 0 ? text : text.Substring(0, begin));
         }
 
         private string GetFilePath(EntityType entityType, string directory, string name)

@@ -1,7 +1,6 @@
 namespace Welrevia.CommonServices.Users
 {
     using System.Collections.Generic;
-    using System.IO;
     using System.Linq;
     using Unity;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
@@ -33,7 +32,11 @@ namespace Welrevia.CommonServices.Users
         /// <inheritdoc />
         public UserRole GetUserRoleByName(string userRoleName)
         {
-            this.EnsureRoles();
+            if (!this.Persistence.IsFileExists(EntityType.UserRole, userRoleName))
+            {
+                this.LoadRoleDescriptors();
+            }
+
             return this.Persistence.IsFileExists(EntityType.UserRole, userRoleName)
                 ? (UserRole)this.Persistence.Load(EntityType.UserRole, userRoleName, true)
                 : null;
@@ -42,8 +45,7 @@ namespace Welrevia.CommonServices.Users
         /// <inheritdoc />
         public List<string> GetUserRoleNames()
         {
-            this.EnsureRoles();
-            return this.Persistence.LoadDescriptors(EntityType.UserRole, new List<EntityDescriptor>()).Keys.OrderBy(name => name).ToList();
+            return this.LoadRoleDescriptors().Keys.OrderBy(name => name).ToList();
         }
 
         /// <summary>
@@ -64,17 +66,23 @@ namespace Welrevia.CommonServices.Users
             return this.GetUserRoleNames().Where(name => editsAll || this.GetUserRoleByName(name).IsCustomerRole).ToList();
         }
 
-        private void EnsureRoles()
+        /// <summary>
+        /// Lists the stored roles; when there is none, saves the roles shipped with the program first.
+        /// </summary>
+        private Dictionary<string, EntityDescriptor> LoadRoleDescriptors()
         {
-            if (this.Persistence.LoadDescriptors(EntityType.UserRole, new List<EntityDescriptor>()).Count > 0)
+            Dictionary<string, EntityDescriptor> roles = this.Persistence.LoadDescriptors(EntityType.UserRole, new List<EntityDescriptor>());
+            if (roles.Count > 0)
             {
-                return;
+                return roles;
             }
 
             foreach (UserRole role in ShippedData.Load<List<UserRole>>("UserRoles.xml"))
             {
                 this.Persistence.Save(EntityType.UserRole, role, role.Name, false);
             }
+
+            return this.Persistence.LoadDescriptors(EntityType.UserRole, new List<EntityDescriptor>());
         }
     }
 }

@@ -2,6 +2,7 @@ namespace Welrevia.Tests
 {
     using System;
     using System.Collections;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.IO;
     using System.Linq;
@@ -36,26 +37,35 @@ namespace Welrevia.Tests
                 field.SetValue(null, instances);
             }
 
-            string folder = Path.GetDirectoryName(typeof(LicensedTestFramework).Assembly.Location);
-            foreach (string file in Directory.GetFiles(folder, "Welrevia.*.dll").Concat(Directory.GetFiles(folder, "CheckSignTool.exe")))
+            foreach (Type type in ProjectTypes().Where(IsProvider))
             {
-                foreach (Type type in LoadableTypes(Assembly.LoadFrom(file)).Where(IsProvider))
-                {
-                    instances[type] = new GrantingProvider();
-                }
+                instances[type] = new GrantingProvider();
             }
         }
 
-        private static Type[] LoadableTypes(Assembly assembly)
+        /// <summary>
+        /// Gets the types of the project's assemblies (Welrevia.*.dll, CheckSignTool.exe) in the test output that load.
+        /// </summary>
+        internal static IEnumerable<Type> ProjectTypes()
         {
-            try
+            string folder = Path.GetDirectoryName(typeof(LicensedTestFramework).Assembly.Location);
+            foreach (string file in Directory.GetFiles(folder, "Welrevia.*.dll").Concat(Directory.GetFiles(folder, "CheckSignTool.exe")))
             {
-                return assembly.GetTypes();
-            }
-            catch (ReflectionTypeLoadException ex)
-            {
-                // Types that need WPF, which Mono lacks, do not load; the others do.
-                return ex.Types.Where(type => type != null).ToArray();
+                Type[] types;
+                try
+                {
+                    types = Assembly.LoadFrom(file).GetTypes();
+                }
+                catch (ReflectionTypeLoadException ex)
+                {
+                    // Types that need WPF, which Mono lacks, do not load; the others do.
+                    types = ex.Types.Where(type => type != null).ToArray();
+                }
+
+                foreach (Type type in types)
+                {
+                    yield return type;
+                }
             }
         }
 

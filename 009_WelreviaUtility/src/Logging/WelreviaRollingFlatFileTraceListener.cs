@@ -206,13 +206,14 @@ namespace Welrevia.Utility.Logging
                     text.AppendLine(this.footer);
                 }
 
+                string content = text.ToString();
                 FileInfo file = new FileInfo(this.fileName);
-                if (file.Exists && file.Length + Encoding.UTF8.GetByteCount(text.ToString()) > this.RollSizeMB * 1024L * 1024L)
+                if (file.Exists && file.Length + Encoding.UTF8.GetByteCount(content) > this.RollSizeMB * 1024L * 1024L)
                 {
                     this.Roll();
                 }
 
-                File.AppendAllText(this.fileName, text.ToString(), Encoding.UTF8);
+                File.AppendAllText(this.fileName, content, Encoding.UTF8);
             }
         }
 

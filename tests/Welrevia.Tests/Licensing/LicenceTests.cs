@@ -3,9 +3,6 @@ namespace Welrevia.Tests.Licensing
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;
-    using System.IO;
-    using System.Linq;
-    using System.Reflection;
     using Welrevia.Infrastructure;
     using Xunit;
 
@@ -60,40 +57,26 @@ namespace Welrevia.Tests.Licensing
         /// </summary>
         private static void ValidateAllUnlicensed()
         {
-            string folder = Path.GetDirectoryName(typeof(LicenceTests).Assembly.Location);
             List<string> granted = new List<string>();
             int checkedTypes = 0;
-            foreach (string file in Directory.GetFiles(folder, "Welrevia.*.dll").Concat(Directory.GetFiles(folder, "CheckSignTool.exe")))
+            foreach (Type type in LicensedTestFramework.ProjectTypes())
             {
-                Type[] types;
                 try
                 {
-                    types = Assembly.LoadFrom(file).GetTypes();
-                }
-                catch (ReflectionTypeLoadException ex)
-                {
-                    types = ex.Types.Where(t => t != null).ToArray();
-                }
-
-                foreach (Type type in types)
-                {
-                    try
+                    if (type.IsGenericTypeDefinition || !type.IsDefined(typeof(LicenseProviderAttribute), true))
                     {
-                        if (type.IsGenericTypeDefinition || !type.IsDefined(typeof(LicenseProviderAttribute), true))
-                        {
-                            continue;
-                        }
+                        continue;
+                    }
 
-                        checkedTypes++;
-                        if (LicenseManager.IsValid(type))
-                        {
-                            granted.Add(type.FullName);
-                        }
-                    }
-                    catch (TypeLoadException)
+                    checkedTypes++;
+                    if (LicenseManager.IsValid(type))
                     {
-                        // A type that needs WPF, which Mono lacks, cannot be asked here.
+                        granted.Add(type.FullName);
                     }
+                }
+                catch (TypeLoadException)
+                {
+                    // A type that needs WPF, which Mono lacks, cannot be asked here.
                 }
             }
 
