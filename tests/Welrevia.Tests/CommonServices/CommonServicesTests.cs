@@ -61,9 +61,7 @@ namespace Welrevia.Tests.CommonServices
         /// <summary>Logs the shipped administrator on, changing the expired first-run password.</summary>
         private void LogOnAdministrator()
         {
-            IUserManagerService users = this.container.Resolve<IUserManagerService>();
-            Assert.Equal(string.Empty, users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), Password("secret1")));
-            Assert.Equal(AuthenticationResult.AuthenticationSuccessful, this.Session.StartNewSession("admin", Password("secret1"), RunMode.Dna).Result);
+            TestSession.LogOnAdministrator(this.container);
         }
 
         [Fact]

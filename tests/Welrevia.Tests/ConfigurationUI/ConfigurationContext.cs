@@ -86,8 +86,7 @@ namespace Welrevia.Tests.ConfigurationUI
         /// <summary>Logs the shipped administrator on, changing the expired first-run password.</summary>
         public void LogOnAdministrator()
         {
-            Assert.Equal(string.Empty, this.Users.UpdateUserAccountIfValidNewPassword(this.Users.LoadUserAccountByName("admin"), Password("secret1")));
-            Assert.Equal(AuthenticationResult.AuthenticationSuccessful, this.Session.StartNewSession("admin", Password("secret1"), RunMode.Dna).Result);
+            TestSession.LogOnAdministrator(this.Container);
         }
 
         /// <summary>Saves a user account with the password "secret2".</summary>

@@ -41,11 +41,8 @@ namespace Welrevia.Tests.Infrastructure
         {
             using (InfrastructureContext context = new InfrastructureContext())
             {
-                IUserManagerService users = context.Container.Resolve<IUserManagerService>();
                 ISessionController session = context.Container.Resolve<ISessionController>();
-                PasswordClass password = new PasswordClass { Password = "secret1" };
-                users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), password);
-                Assert.Equal(AuthenticationResult.AuthenticationSuccessful, session.StartNewSession("admin", password, RunMode.Dna).Result);
+                TestSession.LogOnAdministrator(context.Container);
 
                 ResultCache cache = context.Container.Resolve<ResultCache>();
                 cache.ResultQueue.Enqueue("result 1");

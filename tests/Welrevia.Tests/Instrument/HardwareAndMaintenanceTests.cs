@@ -68,9 +68,7 @@ namespace Welrevia.Tests.Instrument
             using (InstrumentRig rig = new InstrumentRig())
             {
                 rig.Container.Resolve<Welrevia.Profile.ProfileModule>().Initialize();
-                IUserManagerService users = rig.Container.Resolve<IUserManagerService>();
-                users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), new PasswordClass { Password = "secret1" });
-                rig.Container.Resolve<ISessionController>().StartNewSession("admin", new PasswordClass { Password = "secret1" }, RunMode.Dna);
+                TestSession.LogOnAdministrator(rig.Container);
                 rig.Container.Resolve<IPersistenceService>().Save(EntityType.CatridgeType, new CartridgeType { Name = "DNA Screening", Shortcut = "A" }, "DNA Screening", false);
                 List<CartridgeStateChangedEventArgument> cartridges = rig.Record<CartridgeStateChangedEvent, CartridgeStateChangedEventArgument>();
                 rig.Connect();

@@ -80,9 +80,7 @@ namespace Welrevia.Tests.InstrumentUI
                 container.RegisterFactory(view, c => new ViewProxy(view).GetTransparentProxy());
             }
 
-            IUserManagerService users = this.Instrument.Resolve<IUserManagerService>();
-            users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), new PasswordClass { Password = "secret1" });
-            Assert.Equal(AuthenticationResult.AuthenticationSuccessful, this.Instrument.Resolve<ISessionController>().StartNewSession("admin", new PasswordClass { Password = "secret1" }, RunMode.Dna).Result);
+            TestSession.LogOnAdministrator(this.Instrument.Container);
             this.Instrument.Connect();
         }
 

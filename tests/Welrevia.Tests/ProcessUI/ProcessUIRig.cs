@@ -42,9 +42,7 @@ namespace Welrevia.Tests.ProcessUI
             IUnityContainer container = this.Instrument.Container;
             container.Resolve<ProfileModule>().Initialize();
 
-            IUserManagerService users = container.Resolve<IUserManagerService>();
-            Assert.Equal(string.Empty, users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), new PasswordClass { Password = "secret1" }));
-            Assert.Equal(AuthenticationResult.AuthenticationSuccessful, container.Resolve<ISessionController>().StartNewSession("admin", new PasswordClass { Password = "secret1" }, RunMode.Dna).Result);
+            TestSession.LogOnAdministrator(container);
 
             container
                 .RegisterType<IWizardViewModel, ProcessProfileWizardViewModel>()
