@@ -11,6 +11,11 @@ namespace Welrevia.InstrumentUI
         public const string HTML_EMPTY_N2BOTTLE_WIZARD = "EmptyN2Bottle.htm";
 
         /// <summary>
+        /// The region of the instrument environment that shows the view of its active tab.
+        /// </summary>
+        public const string InstrumentTabRegionName = "InstrumentTabRegion";
+
+        /// <summary>
         /// The help keys of the instrument screens.
         /// </summary>
         public static class HelpFiles

@@ -202,7 +202,7 @@ namespace Welrevia.InstrumentUI.Calibration
         /// </summary>
         public string ViewRegionName
         {
-            get { return RegionNames.EnvironmentDetailViewRegion; }
+            get { return Constants.InstrumentTabRegionName; }
         }
 
         /// <summary>

@@ -208,7 +208,7 @@ namespace Welrevia.InstrumentUI.Logging
         /// </summary>
         public string ViewRegionName
         {
-            get { return RegionNames.EnvironmentDetailViewRegion; }
+            get { return Constants.InstrumentTabRegionName; }
         }
 
         #endregion

@@ -168,7 +168,7 @@ namespace Welrevia.InstrumentUI.Maintenance
         /// </summary>
         public string ViewRegionName
         {
-            get { return RegionNames.EnvironmentDetailViewRegion; }
+            get { return Constants.InstrumentTabRegionName; }
         }
 
         /// <summary>

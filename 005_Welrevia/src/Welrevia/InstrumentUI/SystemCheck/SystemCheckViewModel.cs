@@ -178,7 +178,7 @@ namespace Welrevia.InstrumentUI.SystemCheck
         /// </summary>
         public string ViewRegionName
         {
-            get { return RegionNames.EnvironmentDetailViewRegion; }
+            get { return Constants.InstrumentTabRegionName; }
         }
 
         /// <summary>

@@ -201,7 +201,7 @@ namespace Welrevia.InstrumentUI.Terminal
         /// </summary>
         public string ViewRegionName
         {
-            get { return RegionNames.EnvironmentDetailViewRegion; }
+            get { return Constants.InstrumentTabRegionName; }
         }
 
         #endregion
