@@ -9,13 +9,14 @@ namespace Welrevia.Shell
 
     /// <summary>
     /// The program's start: creates the Unity container, registers the Prism services, the service classes and
-    /// the modules of the parts, initialises the modules and shows the shell window. Without a licence the
-    /// licensed constructors refuse and the program stops with the licence message.
+    /// the modules of the parts, initialises the modules and shows the shell window; then the system settings are
+    /// applied and the user logs on (closed without a log-on, the program ends). Without a licence the licensed
+    /// constructors refuse and the program stops with the licence message.
     /// </summary>
     public partial class App : Application
     {
         /// <summary>
-        /// Builds the program and shows the shell window.
+        /// Builds the program, shows the shell window and logs the user on.
         /// </summary>
         protected override void OnStartup(StartupEventArgs e)
         {
@@ -32,8 +33,14 @@ namespace Welrevia.Shell
                 }
 
                 ShellWindow shell = new ShellWindow(container.Resolve<IRegionManager>());
+                container.RegisterInstance<IShellView>(shell);
+                ShellViewModel shellViewModel = container.Resolve<ShellViewModel>();
                 this.MainWindow = shell;
                 shell.Show();
+                if (!shellViewModel.Start())
+                {
+                    this.Shutdown();
+                }
             }
             catch (LicenseException ex)
             {

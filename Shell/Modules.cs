@@ -55,6 +55,7 @@ namespace Welrevia.Shell
             EnterpriseLibraryLoggerAdapter logger = new EnterpriseLibraryLoggerAdapter();
             container.RegisterInstance<ILoggerFacade>(logger);
             container.RegisterInstance<IWelreviaLoggerFacade>(logger);
+            container.RegisterInstance(logger);
 
             container.RegisterType<PersistenceService>(new ContainerControlledLifetimeManager());
             container.RegisterType<IPersistenceService, PersistenceService>();

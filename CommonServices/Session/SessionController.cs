@@ -11,6 +11,7 @@ namespace Welrevia.CommonServices.Session
     using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.Utility;
+    using Welrevia.Utility.Internationalization;
 
     /// <summary>
     /// The session: who is logged on, in which run mode, with which permissions (from the user's role), since
@@ -70,7 +71,7 @@ namespace Welrevia.CommonServices.Session
             UserAccount account = users.LoadUserAccountByName(userName);
             if (account == null)
             {
-                return new AuthenticationReturnResult(AuthenticationResult.UserNotFound);
+                return Result(AuthenticationResult.UserNotFound);
             }
 
             UserRole role = this.container.Resolve<IUserRoleService>().GetUserRoleByName(account.UserRole);
@@ -78,14 +79,14 @@ namespace Welrevia.CommonServices.Session
             int maxAttempts = this.GetMaxNumberOfAllowedFailedAttempts();
             if (account.ActivationStatus != ActivationStatus.Activated || (!ignoresAttempts && maxAttempts > 0 && account.FailedLogOnAttempts >= maxAttempts))
             {
-                return new AuthenticationReturnResult(AuthenticationResult.UserIsLocked);
+                return Result(AuthenticationResult.UserIsLocked);
             }
 
             if (!users.AuthenticateUser(account.UserId, password))
             {
                 account.FailedLogOnAttempts++;
                 users.SaveUser(account);
-                return new AuthenticationReturnResult(AuthenticationResult.PasswordWrong);
+                return Result(AuthenticationResult.PasswordWrong);
             }
 
             if (account.FailedLogOnAttempts != 0)
@@ -96,12 +97,22 @@ namespace Welrevia.CommonServices.Session
 
             if (role == null)
             {
-                return new AuthenticationReturnResult(AuthenticationResult.UserRoleNotFound);
+                return Result(AuthenticationResult.UserRoleNotFound);
             }
 
             return users.HasUserAccountPasswordExpired(account.UserId)
-                ? new AuthenticationReturnResult(AuthenticationResult.PasswordExpired)
-                : new AuthenticationReturnResult(AuthenticationResult.AuthenticationSuccessful);
+                ? Result(AuthenticationResult.PasswordExpired)
+                : Result(AuthenticationResult.AuthenticationSuccessful);
+        }
+
+        /// <summary>
+        /// Creates an authentication result whose message is the display text of the result.
+        /// </summary>
+        /// <param name="result">The result.</param>
+        /// <returns>The result with its message.</returns>
+        private static AuthenticationReturnResult Result(AuthenticationResult result)
+        {
+            return new AuthenticationReturnResult(result, new EnumTranslator<AuthenticationResult>().Translate(result).Translation);
         }
 
         /// <inheritdoc />
@@ -188,7 +199,7 @@ namespace Welrevia.CommonServices.Session
 
             if (!this.GetModesForUserName(userName).Contains(mode))
             {
-                return new AuthenticationReturnResult(AuthenticationResult.ModeNotAllowed);
+                return Result(AuthenticationResult.ModeNotAllowed);
             }
 
             this.SetUser(userName);
@@ -234,7 +245,7 @@ namespace Welrevia.CommonServices.Session
 
             if (!this.Users.UserCanLogover(userName, this.GetCurrentUserName()) || !this.GetModesForUserName(userName).Contains(this.currentRunMode))
             {
-                return new AuthenticationReturnResult(AuthenticationResult.LogoverNotAllowed);
+                return Result(AuthenticationResult.LogoverNotAllowed);
             }
 
             this.SetUser(userName);

@@ -134,7 +134,9 @@ namespace Welrevia.Tests.CommonServices
             Assert.Equal(new[] { "started" }, published);
             Assert.True(this.Session.EndSession());
 
-            Assert.Equal(AuthenticationResult.UserNotFound, this.Session.CheckAuthentication("nobody", Password("x")).Result);
+            AuthenticationReturnResult notFound = this.Session.CheckAuthentication("nobody", Password("x"));
+            Assert.Equal(AuthenticationResult.UserNotFound, notFound.Result);
+            Assert.Equal("User account not found", notFound.ErrorMessage);
             for (int i = 0; i < 3; i++)
             {
                 Assert.Equal(AuthenticationResult.PasswordWrong, this.Session.StartNewSession("admin", Password("wrong"), RunMode.Dna).Result);

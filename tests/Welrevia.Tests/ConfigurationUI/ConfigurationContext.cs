@@ -44,21 +44,7 @@ namespace Welrevia.Tests.ConfigurationUI
             this.Container = new UnityContainer();
             Modules.RegisterServices(this.Container, Dispatcher.CurrentDispatcher);
             this.Container.Resolve<ProfileModule>().Initialize();
-            this.Container
-                .RegisterType<IConfigurationEnvironmentViewModel, ConfigurationEnvironmentViewModel>()
-                .RegisterType<IUserManagerViewModel, UserManagerViewModel>()
-                .RegisterType<IUserTableViewModel, UserTableViewModel>()
-                .RegisterType<IUserEditorViewModel, UserEditorViewModel>()
-                .RegisterType<IConfigurationSettingsEditorViewModel, ConfigurationSettingsEditorViewModel>()
-                .RegisterType<IProfileManagerViewModel, ProfileManagerViewModel>()
-                .RegisterType<IProfileTableViewModel, ProfileTableViewModel>()
-                .RegisterType<IConfigurationEnvironmentView, PlainView>()
-                .RegisterType<IUserManagerView, PlainView>()
-                .RegisterType<IUserTableView, PlainView>()
-                .RegisterType<IUserEditorView, PlainView>()
-                .RegisterType<IConfigurationSettingsEditorView, PlainView>()
-                .RegisterType<IProfileManagerView, PlainView>()
-                .RegisterType<IProfileTableView, PlainView>();
+            RegisterViewModels(this.Container);
 
             // The settings editor resolves the instrument's services when it is created.
             this.Container.Resolve<InstrumentModule>().Initialize();
@@ -76,6 +62,27 @@ namespace Welrevia.Tests.ConfigurationUI
         public ISessionController Session
         {
             get { return this.Container.Resolve<ISessionController>(); }
+        }
+
+        /// <summary>Registers the view models as ConfigurationUIModule does, each view a plain view.</summary>
+        public static void RegisterViewModels(IUnityContainer container)
+        {
+            container
+                .RegisterType<IConfigurationEnvironmentViewModel, ConfigurationEnvironmentViewModel>()
+                .RegisterType<IUserManagerViewModel, UserManagerViewModel>()
+                .RegisterType<IUserTableViewModel, UserTableViewModel>()
+                .RegisterType<IUserEditorViewModel, UserEditorViewModel>()
+                .RegisterType<IConfigurationSettingsEditorViewModel, ConfigurationSettingsEditorViewModel>()
+                .RegisterType<IProfileManagerViewModel, ProfileManagerViewModel>()
+                .RegisterType<IProfileTableViewModel, ProfileTableViewModel>()
+                .RegisterType<IConfigurationEnvironmentView, PlainView>()
+                .RegisterType<IUserManagerView, PlainView>()
+                .RegisterType<IUserTableView, PlainView>()
+                .RegisterType<IUserEditorView, PlainView>()
+                .RegisterType<IConfigurationSettingsEditorView, PlainView>()
+                .RegisterType<IProfileManagerView, PlainView>()
+                .RegisterType<IProfileTableView, PlainView>();
+
         }
 
         public static PasswordClass Password(string text)

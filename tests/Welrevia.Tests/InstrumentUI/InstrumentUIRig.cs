@@ -10,7 +10,9 @@ namespace Welrevia.Tests.InstrumentUI
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Interfaces.ProfileUI;
+    using Welrevia.Infrastructure.Interfaces.InstrumentUI;
     using Welrevia.InstrumentUI.Calibration;
+    using Welrevia.InstrumentUI.InstrumentEnvironment;
     using Welrevia.InstrumentUI.Logging;
     using Welrevia.InstrumentUI.Maintenance;
     using Welrevia.InstrumentUI.Maintenance.ChangeInstrumentIdPage;
@@ -42,6 +44,7 @@ namespace Welrevia.Tests.InstrumentUI
         {
             IUnityContainer container = this.Instrument.Container;
             container
+                .RegisterType<IInstrumentEnvironmentViewModel, InstrumentEnvironmentViewModel>(new ContainerControlledLifetimeManager())
                 .RegisterType<IMaintenanceViewModel, MaintenanceViewModel>(new ContainerControlledLifetimeManager())
                 .RegisterType<IMaintenanceStepMarkerViewModel, MaintenanceStepMarkerViewModel>()
                 .RegisterType<IPurgePageViewModel, PurgePageViewModel>()
@@ -97,7 +100,7 @@ namespace Welrevia.Tests.InstrumentUI
         }
 
         /// <summary>
-        /// A view that only keeps its view model.
+        /// A view that only keeps its view model (and is equal only to itself).
         /// </summary>
         private sealed class ViewProxy : RealProxy
         {
@@ -116,7 +119,10 @@ namespace Welrevia.Tests.InstrumentUI
                     this.viewModel = call.Args[0];
                 }
 
-                return new ReturnMessage(call.MethodName == "get_ViewModel" ? this.viewModel : null, null, 0, call.LogicalCallContext, call);
+                object result = call.MethodName == "get_ViewModel" ? this.viewModel
+                    : call.MethodName == "Equals" ? call.Args[0] == this.GetTransparentProxy()
+                    : call.MethodName == "GetHashCode" ? (object)this.GetHashCode() : null;
+                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
             }
         }
     }

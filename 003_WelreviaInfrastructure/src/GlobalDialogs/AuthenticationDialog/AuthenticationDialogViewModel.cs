@@ -13,6 +13,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.Utility;
     using Welrevia.Utility.Exceptions;
+    using Welrevia.Utility.Logging;
 
     /// <summary>
     /// The log-in dialog: starts a session for the user, or hands the running session over to him.
@@ -66,7 +67,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog
                 {
                     this.userName = value;
                     this.OnPropertyChanged("UserName");
-                    this.RunModes = string.IsNullOrEmpty(value) ? new List<RunMode>() : this.ResolveService<ISessionController>().GetModesForUserName(value);
+                    this.RunModes = string.IsNullOrEmpty(value) ? new List<RunMode>() : this.GetModesForUserName(value);
                     ((WelreviaCommand)this.ValidateInputCommand).RaiseCanExecuteChanged();
                 }
             }
@@ -164,6 +165,21 @@ namespace Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog
 
         #region Command Handlers
 
+        /// <summary>
+        /// Gets the run modes of the user; none while his account cannot be read (the log-in then shows why).
+        /// </summary>
+        private List<RunMode> GetModesForUserName(string name)
+        {
+            try
+            {
+                return this.ResolveService<ISessionController>().GetModesForUserName(name);
+            }
+            catch (WelreviaException)
+            {
+                return new List<RunMode>();
+            }
+        }
+
         private bool OnValidateInputCommandCanExecute(EmptyCommandArgument empty)
         {
             return !string.IsNullOrEmpty(this.UserName);
@@ -171,10 +187,21 @@ namespace Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog
 
         private void OnValidateInputCommand(EmptyCommandArgument empty)
         {
-            ISessionController sessionController = this.ResolveService<ISessionController>();
-            AuthenticationReturnResult result = this.context != null && this.context.ChangeCurrentUser
-                ? sessionController.ChangeCurrentUser(this.UserName, this.Password)
-                : sessionController.StartNewSession(this.UserName, this.Password, this.SelectedRunMode);
+            AuthenticationReturnResult result;
+            try
+            {
+                result = this.Authenticate(this.Password);
+                if (result != null && result.Result == AuthenticationResult.PasswordExpired)
+                {
+                    result = this.ChangeExpiredPassword(result);
+                }
+            }
+            catch (WelreviaException exception)
+            {
+                this.GetLogger().Log(LogCategory.Exception, exception);
+                this.Resolve<IErrorDialog>().ShowDialog(exception.Message, true);
+                return;
+            }
 
             if (result != null && result.Result == AuthenticationResult.AuthenticationSuccessful)
             {
@@ -185,6 +212,28 @@ namespace Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog
                 this.ErrorMessage = result == null || string.IsNullOrEmpty(result.ErrorMessage) ? Messages.AuthenticationDialog_UnknownError : result.ErrorMessage;
                 this.Password = new PasswordClass();
             }
+        }
+
+        /// <summary>
+        /// Starts the session, or hands the running one over, with the password.
+        /// </summary>
+        private AuthenticationReturnResult Authenticate(PasswordClass passwordToCheck)
+        {
+            ISessionController sessionController = this.ResolveService<ISessionController>();
+            return this.context != null && this.context.ChangeCurrentUser
+                ? sessionController.ChangeCurrentUser(this.UserName, passwordToCheck)
+                : sessionController.StartNewSession(this.UserName, passwordToCheck, this.SelectedRunMode);
+        }
+
+        /// <summary>
+        /// Lets the user change his expired password, then authenticates him with the new one.
+        /// </summary>
+        private AuthenticationReturnResult ChangeExpiredPassword(AuthenticationReturnResult expired)
+        {
+            IChangePasswordDialog changePasswordDialog = this.Resolve<IChangePasswordDialog>();
+            return changePasswordDialog.ShowDialog(this.UserName, true) == MessageBoxResult.OK
+                ? this.Authenticate(changePasswordDialog.ChangedPassword)
+                : expired;
         }
 
         #endregion Command Handlers

@@ -6,8 +6,10 @@ namespace Welrevia.InstrumentUI
     using Microsoft.Practices.Composite.Regions;
     using Unity;
     using Unity.Lifetime;
+    using Welrevia.Infrastructure.Interfaces.InstrumentUI;
     using Welrevia.Infrastructure.Interfaces.ProfileUI;
     using Welrevia.InstrumentUI.Calibration;
+    using Welrevia.InstrumentUI.InstrumentEnvironment;
     using Welrevia.InstrumentUI.Licensing;
     using Welrevia.InstrumentUI.Logging;
     using Welrevia.InstrumentUI.Maintenance;
@@ -26,7 +28,7 @@ namespace Welrevia.InstrumentUI
     using Welrevia.InstrumentUI.TroubleshootingFolder;
 
     /// <summary>
-    /// The module of the instrument screens: maintenance, system check, terminal, logging, troubleshooting folder
+    /// The module of the instrument screens: the instrument environment and its tabs maintenance, system check, terminal, logging, troubleshooting folder
     /// and calibration.
     /// </summary>
     [LicenseProvider(typeof(ComponentLicenseProvider))]
@@ -63,6 +65,8 @@ namespace Welrevia.InstrumentUI
         protected void RegisterViewsAndServices()
         {
             this.container
+                .RegisterType<IInstrumentEnvironmentViewModel, InstrumentEnvironmentViewModel>(new ContainerControlledLifetimeManager())
+                .RegisterType<IInstrumentEnvironmentView, InstrumentEnvironmentView>()
                 .RegisterType<IMaintenanceViewModel, MaintenanceViewModel>(new ContainerControlledLifetimeManager())
                 .RegisterType<IMaintenanceView, MaintenanceView>()
                 .RegisterType<IMaintenanceStepMarkerViewModel, MaintenanceStepMarkerViewModel>()
