@@ -32,6 +32,7 @@ namespace Welrevia.Tests.Instrument
             WelreviaApplicationSettings.DataFolderPath = this.folder;
             WelreviaApplicationSettings.LogFolderPath = Path.Combine(this.folder, "Logs");
             Modules.RegisterServices(this.Container, Dispatcher.CurrentDispatcher);
+            this.Shipped = this.Resolve<ISystemSettingsService>().GetSystemConstants().DeepClone();
             this.SetConstants(constants =>
             {
                 constants.PurgeDuration = 1;
@@ -50,6 +51,11 @@ namespace Welrevia.Tests.Instrument
         }
 
         internal IUnityContainer Container { get; } = new UnityContainer();
+
+        /// <summary>
+        /// Gets the system constants as the program ships them, before the rig shortened the durations.
+        /// </summary>
+        internal SystemConstants Shipped { get; }
 
         internal IRunControllerAdapter Adapter
         {

@@ -2,6 +2,7 @@ namespace Welrevia.Tests.Instrument
 {
     using System.Linq;
     using Welrevia.Infrastructure.Interfaces.Instrument;
+    using Welrevia.Instrument.Resources;
     using Welrevia.ObjectModel.Models.Utilities;
     using Xunit;
 
@@ -78,6 +79,27 @@ namespace Welrevia.Tests.Instrument
                 rig.Maintenance.AbortExecution();
                 Assert.Equal(LongPurgeState.Aborted, rig.Run(longPurge));
                 Assert.Equal("0", rig.Adapter.GetMockDeviceProperty(MockProperty.PumpValve));
+            }
+        }
+
+        [Fact]
+        public void EmptyN2Bottle_WithTheCartridgeLatchedAndTheInstrumentDisconnected_EndsInError_AndRestarts()
+        {
+            using (InstrumentRig rig = new InstrumentRig())
+            {
+                rig.Connect();
+                rig.Set(MockProperty.CartridgeLatch, "1");
+                rig.WaitUntil(() => rig.Hardware.GetInstrumentStatus().CartridgeLatched);
+                rig.Hardware.DisconnectFromDevice();
+                rig.WaitUntil(() => !rig.Hardware.IsDeviceAvailable());
+                IEmptyNitrogenGasBottleController empty = rig.Resolve<IEmptyNitrogenGasBottleController>();
+                empty.PerformTransition(EmptyNitrogenGasBottleTrigger.StartEmptyNitrogenGasBottle);
+
+                Assert.Equal(EmptyNitrogenGasBottleState.Error, empty.CurrentState);
+                Assert.True(empty.IsInFinalState);
+                Assert.Equal(Messages.MaintenanceService_DeviceNotConnected, empty.HistoryPath.Last().Message);
+                empty.RestartWorkflow();
+                Assert.Equal(EmptyNitrogenGasBottleState.Initial, empty.CurrentState);
             }
         }
 

@@ -119,7 +119,7 @@ namespace Welrevia.Tests.Instrument
         }
 
         [Fact]
-        public void LeakageTest_PressureLostInBothParts_Fails_AndLowSupplyAsksForAChange()
+        public void LeakageTest_PressureLostInBothParts_FailsWithTheLeakageRate_AndLowSupplyAsksForAChange()
         {
             using (InstrumentRig rig = new InstrumentRig())
             {
@@ -135,8 +135,11 @@ namespace Welrevia.Tests.Instrument
                 Assert.Equal(LeakageTestState.Failure, rig.Run(leakage));
                 Assert.Single(fallbacks);
                 Assert.Contains(LeakageTestState.PressureTest2InProgress, leakage.HistoryPath.Select(state => state.State));
-                Assert.False(leakage.CompleteLeakageTestResult.LatchedLeakageTest.PressureTest2Passed);
-                Assert.StartsWith("Leakage test failed after 0 minutes", leakage.HistoryPath.Last().Message);
+                LeakageTest failed = leakage.CompleteLeakageTestResult.LatchedLeakageTest;
+                Assert.False(failed.PressureTest2Passed);
+                Assert.Equal(60 / failed.ElapsedTime, failed.LeakageRate.Value, 9);
+                Assert.StartsWith("Leakage test failed after 0 minutes, leakage rate ", leakage.HistoryPath.Last().Message);
+                Assert.DoesNotContain("Unknown", leakage.HistoryPath.Last().Message);
 
                 leakage.RestartWorkflow();
                 leakage.PerformTransition(LeakageTestTrigger.StartLeakageTest);

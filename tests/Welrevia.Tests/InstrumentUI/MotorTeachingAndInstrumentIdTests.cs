@@ -54,6 +54,7 @@ namespace Welrevia.Tests.InstrumentUI
                 teaching.SavePositionsCommand.Execute(Empty);
                 rig.Instrument.WaitUntil(() => teaching.StatusMessage == Labels.MotorTeachingView_PositionsSaved_msg && !teaching.IsBusy);
                 Assert.Equal(210, teaching.Coordinates.AbsolutePositionMarker1);
+                Assert.Equal(new short[] { 130, 150, 170, 610 }, new[] { teaching.Coordinates.AbsolutePositionWaterpark, teaching.Coordinates.AbsolutePositionWaterinject, teaching.Coordinates.AbsolutePositionBuffer, teaching.Coordinates.AbsolutePositionMarker2 });
                 Assert.Equal(206, teaching.Coordinates.AbsolutePositionRowA);
                 Assert.Equal(100, teaching.Coordinates.AbsolutePositionHeight);
                 Assert.Equal("100", rig.Instrument.Adapter.GetMockDeviceProperty(MockProperty.Height));

@@ -1,5 +1,6 @@
 namespace Welrevia.Tests.InstrumentUI
 {
+    using System;
     using System.Collections.Generic;
     using System.IO;
     using System.Linq;
@@ -113,11 +114,12 @@ namespace Welrevia.Tests.InstrumentUI
                 Assert.Contains("<PressureTest1Passed>true</PressureTest1Passed>", SavedTests(rig).Single());
 
                 leakage.RestartCommand.Execute(Empty);
-                rig.Instrument.SetConstants(constants => constants.PressureTestPart1Duration = 10);
+                rig.Instrument.SetConstants(constants => constants.PressureTestPart1Duration = rig.Instrument.Shipped.PressureTestPart1Duration);
                 leakage.PerformTransitionCommand.Execute(LeakageTestTrigger.StartLeakageTest);
                 rig.Instrument.WaitUntil(() => leakage.PerformTransitionCommand.CanExecute(LeakageTestTrigger.InternalN2SupplyUsed));
                 leakage.PerformTransitionCommand.Execute(LeakageTestTrigger.InternalN2SupplyUsed);
                 rig.Instrument.WaitUntil(() => leakage.CurrentPathView.Any(step => step.State == LeakageTestState.PressureTest1InProgress) && leakage.AbortTestServiceCommand.CanExecute(Empty));
+                Assert.Equal(TimeSpan.FromMinutes(1), leakage.CurrentPathView.Last(step => step.State == LeakageTestState.PressureTest1InProgress).EstimatedTimeTotal);
                 leakage.AbortTestServiceCommand.Execute(Empty);
                 rig.Instrument.WaitUntil(() => leakage.IsInFinalState);
                 Assert.Equal(LeakageTestState.PressureTestCanceled, leakage.CurrentPathView.Last().State);

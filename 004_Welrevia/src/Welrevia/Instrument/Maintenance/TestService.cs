@@ -77,6 +77,7 @@ namespace Welrevia.Instrument.Maintenance
         private TestFunction currentFunction;
         private IWelreviaDispatcherTimer pressureTimer;
         private DateTime pressureTestStart;
+        private int pressureAtStart;
         private bool pressureFallbackStarted;
         #endregion
 
@@ -229,13 +230,16 @@ namespace Welrevia.Instrument.Maintenance
         /// <summary>
         /// Closes the main valve and watches the pressure for the first part of the test; when it declines, the
         /// fallback test (PressureFallbackTestStartEvent) builds it up again and watches it for the second part.
-        /// Ends with the PressureTestEndEvent, or the PressureTestFailureEvent when the pressure was not kept.
+        /// Ends with the PressureTestEndEvent, or the PressureTestFailureEvent with the leakage rate when the pressure
+        /// was not kept.
         /// </summary>
         /// <returns>The duration of the first part in seconds.</returns>
         [Tag("ServiceCall")]
         public int PressureTest()
         {
             this.pressureFallbackStarted = false;
+            this.pressureTestStart = DateTime.Now;
+            this.pressureAtStart = PressureSensorsKept(this.HardwareStatusController.GetInstrumentStatus());
             this.Start(TestFunction.PressureTest, LogMessages.TestService_PressureTest, this.runController.CloseMainValveRun);
             return this.SystemSettings.GetSystemConstants().PressureTestPart1Duration;
         }
@@ -617,8 +621,7 @@ namespace Welrevia.Instrument.Maintenance
         private void StartPressureTimer(int durationInSeconds)
         {
             this.StopPressureTimer();
-            this.pressureTestStart = DateTime.Now;
-            DateTime end = this.pressureTestStart.AddSeconds(durationInSeconds);
+            DateTime end = DateTime.Now.AddSeconds(durationInSeconds);
             this.pressureTimer = this.container.Resolve<IWelreviaDispatcherTimer>();
             this.pressureTimer.Interval = TimeSpan.FromMilliseconds(100);
             this.pressureTimer.Tick += (sender, e) => this.OnPressureTimerTick(end);
@@ -666,10 +669,20 @@ namespace Welrevia.Instrument.Maintenance
                 }
                 else
                 {
+                    // the pressure sensors lost since the test started, per minute of the test
+                    leakageTest.LeakageRate = (this.pressureAtStart - PressureSensorsKept(status)) * 60 / leakageTest.ElapsedTime;
                     this.GetLogger().Log(LogLevel.Warning, LogCategory.Instrument, Messages.TestService_LeakageTestError);
                     this.GetEventAggregator().GetEvent<PressureTestFailureEvent>().Publish(new PressureTestEventArgument(leakageTest));
                 }
             }
+        }
+
+        /// <summary>
+        /// The number of pressure sensors that report their pressure.
+        /// </summary>
+        private static int PressureSensorsKept(InstrumentStatus status)
+        {
+            return (status.Pressure1 ? 1 : 0) + (status.Pressure2 ? 1 : 0);
         }
 
         private void OnAbortFinished(EmptyEventArgument arg)

@@ -314,10 +314,23 @@ namespace Welrevia.Instrument.MaintenanceWorkflows
             {
                 MaintenanceService.UnlatchCartridge();
             }
+            catch (WelreviaUserException e)
+            {
+                CleanupAfterUnlatch();
+                GetLogger().Log(LogCategory.Exception, e);
+                SetLastErrorMessage(e.Message);
+                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchError);
+            }
+            catch (WelreviaException e)
+            {
+                CleanupAfterUnlatch();
+                GetLogger().Log(LogCategory.Exception, e);
+                SetLastErrorMessage(StringFormatter.Format(Messages.MaintenanceWorkflows_UnexpectedError, e.GetType().Name, e.Message));
+                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchError);
+            }
             catch (Exception)
             {
                 CleanupAfterUnlatch();
-                WorkflowStateMachine.Fire(EmptyNitrogenGasBottleTrigger.UnlatchError);
                 throw;
             }
         }
