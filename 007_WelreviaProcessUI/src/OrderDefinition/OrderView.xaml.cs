@@ -27,15 +27,6 @@ namespace Welrevia.ProcessUI.OrderDefinition
         {
             (ViewModel as OrderViewModel).PerformFullPlateIdValidation();
         }
-        private void MenuItem_Checked(object sender, RoutedEventArgs e)
-        {
-            if(sender is System.Windows.Controls.MenuItem)
-            {
-                System.Windows.Controls.MenuItem mi = (System.Windows.Controls.MenuItem)sender;
-                string markerName = mi.Header.ToString();
-                (ViewModel as OrderViewModel).SelectSizeMarkerNameCommand.Execute(markerName);
-            }
-        }
         #endregion
     }
 }

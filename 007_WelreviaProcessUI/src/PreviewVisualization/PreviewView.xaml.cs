@@ -14,6 +14,13 @@ namespace Welrevia.ProcessUI.PreviewVisualization
     /// </summary>
     public partial class PreviewView : WelreviaViewBase, IPreviewView
 	{
+		public PreviewView()
+		{
+			BeforeInitialize();
+			InitializeComponent();
+			AfterInitialize();
+		}
+
 	    private void SliderSeparationTimeAdjustmentValueChanged(object sender, System.Windows.RoutedPropertyChangedEventArgs<double> e)
 		{
 			this.TextBlockSeparationTimeAdjustmentValueAlignmentMarker.Text =
@@ -28,6 +35,11 @@ namespace Welrevia.ProcessUI.PreviewVisualization
 			var previewDataContext = ((PreviewViewModel)this.DataContext).PreviewDataContext;
 			if (previewDataContext.CanExecuteSeparationTimeAdjustment)
 				previewDataContext.ApplySeparationTimeAdjustment();
+		}
+
+		private void Electropherogram_ZoomRectangleUpdated(object sender, ZoomRectangleUpdatedRoutedEventArgs e)
+		{
+			((PreviewViewModel)this.DataContext).PreviewDataContext.CurrentViewport = e.RequestedViewport;
 		}
 
 		private void Slider_KeyUp(object sender, KeyEventArgs e)

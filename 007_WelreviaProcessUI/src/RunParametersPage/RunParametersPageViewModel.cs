@@ -144,7 +144,6 @@ namespace Welrevia.ProcessUI.RunParametersPage
                 new WelreviaContext<WelreviaObservableList<Method>>(new WelreviaObservableList<Method>()),
                 new WelreviaContext<Method>());
             this.plateDefinition.CreateView();
-            this.plateDefinition.AddChildViewsToRegionsOnDemand();
         }
 
         /// <summary>

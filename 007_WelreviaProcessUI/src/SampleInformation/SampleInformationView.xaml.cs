@@ -172,10 +172,6 @@ namespace Welrevia.ProcessUI.SampleInformation
     {
       var vm = (SampleInformationViewModel)DataContext;
 
-      if (!vm.ResetCommand.CanExecute(null))
-        TXT_SampleInfo.Text = string.Empty;
-      vm.ResetCommand.Execute(null);
-
       var b = Utils.GetDescendantByType(CONT_Buttons, typeof(Button)) as Button;
       _LastFocusedButton = b;
       SetFocusOnButton(vm, b);
@@ -184,8 +180,6 @@ namespace Welrevia.ProcessUI.SampleInformation
     private void Import_Clicked(object sender, RoutedEventArgs e)
     {
       var vm = DataContext as SampleInformationViewModel;
-
-      vm.ImportCommand.Execute(null);
 
       if (!vm.IsSampleInfoEditable)
       {

@@ -58,6 +58,8 @@ namespace Welrevia.Tests.ProcessUI
                 .RegisterType<IStepMarkerView, Screen>()
                 .RegisterType<IRunCheckPageView, Screen>()
                 .RegisterType<IOrderPageView, Screen>()
+                .RegisterType<IRunParametersPageView, Screen>()
+                .RegisterType<IPlateDefinitionView, Screen>()
                 .RegisterType<IOrderView, Screen>()
                 .RegisterType<ISampleInformationView, Screen>()
                 .RegisterType<IAsyncWaitCursorProvider, Screen>();
@@ -106,7 +108,8 @@ namespace Welrevia.Tests.ProcessUI
         /// <summary>
         /// The screen: the views of the view models, which show nothing, and the wait cursor, which does not change.
         /// </summary>
-        private sealed class Screen : IProcessProfileWizardView, IStepMarkerView, IRunCheckPageView, IOrderPageView, IOrderView, ISampleInformationView, IAsyncWaitCursorProvider
+        private sealed class Screen : IProcessProfileWizardView, IStepMarkerView, IRunCheckPageView, IOrderPageView, IRunParametersPageView, IPlateDefinitionView,
+            IOrderView, ISampleInformationView, IAsyncWaitCursorProvider
         {
             public IViewModel ViewModel { get; set; }
 

@@ -1,8 +1,12 @@
 namespace Welrevia.Tests.ProcessUI
 {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Microsoft.Practices.Composite.Regions;
+    using Unity;
     using Welrevia.Controls;
+    using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.Infrastructure.Events.Process;
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
@@ -24,8 +28,10 @@ namespace Welrevia.Tests.ProcessUI
     using Welrevia.ProcessUI.PlateDefinition;
     using Welrevia.ProcessUI.ProcessProfileWizard;
     using Welrevia.ProcessUI.RunCheckPage;
+    using Welrevia.ProcessUI.RunParametersPage;
     using Welrevia.ProcessUI.SampleInformation;
     using Welrevia.Utility;
+    using Welrevia.Utility.Collections;
     using Xunit;
 
     public class ProcessUITests
@@ -114,6 +120,28 @@ namespace Welrevia.Tests.ProcessUI
                 Assert.False(runCheck.IsPageValid);
                 Confirm(runCheck);
                 Assert.True(runCheck.IsPageValid);
+            }
+        }
+
+        [Fact]
+        public void RunParametersPage_LeavesThePlateDefinitionsChildViewsToItsViewsLoading_SoEachRegionHoldsItsViewOnce()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                rig.Instrument.Container.RegisterType<IPlateDefinitionViewModel, PlateDefinitionOnRegions>();
+                rig.SaveProfile(RowId.A);
+                ProcessProfileWizardViewModel wizard = (ProcessProfileWizardViewModel)rig.Resolve<IWizardViewModel>();
+                wizard.Initialize();
+                OrderViewModel order = (OrderViewModel)((OrderPageViewModel)wizard.Pages[0]).OrderViewModel;
+                order.SelectedProcessProfile = order.ProcessProfiles.Single(profile => profile.Name == ProcessUIRig.ProfileName);
+                wizard.NextPageCommand.Execute(null);
+
+                // The plate definition's view enters the page: its controls host the regions, then its loading adds the child views.
+                IRegionManager regionManager = rig.Resolve<IRegionManager>();
+                List<IRegion> regions = PlateDefinitionOnRegions.RegionNames.Select(name => regionManager.Regions[name]).ToList();
+                ((RunParametersPageViewModel)wizard.CurrentPage).PlateDefinition.AddChildViewsToRegionsOnDemand();
+
+                Assert.Equal(PlateDefinitionOnRegions.RegionNames, regions.Select(region => (string)region.Views.Single()).ToArray());
             }
         }
 
@@ -259,6 +287,46 @@ namespace Welrevia.Tests.ProcessUI
                 Assert.Single(finished);
                 Assert.True(rig.Resolve<IHardwareStatusController>().GetCartridgeCalibrationData().CalibrationStatus.CalibrationSuccessfull);
                 rig.Instrument.WaitUntil(() => rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().RemainingNumberCalibration == 9);
+            }
+        }
+
+        /// <summary>
+        /// The plate definition as it fills its regions: PlateDefinitionViewModel holds a WPF brush, which Mono cannot
+        /// load. It registers a child view (the region's name) with each of its three regions.
+        /// </summary>
+        private sealed class PlateDefinitionOnRegions : ViewModelBase, IPlateDefinitionViewModel
+        {
+            internal static readonly string[] RegionNames = { RegionName.PLATE_DEFINITION_METHOD_TABLE, RegionName.PLATE_DEFINITION_SAMPLE_ROW_SELECTOR, RegionName.PLATE_DEFINITION_EDITOR };
+
+            public PlateDefinitionOnRegions(IUnityContainer container)
+                : base(container)
+            {
+            }
+
+            public event EventHandler IsPageValidUpdated
+            {
+                add { }
+                remove { }
+            }
+
+            public bool IsPageValid { get; set; }
+
+            public void Initialize(WelreviaContext<RunProfile> runProfile, WelreviaContext<CartridgeType> cartridgeType, WelreviaContext<WelreviaObservableList<Method>> otherMethods, WelreviaContext<Method> method)
+            {
+            }
+
+            public override void AddChildViewsToRegionsOnDemand()
+            {
+                IRegionManager regionManager = this.ResolveRegionManager();
+                foreach (string name in RegionNames)
+                {
+                    regionManager.RegisterViewWithRegion(name, () => name);
+                }
+            }
+
+            protected override Type GetViewType()
+            {
+                return typeof(IPlateDefinitionView);
             }
         }
 
