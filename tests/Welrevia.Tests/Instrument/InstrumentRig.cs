@@ -103,13 +103,17 @@ namespace Welrevia.Tests.Instrument
         }
 
         /// <summary>
-        /// Pumps the dispatcher until the condition holds, failing after the timeout.
+        /// Pumps the dispatcher until the condition holds, failing after the timeout. The timer ticks at the priority
+        /// of the instrument's events (Normal): Mono's Dispatcher marks a priority's pending work in one bit field
+        /// that it updates under the lock of that priority's queue only, so an event posted from the instrument's
+        /// thread while a tick of another priority is queued or done can lose its mark and wait for the next post
+        /// of its priority; a tick of the same priority posts it every 10 ms.
         /// </summary>
         internal void WaitUntil(Func<bool> condition, int seconds = 15)
         {
             DateTime deadline = DateTime.Now.AddSeconds(seconds);
             DispatcherFrame frame = new DispatcherFrame();
-            DispatcherTimer timer = new DispatcherTimer(TimeSpan.FromMilliseconds(10), DispatcherPriority.Background, (sender, e) =>
+            DispatcherTimer timer = new DispatcherTimer(TimeSpan.FromMilliseconds(10), DispatcherPriority.Normal, (sender, e) =>
             {
                 if (condition() || DateTime.Now > deadline)
                 {
