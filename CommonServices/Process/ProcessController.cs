@@ -99,7 +99,8 @@ namespace Welrevia.CommonServices.Process
 
         /// <summary>
         /// Checks the order on the instrument as it is: connection, doors, pressure, cartridge (inserted, latched,
-        /// type, expiry, calibration, runs left), instrument id, rows to run and size marker position.
+        /// type, expiry when its expiration date is known, calibration, runs left), instrument id, rows to run and size
+        /// marker position.
         /// </summary>
         /// <param name="order">The order.</param>
         /// <param name="validationErrorsAndWarnings">Receives the errors and warnings.</param>
@@ -157,7 +158,7 @@ namespace Welrevia.CommonServices.Process
                     Add(validationErrorsAndWarnings, OrderValidationType.RunCheckCartridgeType, false);
                 }
 
-                if (cartridge.ExpirationDate <= DateTime.Now)
+                if (cartridge.ExpirationDate != DateTime.MinValue && cartridge.ExpirationDate <= DateTime.Now)
                 {
                     Add(validationErrorsAndWarnings, OrderValidationType.RunCheckCartridgeExpired, this.Session.HasBinaryPermission(PermissionObject.CanUseExpiredCartridge));
                 }
@@ -224,13 +225,20 @@ namespace Welrevia.CommonServices.Process
         #region Process
 
         /// <summary>
-        /// Starts the order. It must have no errors; its warnings go with the finished process.
+        /// Starts the order, checked again (<see cref="CheckOrder"/>) unless it was started unchecked. It must have no
+        /// errors; its warnings go with the finished process.
         /// </summary>
         /// <param name="order">The order.</param>
         /// <param name="validationErrorsAndWarnings">The errors and warnings of the order.</param>
-        /// <param name="startedUnchecked">Whether the user started the order without confirming its run checks.</param>
+        /// <param name="startedUnchecked">Whether the order was started unchecked, skipping the checks (e.g. for the
+        /// calibration requirements): then the errors and warnings given stand.</param>
         public void ExecuteOrder(Order order, OrderValidationList validationErrorsAndWarnings, bool startedUnchecked)
         {
+            if (!startedUnchecked)
+            {
+                this.CheckOrder(order, validationErrorsAndWarnings);
+            }
+
             List<string> errors = validationErrorsAndWarnings.Where(item => !item.IsWarning).Select(item => item.Message).ToList();
             if (errors.Count > 0)
             {
@@ -559,7 +567,7 @@ namespace Welrevia.CommonServices.Process
                 plate.CartridgeId = cartridge.CartridgeId;
                 plate.CartridgeTypeName = cartridge.CartridgeType == null ? null : cartridge.CartridgeType.Name;
                 plate.CartridgeExpirationDate = cartridge.ExpirationDate;
-                plate.CartridgeWasExpired = cartridge.ExpirationDate <= DateTime.Now;
+                plate.CartridgeWasExpired = cartridge.ExpirationDate != DateTime.MinValue && cartridge.ExpirationDate <= DateTime.Now;
             }
 
             this.result.RunPlates.Add(plate);

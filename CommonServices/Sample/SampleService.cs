@@ -67,8 +67,9 @@ namespace Welrevia.CommonServices.Sample
         }
 
         /// <summary>
-        /// Creates a plate id as the plate id settings say: the cartridge id, the date, and a time stamp or the
-        /// next value of the plate id counter; empty when plate ids are not generated.
+        /// Creates a plate id as the plate id settings say, in the form their preview in the settings editor shows:
+        /// the cartridge id, the date, and a time stamp or the next value of the plate id counter; empty when plate
+        /// ids are not generated.
         /// </summary>
         /// <returns>The plate id.</returns>
         public string CreatePlateId()
@@ -92,7 +93,7 @@ namespace Welrevia.CommonServices.Sample
 
             if (settings.UseDate)
             {
-                parts.Add(now.ToString("yyyyMMdd", CultureInfo.InvariantCulture));
+                parts.Add(now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture));
             }
 
             if (settings.PlateIdUniquenessAddon == PlateIdUniquenessAddon.Counter)
@@ -103,7 +104,7 @@ namespace Welrevia.CommonServices.Sample
             }
             else
             {
-                parts.Add(now.ToString("HHmmss", CultureInfo.InvariantCulture));
+                parts.Add(now.ToString("HH-mm-ss", CultureInfo.InvariantCulture));
             }
 
             return string.Join("_", parts.ToArray());
@@ -198,10 +199,11 @@ namespace Welrevia.CommonServices.Sample
                 throw new WelreviaUserException(StringFormatter.Format(Messages.PersistenceService_ReadFailed, path), ex);
             }
 
-            ValidationResults results = infoPlate.Validate();
-            if (!results.IsValid)
+            // Too long information texts are handed on: the sample information page cuts them.
+            string[] errors = infoPlate.Validate().Where(result => result.Key != nameof(ImportSampleInfo.InfoText)).Select(result => result.Message).ToArray();
+            if (errors.Length > 0)
             {
-                throw new WelreviaUserException(string.Join(Environment.NewLine, results.Select(result => result.Message).ToArray()));
+                throw new WelreviaUserException(string.Join(Environment.NewLine, errors));
             }
 
             if (!string.IsNullOrEmpty(infoPlate.PlateId))

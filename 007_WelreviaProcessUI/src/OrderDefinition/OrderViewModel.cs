@@ -171,8 +171,9 @@ namespace Welrevia.ProcessUI.OrderDefinition
     }
 
     /// <summary>
-    /// Gets or sets a value indicating whether the order is complete: a process profile, a valid plate id and at
-    /// least one row that runs.
+    /// Gets or sets a value indicating whether the order page is complete: a process profile and a valid plate id.
+    /// The rows that run come from the entries of the run profile, made on the run parameters page; the run check
+    /// reports an order without them.
     /// </summary>
     public bool IsPageValid
     {
@@ -315,8 +316,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
     {
       IsPageValid = m_Order != null
         && m_Order.ProcessProfile != null
-        && m_PlateIdErrors.Count == 0
-        && m_SampleRowSelectorHelper.SelectedRowIndexes.Count > 0;
+        && m_PlateIdErrors.Count == 0;
     }
 
     private void ShowError(string message)

@@ -17,6 +17,7 @@ namespace Welrevia.Profile.PrintLayout
         const int DEFAULT_VALUE = 0x00;
         Color pdfFontColor;
         Document outputPdfFile;
+        FileStream outputStream;
         string filePath;
 
         public WritePdf(string fileName)
@@ -30,7 +31,8 @@ namespace Welrevia.Profile.PrintLayout
         {
             try
             {
-                PdfWriter.GetInstance(outputPdfFile, new FileStream(filePath, FileMode.Create));
+                outputStream = new FileStream(filePath, FileMode.Create);
+                PdfWriter.GetInstance(outputPdfFile, outputStream);
                 outputPdfFile.Open();
                 this.InitialSetup();
             }
@@ -136,6 +138,8 @@ namespace Welrevia.Profile.PrintLayout
         public void CloseDocument()
         {
             outputPdfFile.Close();
+            // The writer of iTextSharp.LGPLv2.Core flushes the stream but does not close it.
+            outputStream.Close();
         }
 
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification = "Must catch general exceptions here.")]

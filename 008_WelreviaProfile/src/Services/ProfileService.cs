@@ -955,7 +955,7 @@ namespace Welrevia.Profile.Services
         }
 
         /// <summary>
-        /// Updates the profile details (version, creation date and user).
+        /// Updates the profile details (version, creation and change dates and user).
         /// </summary>
         /// <param name="objectToSave">The profile.</param>
         /// <param name="isNameNew">True, if the name is new and not already existing.</param>
@@ -988,6 +988,7 @@ namespace Welrevia.Profile.Services
                 objectToSave.CreationDate = DateTime.Now;
             }
 
+            objectToSave.LastChange = DateTime.Now;
             objectToSave.UserId = this.GetSessionController().GetCurrentUserName();
         }
     }

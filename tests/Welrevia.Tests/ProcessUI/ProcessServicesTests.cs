@@ -1,11 +1,14 @@
 namespace Welrevia.Tests.ProcessUI
 {
+    using System;
     using System.Collections.Generic;
+    using System.Globalization;
     using System.IO;
     using System.Linq;
     using System.Xml.Serialization;
     using Welrevia.Infrastructure.Events.Process;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
+    using Welrevia.Infrastructure.Interfaces.Instrument;
     using Welrevia.Infrastructure.Interfaces.Process;
     using Welrevia.Infrastructure.Interfaces.Sample;
     using Welrevia.ObjectModel.Models.OrderData;
@@ -15,15 +18,24 @@ namespace Welrevia.Tests.ProcessUI
     using Welrevia.ObjectModel.Models.UserData;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.ObjectModel.Models.Utilities.ProcessEventData;
+    using Welrevia.ProcessUI.SampleInformation;
     using Welrevia.Utility;
     using Welrevia.Utility.Exceptions;
+    using Welrevia.Utility.Logging;
     using Welrevia.Utility.Persistence;
     using Xunit;
 
-    public class ProcessServicesTests
+    public class ProcessServicesTests : IWelreviaLogSink
     {
+        private readonly List<string> logged = new List<string>();
+
+        public void LogMessage(WelreviaLogEntry entry)
+        {
+            this.logged.Add(entry.Message);
+        }
+
         [Fact]
-        public void AnOrderOnAnInstrumentThatIsNotConnected_HasOnlyThatError_AndIsNotStarted()
+        public void AnOrderOnAnInstrumentThatIsNotConnected_HasOnlyThatError_AndIsNotStarted_AlsoWhenTheStartIsGivenNoErrors()
         {
             using (ProcessUIRig rig = new ProcessUIRig())
             {
@@ -35,6 +47,7 @@ namespace Welrevia.Tests.ProcessUI
 
                 List<EmptyEventArgument> started = rig.Instrument.Record<ProcessStartedEvent, EmptyEventArgument>();
                 Assert.Throws<WelreviaUserException>(() => controller.ExecuteOrder(order, check, false));
+                Assert.Throws<WelreviaUserException>(() => controller.ExecuteOrder(order, new OrderValidationList(), false));
                 Assert.Empty(started);
             }
         }
@@ -62,16 +75,41 @@ namespace Welrevia.Tests.ProcessUI
         }
 
         [Fact]
-        public void PlateIds_AreGeneratedAsTheSettingsSay_AndCheckedForTheirFormatAndForResultsThatHaveThem()
+        public void ACartridgeWithoutExpirationDate_IsLoggedAsSuch_AndNotTakenAsExpired_UnlikeOneWhoseDateHasPassed()
         {
             using (ProcessUIRig rig = new ProcessUIRig())
             {
+                rig.Resolve<IWelreviaLoggerFacade>().RegisterLogSink(this, new List<LogLevel> { LogLevel.Warning }, new List<LogCategory> { LogCategory.Instrument });
+                IHardwareStatusController hardware = rig.Resolve<IHardwareStatusController>();
+                rig.Instrument.Connect();
+                rig.Instrument.WaitUntil(() => hardware.GetCartridgeInformation() != null);
+                Order order = new Order { ProcessProfile = rig.SaveProfile(RowId.A), PhysicalPlate = rig.Resolve<ISampleService>().CreatePhysicalPlate() };
+                IProcessController controller = rig.Resolve<IProcessController>();
+                OrderValidationList check = new OrderValidationList();
+
+                controller.CheckOrder(order, check);
+                Assert.Contains(Welrevia.Instrument.Resources.LogMessages.HardwareStatusController_ExpirationDateMissing, this.logged);
+                Assert.DoesNotContain(check, item => item.ValidationType == OrderValidationType.RunCheckCartridgeExpired);
+
+                hardware.GetCartridgeInformation().ExpirationDate = DateTime.Now.AddDays(-1);
+                controller.CheckOrder(order, check);
+                Assert.Contains(check, item => item.ValidationType == OrderValidationType.RunCheckCartridgeExpired);
+            }
+        }
+
+        [Fact]
+        public void PlateIds_AreGeneratedAsTheSettingsSay_InTheFormOfTheirPreview_AndCheckedForTheirFormatAndForResultsThatHaveThem()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                ISampleService samples = rig.Resolve<ISampleService>();
+                Assert.Matches("^" + DateTime.Now.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + @"_\d\d-\d\d-\d\d$", samples.CreatePlateId());
+
                 ISystemSettingsService settings = rig.Resolve<ISystemSettingsService>();
                 Settings global = settings.GetSettings();
                 global.SettingsPlateIdGeneration.UseDate = false;
                 global.SettingsPlateIdGeneration.PlateIdUniquenessAddon = PlateIdUniquenessAddon.Counter;
                 settings.SaveSettings(global, SettingsType.Global);
-                ISampleService samples = rig.Resolve<ISampleService>();
 
                 PhysicalPlate plate = samples.CreatePhysicalPlate();
                 Assert.Equal("0001", plate.PlateId);
@@ -88,7 +126,7 @@ namespace Welrevia.Tests.ProcessUI
         }
 
         [Fact]
-        public void ImportingSampleInformation_FillsThePlatesSamples_AndRefusesAFileWhoseSignatureDoesNotMatch()
+        public void ImportingSampleInformation_FillsThePlatesSamples_WithTextsThePageCuts_AndRefusesAFileWhoseSignatureDoesNotMatch()
         {
             using (ProcessUIRig rig = new ProcessUIRig())
             {
@@ -108,7 +146,7 @@ namespace Welrevia.Tests.ProcessUI
                 }
 
                 ImportSampleInfo sample = infoPlate.GetInfoRowById(RowId.B).GetImportSampleInfoByColumnId(ColumnId.Column3);
-                sample.InfoText = "Patient 7";
+                sample.InfoText = "Patient 7, drawn at ward 12 before the morning round";
                 sample.IsMarker = true;
                 sample.SizeMarkerName = "Ladder";
                 string path = Path.Combine(folder, "plate.xml");
@@ -120,16 +158,18 @@ namespace Welrevia.Tests.ProcessUI
                 PhysicalPlate plate = samples.ImportSampleInfoXml("plate.xml", folder, samples.CreatePhysicalPlate(), false);
                 SampleInfo info = plate.GetPhysicalRowById(RowId.B).GetPhysicalSampleByColumnId(ColumnId.Column3).SampleInfo;
                 Assert.Equal("Imported", plate.PlateId);
-                Assert.Equal("Patient 7", info.InfoText);
+                Assert.Equal("Patient 7, drawn at ward 12 before the morning round", info.InfoText);
                 Assert.True(info.IsMarker);
                 Assert.Equal("Ladder", info.SizeMarkerName);
+                rig.Resolve<ISampleInformationViewModel>().CutTooLongSampleInfoText(new Order { PhysicalPlate = plate });
+                Assert.Equal("Patient 7, drawn at ward 12 be", info.InfoText);
 
                 IFileIntegrityService integrity = rig.Resolve<IFileIntegrityService>();
                 File.AppendAllText(path, integrity.WrapFileInfo(integrity.CalculateFileInfo(path)));
                 File.WriteAllText(path, File.ReadAllText(path).Replace("Patient 7", "Patient 8"));
                 Assert.Throws<WelreviaUserException>(() => samples.ImportSampleInfoXml("plate.xml", folder, samples.CreatePhysicalPlate(), false));
                 plate = samples.ImportSampleInfoXml("plate.xml", folder, samples.CreatePhysicalPlate(), true);
-                Assert.Equal("Patient 8", plate.GetPhysicalRowById(RowId.B).GetPhysicalSampleByColumnId(ColumnId.Column3).SampleInfo.InfoText);
+                Assert.Equal("Patient 8, drawn at ward 12 before the morning round", plate.GetPhysicalRowById(RowId.B).GetPhysicalSampleByColumnId(ColumnId.Column3).SampleInfo.InfoText);
             }
         }
     }

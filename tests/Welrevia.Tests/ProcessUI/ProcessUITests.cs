@@ -8,6 +8,7 @@ namespace Welrevia.Tests.ProcessUI
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Interfaces.Instrument;
     using Welrevia.Infrastructure.Interfaces.Process;
+    using Welrevia.Infrastructure.Interfaces.Profile;
     using Welrevia.Infrastructure.Mvvm;
     using Welrevia.ObjectModel.Models.Environment;
     using Welrevia.ObjectModel.Models.OrderData;
@@ -106,7 +107,7 @@ namespace Welrevia.Tests.ProcessUI
                 wizard.ChangeToPageCommand.Execute(wizard.Pages[3]);
                 Assert.Same(runCheck, wizard.CurrentPage);
                 Assert.Equal(new List<OrderValidationType> { OrderValidationType.RunCheckCartridgeLatched }, Types(runCheck, false));
-                Assert.Equal(new List<OrderValidationType> { OrderValidationType.RunCheckCartridgeExpired, OrderValidationType.RunCheckCartridgeCalibrated }, Types(runCheck, true));
+                Assert.Equal(new List<OrderValidationType> { OrderValidationType.RunCheckCartridgeCalibrated }, Types(runCheck, true));
                 Assert.False(runCheck.IsPageValid);
 
                 rig.Resolve<IMaintenanceService>().LatchCartridge();
@@ -114,6 +115,27 @@ namespace Welrevia.Tests.ProcessUI
                 Assert.False(runCheck.IsPageValid);
                 Confirm(runCheck);
                 Assert.True(runCheck.IsPageValid);
+            }
+        }
+
+        [Fact]
+        public void Wizard_AProfileWithoutEntries_CanGoOnToTheRunParametersPage_AndBeyondOnceItHasAnEntry()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                rig.SaveProfile();
+                ProcessProfileWizardViewModel wizard = (ProcessProfileWizardViewModel)rig.Resolve<IWizardViewModel>();
+                wizard.Initialize();
+                OrderViewModel order = (OrderViewModel)((OrderPageViewModel)wizard.Pages[0]).OrderViewModel;
+                order.SelectedProcessProfile = order.ProcessProfiles.Single(profile => profile.Name == ProcessUIRig.ProfileName);
+                Assert.True(wizard.NextPageCommand.CanExecute(null));
+                Assert.True(wizard.ChangeToPageCommand.CanExecute(wizard.Pages[1]));
+                Assert.False(wizard.ChangeToPageCommand.CanExecute(wizard.Pages[3]));
+
+                RunProfileEntry entry = new RunProfileEntry { Method = rig.Resolve<IMethodService>().GetByName(ProcessUIRig.MethodName, true) };
+                entry.SelectedRows.Add(RowId.A);
+                wizard.Cache.SelectedRunProfile.Data.RunProfileEntryList.Add(entry);
+                Assert.True(wizard.ChangeToPageCommand.CanExecute(wizard.Pages[3]));
             }
         }
 
@@ -140,11 +162,12 @@ namespace Welrevia.Tests.ProcessUI
                 Assert.Equal(new List<ActionType> { ActionType.SampleInject, ActionType.Separate, ActionType.SampleInject, ActionType.Separate }, actions.Select(action => action.Action).ToList());
                 Assert.Equal(2, runsFinished.Count);
                 Assert.Equal(plateId, finished[0].ResultName);
-                Assert.Equal(2, finished[0].Warnings.Count);
+                Assert.Single(finished[0].Warnings);
 
                 DnaResult result = (DnaResult)rig.Resolve<IPersistenceService>().Load(EntityType.DnaResult, plateId, true);
                 RunPlate plate = result.RunPlates.Single();
                 Assert.Equal(ProcessUIRig.MethodName, plate.AppliedMethod.Name);
+                Assert.False(plate.CartridgeWasExpired);
                 Assert.Equal(new List<RowId> { RowId.A, RowId.B }, plate.RunRows.Select(row => row.RowId).ToList());
                 Assert.All(plate.RunRows.SelectMany(row => row.RunSamples), sample => Assert.NotEmpty(sample.RawData.RawDataValues));
                 Assert.Equal(98, rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().RemainingNumberRuns);

@@ -46,6 +46,7 @@ namespace Welrevia.Tests.Profile
         {
             string file = Directory.GetFiles(Path.GetTempPath(), this.name + "_*").Single();
             Assert.EndsWith(".pdf", file);
+            File.Open(file, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Dispose(); // the print has closed it
             PdfReader reader = new PdfReader(file);
             pages = reader.NumberOfPages;
             StringBuilder text = new StringBuilder();

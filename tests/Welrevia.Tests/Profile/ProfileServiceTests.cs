@@ -104,6 +104,7 @@ namespace Welrevia.Tests.Profile
             Assert.Equal("2", loaded.Version);
             Assert.Equal(created, loaded.CreationDate);
             Assert.NotEqual(DateTime.MinValue, created);
+            Assert.InRange(loaded.LastChange, created, DateTime.Now);
             Assert.Equal("ann", loaded.UserId);
 
             string file = Directory.GetFiles(this.context.Resolve<IPersistenceService>().GetEntityDir(EntityType.Method)).Single();

@@ -343,6 +343,8 @@ namespace Welrevia.Instrument.HardwareStatus
                 {
                     this.cartridge = new Cartridge { CartridgeId = arg.CartridgeId, CartridgeType = this.FindCartridgeType(arg.CartridgeId) };
                     this.GetLogger().Log(LogLevel.Information, LogCategory.Instrument, LogMessages.HardwareStatusController_CartridgeInserted, arg.CartridgeId);
+                    // The instrument reports no expiration date: the cartridge's stays missing (DateTime.MinValue).
+                    this.GetLogger().Log(LogLevel.Warning, LogCategory.Instrument, LogMessages.HardwareStatusController_ExpirationDateMissing);
                 }
 
                 this.cartridge.RemainingNumberRuns = arg.RegularRuns;
