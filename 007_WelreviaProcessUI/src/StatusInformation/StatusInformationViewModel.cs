@@ -1773,7 +1773,11 @@ namespace Welrevia.ProcessUI.StatusInformation
             if (theCartridge != null)
             {
                 // Fill in Expiration statuses
-                if (theCartridge.ExpirationDate <= DateTime.Now)
+                if (theCartridge.ExpirationDate == DateTime.MinValue)
+                {
+                    CurrentExpiryStatus = Labels.StatusInformationView_CartridgeStatusNoData;
+                }
+                else if (theCartridge.ExpirationDate <= DateTime.Now)
                 {
                     CurrentExpiryStatus = Labels.StatusInformationView_CartridgeExpiryDateExpired;
                 }
