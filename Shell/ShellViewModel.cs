@@ -44,7 +44,6 @@ namespace Welrevia.Shell
 
         private readonly Dictionary<EnvironmentChangedInformation, IEnvironmentViewModel> environments = new Dictionary<EnvironmentChangedInformation, IEnvironmentViewModel>();
         private readonly List<WelreviaCommand> commands = new List<WelreviaCommand>();
-        private IViewModel activeEnvironment;
         private EnvironmentChangedInformation? shownEnvironment;
 
         #endregion
@@ -114,13 +113,7 @@ namespace Welrevia.Shell
         /// </summary>
         public IViewModel ActiveEnvironment
         {
-            get { return this.activeEnvironment; }
-
-            private set
-            {
-                this.activeEnvironment = value;
-                this.OnPropertyChanged("ActiveEnvironment");
-            }
+            get { return this.shownEnvironment.HasValue ? (IViewModel)this.environments[this.shownEnvironment.Value] : null; }
         }
 
         private bool IsLoggedOn
@@ -175,7 +168,7 @@ namespace Welrevia.Shell
             }
 
             this.shownEnvironment = environment;
-            this.ActiveEnvironment = (IViewModel)shown;
+            this.OnPropertyChanged("ActiveEnvironment");
             this.ResolveEventAggregator().GetEvent<EnvironmentChangedEvent>().Publish(new EnvironmentChangedEventArgument(environment));
         }
 
@@ -274,7 +267,7 @@ namespace Welrevia.Shell
             }
 
             this.shownEnvironment = null;
-            this.ActiveEnvironment = null;
+            this.OnPropertyChanged("ActiveEnvironment");
         }
 
         private void LogOff()

@@ -21,5 +21,16 @@ namespace Welrevia.Tests
             Assert.Equal(string.Empty, users.UpdateUserAccountIfValidNewPassword(users.LoadUserAccountByName("admin"), password));
             Assert.Equal(AuthenticationResult.AuthenticationSuccessful, container.Resolve<ISessionController>().StartNewSession("admin", password, RunMode.Dna).Result);
         }
+
+        /// <summary>
+        /// Saves a user account of the role, working in DNA mode, with the password "secret2".
+        /// </summary>
+        internal static void AddUser(IUnityContainer container, string userId, string lastName, string role, ActivationStatus status)
+        {
+            UserAccount account = new UserAccount { UserId = userId, LastName = lastName, UserRole = role, ActivationStatus = status };
+            account.Modes.Add(RunMode.Dna);
+            IUserManagerService users = container.Resolve<IUserManagerService>();
+            Assert.Equal(string.Empty, users.UpdateUserAccountIfValidNewPassword(account, new PasswordClass { Password = "secret2" }));
+        }
     }
 }

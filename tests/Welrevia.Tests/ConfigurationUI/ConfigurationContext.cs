@@ -99,9 +99,7 @@ namespace Welrevia.Tests.ConfigurationUI
         /// <summary>Saves a user account with the password "secret2".</summary>
         public void AddUser(string userId, string lastName, string role, ActivationStatus status)
         {
-            UserAccount account = new UserAccount { UserId = userId, LastName = lastName, UserRole = role, ActivationStatus = status };
-            account.Modes.Add(RunMode.Dna);
-            Assert.Equal(string.Empty, this.Users.UpdateUserAccountIfValidNewPassword(account, Password("secret2")));
+            TestSession.AddUser(this.Container, userId, lastName, role, status);
         }
 
         public void LogMessage(WelreviaLogEntry entry)

@@ -68,10 +68,7 @@ namespace Welrevia.Tests.Shell
 
                 // A user of the role User may enter neither the configuration nor the instrument environment; of
                 // the instrument tabs he may use the logging.
-                UserAccount account = new UserAccount { UserId = "lab1", LastName = "Lovelace", UserRole = "User", ActivationStatus = ActivationStatus.Activated };
-                account.Modes.Add(RunMode.Dna);
-                IUserManagerService users = container.Resolve<IUserManagerService>();
-                Assert.Equal(string.Empty, users.UpdateUserAccountIfValidNewPassword(account, new PasswordClass { Password = "secret2" }));
+                TestSession.AddUser(container, "lab1", "Lovelace", "User", ActivationStatus.Activated);
                 Assert.Equal(AuthenticationResult.AuthenticationSuccessful, container.Resolve<ISessionController>().ChangeCurrentUser("lab1", new PasswordClass { Password = "secret2" }).Result);
                 Assert.False(shell.GlobalCommands.ActivateConfigurationEnvironment.CanExecute(null));
                 Assert.False(shell.GlobalCommands.ActivateInstrumentEnvironment.CanExecute(null));
