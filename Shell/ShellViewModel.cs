@@ -173,12 +173,15 @@ namespace Welrevia.Shell
         }
 
         /// <summary>
-        /// Applies the system settings and logs the user on.
+        /// Applies the system settings, initializes the help (the system constants' help file, looked for in the
+        /// program's folder) and logs the user on.
         /// </summary>
         /// <returns>True when a user has logged on.</returns>
         public bool Start()
         {
             this.ApplySettings();
+            SystemConstants constants = this.ResolveService<ISystemSettingsService>().GetSystemConstants();
+            this.Resolve<IHelpWrapper>().Initialize(AppDomain.CurrentDomain.BaseDirectory, constants.DefaultHelpFile, constants.DefaultHelpTopicName);
             return this.ShowLogOn();
         }
 

@@ -1,7 +1,8 @@
 // Stand-in for the attached properties of Prism 2's presentation RegionManager, which no registry serves: a control
 // that names a region in XAML (RegionManager.RegionName) hosts that region of the region manager set on it or on one
 // of its ancestors (RegionManager.RegionManager, inherited down the tree). A content control shows the region's last
-// activated view (the first view added is activated when none is active); an items control lists all its views.
+// activated view (a view added is activated when none is active; a view removed is not brought back); an items control
+// lists all its views.
 namespace Microsoft.Practices.Composite.Presentation.Regions
 {
     using System.Collections.Specialized;
@@ -69,9 +70,9 @@ namespace Microsoft.Practices.Composite.Presentation.Regions
             ContentControl host = (ContentControl)element;
             NotifyCollectionChangedEventHandler update = (sender, args) =>
             {
-                if (!region.ActiveViews.Any() && region.Views.Any())
+                if (!region.ActiveViews.Any() && region.Views.Any() && (args == null || args.Action == NotifyCollectionChangedAction.Add))
                 {
-                    region.Activate(region.Views.First());
+                    region.Activate(args == null ? region.Views.First() : args.NewItems[0]);
                 }
 
                 host.Content = region.ActiveViews.LastOrDefault();
