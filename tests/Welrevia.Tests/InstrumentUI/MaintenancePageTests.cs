@@ -2,12 +2,14 @@ namespace Welrevia.Tests.InstrumentUI
 {
     using System.Collections.Generic;
     using System.Linq;
+    using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.Instrument;
     using Welrevia.Infrastructure.Utils;
     using Welrevia.InstrumentUI.Maintenance;
     using Welrevia.InstrumentUI.Maintenance.EmptyN2BottlePage;
     using Welrevia.InstrumentUI.Maintenance.LongPurgePage;
     using Welrevia.InstrumentUI.Maintenance.PurgePage;
+    using Welrevia.InstrumentUI.SystemCheck;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.Utility;
     using Xunit;
@@ -17,6 +19,21 @@ namespace Welrevia.Tests.InstrumentUI
         internal static List<TState> Path<TState>(IEnumerable<StateWrapper<TState>> pathView)
         {
             return pathView.Select(step => step.State).ToList();
+        }
+
+        [Fact]
+        public void MaintenanceAndSystemCheckTabs_Initialized_GiveEveryPageAndStepMarkerItsView()
+        {
+            using (InstrumentUIRig rig = new InstrumentUIRig())
+            {
+                MaintenanceViewModel maintenance = (MaintenanceViewModel)rig.Resolve<IMaintenanceViewModel>();
+                maintenance.Initialize();
+                SystemCheckViewModel systemCheck = SystemCheckPageTests.SystemCheck(rig);
+
+                Assert.Equal(5, maintenance.Pages.Count);
+                Assert.Equal(5, systemCheck.Pages.Count);
+                Assert.All(maintenance.Pages.Cast<IViewModel>().Concat(systemCheck.Pages).Concat(new IViewModel[] { maintenance.StepMarker, systemCheck.StepMarker }), page => Assert.Same(page, page.View.ViewModel));
+            }
         }
 
         [Fact]

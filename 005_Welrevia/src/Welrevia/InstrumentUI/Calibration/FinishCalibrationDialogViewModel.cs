@@ -53,7 +53,17 @@ namespace Welrevia.InstrumentUI.Calibration
             {
                 this.isCalibrationResultAccepted = value && this.CanAcceptCalibration;
                 this.OnPropertyChanged("IsCalibrationResultAccepted");
+                this.OnPropertyChanged("IsCalibrationResultDiscarded");
             }
+        }
+
+        /// <summary>
+        /// Gets or sets a value indicating whether the result of the calibration is discarded (the discard choice of the view).
+        /// </summary>
+        public bool IsCalibrationResultDiscarded
+        {
+            get { return !this.IsCalibrationResultAccepted; }
+            set { this.IsCalibrationResultAccepted = !value; }
         }
 
         /// <summary>

@@ -196,7 +196,7 @@ namespace Welrevia.InstrumentUI.Maintenance
         #region methods
 
         /// <summary>
-        /// Creates the pages and the step markers and shows the first page the user may use.
+        /// Creates the pages, the step markers and their views and shows the first page the user may use.
         /// </summary>
         public void Initialize()
         {
@@ -216,13 +216,15 @@ namespace Welrevia.InstrumentUI.Maintenance
 
             this.StepMarker = this.Resolve<IMaintenanceStepMarkerViewModel>();
             this.StepMarker.Initialize(new WelreviaContext<IMaintenanceViewModel>(this));
+            this.CreateChildViews();
 
             this.OnPropertyChanged("Pages");
             this.ChangeToPage(this.pages.FirstOrDefault(page => page.HasPermission) ?? this.pages[0]);
         }
 
         /// <summary>
-        /// Creates the views of the step markers and of the pages.
+        /// Creates the views of the step markers and of the pages (the view of the tab is given to the constructor, so
+        /// <see cref="Initialize"/> creates them).
         /// </summary>
         protected override void CreateChildViews()
         {

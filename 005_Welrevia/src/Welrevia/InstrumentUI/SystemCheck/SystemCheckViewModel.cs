@@ -196,7 +196,7 @@ namespace Welrevia.InstrumentUI.SystemCheck
         #region methods
 
         /// <summary>
-        /// Creates the pages and the step markers and shows the complete check page.
+        /// Creates the pages, the step markers and their views and shows the complete check page.
         /// </summary>
         public void Initialize()
         {
@@ -220,6 +220,7 @@ namespace Welrevia.InstrumentUI.SystemCheck
 
             this.StepMarker = this.Resolve<ISystemCheckStepMarkerViewModel>();
             this.StepMarker.Initialize(new WelreviaContext<ISystemCheckViewModel>(this));
+            this.CreateChildViews();
 
             this.OnPropertyChanged("Pages");
             this.ChangeToPage(this.pages[0]);
@@ -271,7 +272,8 @@ namespace Welrevia.InstrumentUI.SystemCheck
         }
 
         /// <summary>
-        /// Creates the views of the step markers and of the pages.
+        /// Creates the views of the step markers and of the pages (the view of the tab is given to the constructor, so
+        /// <see cref="Initialize"/> creates them).
         /// </summary>
         protected override void CreateChildViews()
         {

@@ -146,6 +146,7 @@ namespace Welrevia.InstrumentUI.Terminal
 
                 //add the action region for  Action commands
                 this.ActionViewModel.CreateView();
+                this.OnPropertyChanged(() => ActionViewModel);
                 this.OnPropertyChanged(() => IsCommandPopulated);
 
                 ((IEditorViewModel)ActionViewModel).EditingStarted += OnActionCommandViewModelEditingStarted;

@@ -164,7 +164,7 @@ namespace Welrevia.InstrumentUI.Maintenance.ChangeInstrumentIdPage
         /// <returns>The type of the view.</returns>
         protected override Type GetViewType()
         {
-            return typeof(ChangeInstrumentIdPageView);
+            return typeof(IChangeInstrumentIdPageView);
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace Welrevia.InstrumentUI.Maintenance.EmptyN2BottlePage {
         #region WorkflowPageViewModelBase overrides
 
         protected override Type GetViewType() {
-            return typeof(EmptyN2BottlePageView);
+            return typeof(IEmptyN2BottlePageView);
         }
 
         /// <summary>

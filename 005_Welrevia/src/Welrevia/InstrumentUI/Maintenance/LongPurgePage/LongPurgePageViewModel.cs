@@ -132,7 +132,7 @@ namespace Welrevia.InstrumentUI.Maintenance.LongPurgePage
         /// <returns>The type of the view.</returns>
         protected override Type GetViewType()
         {
-            return typeof(LongPurgePageView);
+            return typeof(ILongPurgePageView);
         }
 
         #endregion

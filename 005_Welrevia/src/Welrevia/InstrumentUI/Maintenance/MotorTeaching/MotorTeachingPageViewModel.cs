@@ -413,7 +413,7 @@ namespace Welrevia.InstrumentUI.Maintenance.MotorTeaching
         /// <returns>The type of the view.</returns>
         protected override Type GetViewType()
         {
-            return typeof(MotorTeachingPageView);
+            return typeof(IMotorTeachingPageView);
         }
 
         /// <summary>

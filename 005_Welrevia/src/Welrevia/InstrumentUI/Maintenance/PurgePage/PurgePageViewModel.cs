@@ -44,7 +44,7 @@ namespace Welrevia.InstrumentUI.Maintenance.PurgePage {
 
         protected override Type GetViewType() {
 
-            return typeof(PurgePageView);
+            return typeof(IPurgePageView);
         }
 
         public override bool HasPermission {

@@ -27,7 +27,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.CompleteCheckPage
 
         protected override Type GetViewType()
         {
-            return typeof(CompleteCheckPageView);
+            return typeof(ICompleteCheckPageView);
         }
 
         public override bool HasPermission

@@ -54,7 +54,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.DetectorTestPage
         #endregion
         protected override Type GetViewType()
         {
-            return typeof(DetectorTestPageView);
+            return typeof(IDetectorTestPageView);
         }
 
         public override bool HasPermission

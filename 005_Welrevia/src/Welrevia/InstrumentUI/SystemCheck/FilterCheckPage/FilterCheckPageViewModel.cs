@@ -68,7 +68,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.FilterCheckPage
         /// <returns>Returns the type of the data context, i.e. this type.</returns>
         protected override Type GetViewType()
         {
-            return typeof(FilterCheckPageView);
+            return typeof(IFilterCheckPageView);
         }
 
         #region Properties

@@ -38,7 +38,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.LeakageTestPage
 
 		protected override Type GetViewType()
 		{
-			return typeof (LeakageTestPageView);
+			return typeof(ILeakageTestPageView);
 		}
 
 		public override bool HasPermission

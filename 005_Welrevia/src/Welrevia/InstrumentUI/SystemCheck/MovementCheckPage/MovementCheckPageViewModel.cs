@@ -214,7 +214,7 @@ namespace Welrevia.InstrumentUI.SystemCheck.MovementCheckPage
         /// <returns>The type of the view.</returns>
         protected override Type GetViewType()
         {
-            return typeof(MovementCheckPageView);
+            return typeof(IMovementCheckPageView);
         }
 
         /// <summary>
