@@ -219,6 +219,7 @@ namespace Welrevia.InstrumentUI.Maintenance
             this.CreateChildViews();
 
             this.OnPropertyChanged("Pages");
+            this.OnPropertyChanged("StepMarker");
             this.ChangeToPage(this.pages.FirstOrDefault(page => page.HasPermission) ?? this.pages[0]);
         }
 

@@ -223,6 +223,7 @@ namespace Welrevia.InstrumentUI.SystemCheck
             this.CreateChildViews();
 
             this.OnPropertyChanged("Pages");
+            this.OnPropertyChanged("StepMarker");
             this.ChangeToPage(this.pages[0]);
         }
 
