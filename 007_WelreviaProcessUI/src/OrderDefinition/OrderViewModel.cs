@@ -9,10 +9,13 @@ namespace Welrevia.ProcessUI.OrderDefinition
   using Welrevia.Infrastructure.BaseClasses;
   using Welrevia.Infrastructure.Interfaces.CommonServices;
   using Welrevia.Infrastructure.Interfaces.GlobalDialogs;
+  using Welrevia.Infrastructure.Interfaces.Instrument;
   using Welrevia.Infrastructure.Interfaces.Profile;
   using Welrevia.Infrastructure.Interfaces.Sample;
   using Welrevia.Infrastructure.Mvvm;
+  using Welrevia.ObjectModel.Models.Environment;
   using Welrevia.ObjectModel.Models.OrderData;
+  using Welrevia.ObjectModel.Models.ProfileData.ProcessProfileData;
   using Welrevia.ObjectModel.Models.ProfileData.RunProfileData;
   using Welrevia.ObjectModel.Models.UserData;
   using Welrevia.ObjectModel.Models.Utilities;
@@ -100,7 +103,8 @@ namespace Welrevia.ProcessUI.OrderDefinition
     }
 
     /// <summary>
-    /// Gets or sets the process profile of the order; setting it loads the profile into the order.
+    /// Gets or sets the process profile of the order; setting it loads the profile into the order, or, for the
+    /// default entry, gives the order a new process profile for the inserted cartridge's type and the run mode.
     /// </summary>
     public ProfileLoadInformation SelectedProcessProfile
     {
@@ -119,7 +123,15 @@ namespace Welrevia.ProcessUI.OrderDefinition
         {
           try
           {
-            m_Order.ProcessProfile = value == null ? null : ResolveService<IProcessProfileService>().GetByName(value.Name, true);
+            IProcessProfileService processProfileService = ResolveService<IProcessProfileService>();
+            if (value != null && value.Name == processProfileService.GetDefaultName())
+            {
+              Cartridge cartridge = ResolveService<IHardwareStatusController>().GetCartridgeInformation();
+              m_Order.ProcessProfile = processProfileService.NewProcessProfile(cartridge == null ? null : cartridge.CartridgeType,
+                ResolveService<ISessionController>().GetCurrentRunMode() == RunMode.Rna ? ProcessProfileType.Rna : ProcessProfileType.Dna);
+            }
+            else
+              m_Order.ProcessProfile = value == null ? null : processProfileService.GetByName(value.Name, true);
           }
           catch (WelreviaException ex)
           {

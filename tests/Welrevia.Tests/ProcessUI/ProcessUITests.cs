@@ -147,6 +147,25 @@ namespace Welrevia.Tests.ProcessUI
         }
 
         [Fact]
+        public void Wizard_WithNoProcessProfileSaved_TheDefaultEntryGivesTheOrderANewProfile_AndNextReachesTheRunParametersPage()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                rig.Instrument.Container.RegisterType<IPlateDefinitionViewModel, PlateDefinitionOnRegions>();
+                ProcessProfileWizardViewModel wizard = (ProcessProfileWizardViewModel)rig.Resolve<IWizardViewModel>();
+                wizard.Initialize();
+                OrderPageViewModel orderPage = (OrderPageViewModel)wizard.Pages[0];
+                OrderViewModel order = (OrderViewModel)orderPage.OrderViewModel;
+                order.SelectedProcessProfile = order.ProcessProfiles.Single();
+                Assert.Equal(rig.Resolve<IProcessProfileService>().GetDefaultName(), order.Order.ProcessProfile.Name);
+                Assert.True(orderPage.IsPageValid);
+
+                wizard.NextPageCommand.Execute(null);
+                Assert.Same(wizard.Pages[1], wizard.CurrentPage);
+            }
+        }
+
+        [Fact]
         public void Wizard_AProfileWithoutEntries_CanGoOnToTheRunParametersPage_AndBeyondOnceItHasAnEntry()
         {
             using (ProcessUIRig rig = new ProcessUIRig())
