@@ -1841,7 +1841,7 @@ namespace Welrevia.ProcessUI.StatusInformation
             if (cartridge != null)
             {
                 CurrentCartridgeExpirationDate = cartridge.ExpirationDate;
-                CurrentCartridgeTypeByName = cartridge.CartridgeType.Name;
+                CurrentCartridgeTypeByName = cartridge.CartridgeType != null ? cartridge.CartridgeType.Name : String.Empty;
                 CurrentCartridgeId = cartridge.CartridgeId;
                 CurrentCalRuns = cartridge.RemainingNumberCalibration;
                 CurrentRemainingRuns = cartridge.RemainingNumberRuns;
