@@ -131,6 +131,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
                 this.settingsType = value;
                 OnPropertyChanged("SettingsType");
                 this.SettingsService.SetSettingType(this.settingsType);
+                LoadSettings();
             }
         }
 
