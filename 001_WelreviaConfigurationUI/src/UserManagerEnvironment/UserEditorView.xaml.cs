@@ -1,6 +1,5 @@
 namespace Welrevia.ConfigurationUI.UserManagerEnvironment
 {
-    using System.ComponentModel;
     using System.Windows;
     using Welrevia.Infrastructure.BaseClasses;
 
@@ -17,28 +16,14 @@ namespace Welrevia.ConfigurationUI.UserManagerEnvironment
             BeforeInitialize();
             this.InitializeComponent();
             AfterInitialize();
-            this.DataContextChanged += this.OnDataContextChanged;
+
+            // another account comes with new, empty passwords: the password boxes are emptied
+            this.WhenViewModelPropertyChanges("NewPassword", viewModel => this.ClearPasswords());
         }
 
-        private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        private void ClearPasswords()
         {
-            if (e.OldValue is INotifyPropertyChanged)
-            {
-                ((INotifyPropertyChanged)e.OldValue).PropertyChanged -= this.OnViewModelPropertyChanged;
-            }
-
-            if (e.NewValue is INotifyPropertyChanged)
-            {
-                ((INotifyPropertyChanged)e.NewValue).PropertyChanged += this.OnViewModelPropertyChanged;
-            }
-        }
-
-        /// <summary>
-        /// Empties the password boxes when the view model shows another account (with new, empty passwords).
-        /// </summary>
-        private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (e.PropertyName == "NewPassword" && this.NewPasswordBox.Password.Length + this.ConfirmPasswordBox.Password.Length > 0)
+            if (this.NewPasswordBox.Password.Length + this.ConfirmPasswordBox.Password.Length > 0)
             {
                 this.NewPasswordBox.Clear();
                 this.ConfirmPasswordBox.Clear();

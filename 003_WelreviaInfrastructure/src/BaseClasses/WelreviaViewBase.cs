@@ -171,6 +171,35 @@ namespace Welrevia.Infrastructure.BaseClasses
         #region Methods
 
         /// <summary>
+        /// Calls the action with the view model (the data context) whenever it raises a change of the property; a
+        /// password box, which does not bind, is updated this way.
+        /// </summary>
+        /// <param name="propertyName">The name of the property of the view model.</param>
+        /// <param name="action">What to do with the view model.</param>
+        protected void WhenViewModelPropertyChanges(string propertyName, Action<object> action)
+        {
+            PropertyChangedEventHandler handler = (sender, e) =>
+            {
+                if (e.PropertyName == propertyName)
+                {
+                    action(sender);
+                }
+            };
+            this.DataContextChanged += (sender, e) =>
+            {
+                if (e.OldValue is INotifyPropertyChanged)
+                {
+                    ((INotifyPropertyChanged)e.OldValue).PropertyChanged -= handler;
+                }
+
+                if (e.NewValue is INotifyPropertyChanged)
+                {
+                    ((INotifyPropertyChanged)e.NewValue).PropertyChanged += handler;
+                }
+            };
+        }
+
+        /// <summary>
         /// Get logger.
         /// </summary>
         /// <returns>

@@ -1,6 +1,5 @@
 namespace Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog
 {
-    using System.ComponentModel;
     using System.Windows;
     using Welrevia.Infrastructure.BaseClasses;
     using Welrevia.ObjectModel.Models.UserData;
@@ -18,29 +17,14 @@ namespace Welrevia.Infrastructure.GlobalDialogs.AuthenticationDialog
             this.BeforeInitialize();
             this.InitializeComponent();
             this.AfterInitialize();
-            this.DataContextChanged += this.OnDataContextChanged;
+
+            // a refused password is replaced by an empty one: the box shows what the view model holds
+            this.WhenViewModelPropertyChanges("Password", viewModel => this.ShowPassword(((AuthenticationDialogViewModel)viewModel).Password));
         }
 
-        private void OnDataContextChanged(object sender, DependencyPropertyChangedEventArgs e)
+        private void ShowPassword(PasswordClass password)
         {
-            if (e.OldValue is INotifyPropertyChanged)
-            {
-                ((INotifyPropertyChanged)e.OldValue).PropertyChanged -= this.OnViewModelPropertyChanged;
-            }
-
-            if (e.NewValue is INotifyPropertyChanged)
-            {
-                ((INotifyPropertyChanged)e.NewValue).PropertyChanged += this.OnViewModelPropertyChanged;
-            }
-        }
-
-        /// <summary>
-        /// Shows the password the view model holds (an empty one after a refusal) in the password box, which does not bind.
-        /// </summary>
-        private void OnViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
-        {
-            PasswordClass password = ((AuthenticationDialogViewModel)sender).Password;
-            if (e.PropertyName == "Password" && this.PasswordBox.Password != (password.Password ?? string.Empty))
+            if (this.PasswordBox.Password != (password.Password ?? string.Empty))
             {
                 this.PasswordBox.Password = password.Password ?? string.Empty;
             }
