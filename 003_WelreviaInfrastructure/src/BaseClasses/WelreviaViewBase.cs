@@ -200,6 +200,20 @@ namespace Welrevia.Infrastructure.BaseClasses
         }
 
         /// <summary>
+        /// Shows the password of the view model in the password box, which does not bind; a box that already shows it
+        /// is left as it is.
+        /// </summary>
+        /// <param name="passwordBox">The password box.</param>
+        /// <param name="password">The password of the view model.</param>
+        protected static void ShowPassword(PasswordBox passwordBox, string password)
+        {
+            if (passwordBox.Password != (password ?? string.Empty))
+            {
+                passwordBox.Password = password ?? string.Empty;
+            }
+        }
+
+        /// <summary>
         /// Get logger.
         /// </summary>
         /// <returns>

@@ -2,7 +2,6 @@ namespace Welrevia.Infrastructure.GlobalDialogs.LockDialog
 {
     using System.Windows;
     using Welrevia.Infrastructure.BaseClasses;
-    using Welrevia.ObjectModel.Models.UserData;
 
     /// <summary>
     /// The view of the lock dialog.
@@ -19,15 +18,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.LockDialog
             this.AfterInitialize();
 
             // a refused password is replaced by an empty one: the box shows what the view model holds
-            this.WhenViewModelPropertyChanges("Password", viewModel => this.ShowPassword(((LockDialogViewModel)viewModel).Password));
-        }
-
-        private void ShowPassword(PasswordClass password)
-        {
-            if (this.PasswordBox.Password != (password.Password ?? string.Empty))
-            {
-                this.PasswordBox.Password = password.Password ?? string.Empty;
-            }
+            this.WhenViewModelPropertyChanges("Password", viewModel => ShowPassword(this.PasswordBox, ((LockDialogViewModel)viewModel).Password.Password));
         }
 
         private void PasswordBox_PasswordChanged(object sender, RoutedEventArgs e)
