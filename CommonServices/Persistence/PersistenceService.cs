@@ -12,6 +12,9 @@ namespace Welrevia.CommonServices.Persistence
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.Infrastructure.Utils;
     using Welrevia.ObjectModel.BaseClasses;
+    using Welrevia.ObjectModel.Models.Environment;
+    using Welrevia.ObjectModel.Models.ProfileData.MethodData;
+    using Welrevia.ObjectModel.Models.ProfileData.ProcessProfileData;
     using Welrevia.ObjectModel.Models.SystemSettings;
     using Welrevia.Utility;
     using Welrevia.Utility.Exceptions;
@@ -22,7 +25,8 @@ namespace Welrevia.CommonServices.Persistence
     /// Saves, loads, lists and deletes the program's entities as XML files (XmlSerializer) with the file extension
     /// of their <see cref="EntityType"/>, in one folder per entity type below the global data folder or below the
     /// folder of the current user. Each file ends with a <c>&lt;!--signature:BASE64--&gt;</c> comment that
-    /// <see cref="ISigner"/> computes over the bytes before it, and is checked on load when asked.
+    /// <see cref="ISigner"/> computes over the bytes before it, and is checked on load when asked. The shipped cartridge
+    /// types, methods and calibration profiles are saved into their folder when it does not exist yet.
     /// </summary>
     public class PersistenceService : IPersistenceService
     {
@@ -50,6 +54,16 @@ namespace Welrevia.CommonServices.Persistence
         /// The entity types kept per user.
         /// </summary>
         private static readonly EntityType[] UserSpecificTypes = { EntityType.RecentlyUsedProfiles };
+
+        /// <summary>
+        /// The entities that ship with the program, by entity type: a first run saves them into the data folder.
+        /// </summary>
+        private static readonly Dictionary<EntityType, Func<IEnumerable<ElectronicRecord>>> ShippedEntities = new Dictionary<EntityType, Func<IEnumerable<ElectronicRecord>>>
+        {
+            { EntityType.CatridgeType, () => ShippedData.Load<List<CartridgeType>>("CartridgeTypes.xml") },
+            { EntityType.Method, () => ShippedData.Load<List<Method>>("Methods.xml") },
+            { EntityType.CalibrationProcessProfile, () => ShippedData.Load<List<ProcessProfile>>("CalibrationProfiles.xml") },
+        };
 
         private readonly IUnityContainer container;
 
@@ -100,7 +114,17 @@ namespace Welrevia.CommonServices.Persistence
         public string GetEntityDir(EntityType entityType)
         {
             string basePath = UserSpecificTypes.Contains(entityType) && this.userSpecificPath != null ? this.userSpecificPath : this.globalPath;
-            return Path.Combine(basePath, entityType.ToString());
+            string directory = Path.Combine(basePath, entityType.ToString());
+            Func<IEnumerable<ElectronicRecord>> shipped;
+            if (ShippedEntities.TryGetValue(entityType, out shipped) && !Directory.Exists(directory))
+            {
+                foreach (ElectronicRecord entity in shipped())
+                {
+                    this.Save(entityType, entity, directory, entity.Name, false);
+                }
+            }
+
+            return directory;
         }
 
         #endregion Paths

@@ -40,7 +40,9 @@ namespace Welrevia.Tests.ConfigurationUI
             Assert.Equal(new[] { "Sensitive", "Standard" }, table.Profiles.Select(profile => profile.Name).OrderBy(name => name));
 
             table.GetSelectedItemsFromDataGrid(table.ProfileTypes);
-            Assert.Equal(new[] { "Sensitive", "Short report", "Standard" }, table.Profiles.Select(profile => profile.Name).OrderBy(name => name));
+            Assert.Equal(
+                new[] { "AhH_AAA_MM Method", "Aph_AAA_EN Method", "Aph_AAAA_MLGT Method", "Apl_AAA_FP Method", "Apm_AAA_QC Method", "Cryo_AAA_CP Method", "Sensitive", "Short report", "Standard" },
+                table.Profiles.Select(profile => profile.Name).OrderBy(name => name));
         }
     }
 }

@@ -69,14 +69,15 @@ namespace Welrevia.Tests.Instrument
             {
                 rig.Container.Resolve<Welrevia.Profile.ProfileModule>().Initialize();
                 TestSession.LogOnAdministrator(rig.Container);
-                rig.Container.Resolve<IPersistenceService>().Save(EntityType.CatridgeType, new CartridgeType { Name = "DNA Screening", Shortcut = "A" }, "DNA Screening", false);
+                rig.Container.Resolve<IPersistenceService>().Save(EntityType.CatridgeType, new CartridgeType { Name = "DNA Screening", Shortcut = "Z" }, "DNA Screening", false);
                 List<CartridgeStateChangedEventArgument> cartridges = rig.Record<CartridgeStateChangedEvent, CartridgeStateChangedEventArgument>();
+                rig.Set(MockProperty.CartridgeSerialNumber, "5024010Z01");
                 rig.Connect();
 
                 Assert.Equal("DNA Screening", rig.Hardware.GetCartridgeInformation().CartridgeType.Name);
                 Assert.Equal("DNA Screening", cartridges.Last().CartridgeType);
-                rig.Set(MockProperty.CartridgeSerialNumber, "5024010Q01");
-                rig.WaitUntil(() => rig.Hardware.GetCartridgeInformation().CartridgeId == "5024010Q01");
+                rig.Set(MockProperty.CartridgeSerialNumber, "5024010X01");
+                rig.WaitUntil(() => rig.Hardware.GetCartridgeInformation().CartridgeId == "5024010X01");
                 Assert.Null(rig.Hardware.GetCartridgeInformation().CartridgeType);
             }
         }

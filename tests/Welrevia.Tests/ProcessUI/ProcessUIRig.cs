@@ -34,7 +34,10 @@ namespace Welrevia.Tests.ProcessUI
 
         internal const string ProfileName = "Quick DNA";
 
-        internal static readonly CartridgeType Cartridge = new CartridgeType { Name = "DNA cartridge", RunMode = RunMode.Dna };
+        /// <summary>
+        /// The cartridge type that the program ships for the stand-in's cartridge (id 5024010A01).
+        /// </summary>
+        internal static readonly CartridgeType Cartridge = new CartridgeType { Name = "AhH_AAA_MM", RunMode = RunMode.Dna };
 
         internal ProcessUIRig()
         {

@@ -5,8 +5,11 @@ namespace Welrevia.Tests.ProcessUI
     using System.Linq;
     using Microsoft.Practices.Composite.Regions;
     using Unity;
+    using Unity.Lifetime;
     using Welrevia.Controls;
     using Welrevia.Infrastructure.BaseClasses;
+    using Welrevia.Infrastructure.Commands;
+    using Welrevia.Infrastructure.GlobalDialogs.InstrumentMockConsole;
     using Welrevia.Infrastructure.Events.Process;
     using Welrevia.Infrastructure.Interfaces;
     using Welrevia.Infrastructure.Interfaces.CommonServices;
@@ -296,6 +299,34 @@ namespace Welrevia.Tests.ProcessUI
             }
         }
 
+        [Fact]
+        public void OnAFreshDataFolder_EachConsoleCartridgeGetsItsShippedType_WithAMethodAndTheCalibrationProfileItNames()
+        {
+            using (ProcessUIRig rig = new ProcessUIRig())
+            {
+                rig.Instrument.Container.RegisterType<IWelreviaGlobalCommands, WelreviaGlobalCommands>(new ContainerControlledLifetimeManager());
+                rig.Instrument.Connect();
+                InstrumentMockConsoleViewModel console = rig.Resolve<InstrumentMockConsoleViewModel>();
+                console.IsCartridgePluggedIn = true;
+                foreach (InstrumentMockConsoleViewModel.CartridgeInfo consoleType in console.CartridgeTypes)
+                {
+                    console.SelectedCartridgeType = consoleType;
+                    console.ChangeCartridgeCommand.Execute(EmptyCommandArgument.Empty);
+                    rig.Instrument.WaitUntil(() => rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().CartridgeType != null
+                        && rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().CartridgeType.Name == consoleType.Name);
+
+                    CartridgeType type = rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().CartridgeType;
+                    IMethodService methods = rig.Resolve<IMethodService>();
+                    Method method = methods.GetByName(methods.LoadMethodList(type.Name, null).Profiles.Single(profile => profile.Name != methods.GetDefaultName()).Name, true);
+                    Assert.True(method.Validate().IsValid);
+                    ProcessProfile calibration = rig.Resolve<IProcessProfileService>().GetCalibrationProfileByName(type.CalibrationProfileName, true);
+                    Assert.Equal(method.Name, calibration.RunProfiles[0].RunProfileEntryList.Single().Method.Name);
+                }
+
+                Assert.Equal(new List<RunMode> { RunMode.Dna, RunMode.Rna }, console.CartridgeTypes.Select(consoleType => rig.Resolve<ICartridgeTypeService>().GetByName(consoleType.Name, true).RunMode).Distinct().OrderBy(mode => mode).ToList());
+            }
+        }
+
         /// <summary>
         /// Connects, latches the cartridge, chooses the profile on the order page of a new wizard, checks the order
         /// and confirms the conditions.
@@ -306,10 +337,11 @@ namespace Welrevia.Tests.ProcessUI
             using (ProcessUIRig rig = new ProcessUIRig())
             {
                 ProcessProfile calibration = rig.SaveProfile(RowId.A);
-                calibration.Name = "Calibration";
-                rig.Resolve<IPersistenceService>().Save(EntityType.CalibrationProcessProfile, calibration, calibration.Name, false);
-                rig.Resolve<IPersistenceService>().Save(EntityType.CatridgeType, new CartridgeType { Name = "DNA Screening", Shortcut = "A", RunMode = RunMode.Dna, CalibrationProfileName = "Calibration" }, "DNA Screening", false);
                 rig.Instrument.Connect();
+
+                // A second's run replaces the calibration profile shipped for the inserted cartridge's type.
+                calibration.Name = rig.Resolve<IHardwareStatusController>().GetCartridgeInformation().CartridgeType.CalibrationProfileName;
+                rig.Resolve<IPersistenceService>().Save(EntityType.CalibrationProcessProfile, calibration, calibration.Name, true);
                 rig.Instrument.Set(MockProperty.CartridgeLatch, "1");
                 IProcessController process = rig.Resolve<IProcessController>();
                 List<CalibrationWaitingForAcceptanceEventArgument> waiting = rig.Instrument.Record<CalibrationWaitingForAcceptanceEvent, CalibrationWaitingForAcceptanceEventArgument>();

@@ -107,7 +107,7 @@ namespace Welrevia.Tests.Profile
             Assert.InRange(loaded.LastChange, created, DateTime.Now);
             Assert.Equal("ann", loaded.UserId);
 
-            string file = Directory.GetFiles(this.context.Resolve<IPersistenceService>().GetEntityDir(EntityType.Method)).Single();
+            string file = Directory.GetFiles(this.context.Resolve<IPersistenceService>().GetEntityDir(EntityType.Method), "PCR 1.*").Single();
             File.WriteAllText(file, File.ReadAllText(file).Replace("original", "tampered"));
             Assert.Throws<WelreviaPersistenceException>(() => methods.GetByName("PCR 1", true));
             Assert.Equal("tampered", methods.GetByName("PCR 1", false).Comment);
@@ -178,7 +178,9 @@ namespace Welrevia.Tests.Profile
 
             Assert.Equal(new List<string> { sizeMarkers.GetDefaultName(), "Ladder Dna" }, sizeMarkers.GetAllNames().Select(p => p.Name).ToList());
             Assert.Equal(new List<string> { "AM two" }, alignmentMarkers.GetAllNames().Select(p => p.Name).ToList());
-            Assert.Equal(new List<string> { "DNA IVD" }, this.context.Resolve<ICartridgeTypeService>().GetAllNames().Select(p => p.Name).ToList());
+            Assert.Equal(
+                new List<string> { "AhH_AAA_MM", "Aph_AAAA_MLGT", "Apl_AAA_FP", "Apm_AAA_QC", "DNA IVD" },
+                this.context.Resolve<ICartridgeTypeService>().GetAllNames().Select(p => p.Name).OrderBy(name => name, StringComparer.Ordinal).ToList());
         }
 
         private sealed class RefusingMethodService : MethodService
