@@ -183,7 +183,8 @@ namespace Welrevia.CommonServices.Session
         }
 
         /// <summary>
-        /// Logs a user on in a run mode when the credentials are right and the user may work in that mode.
+        /// Logs a user on in a run mode when the credentials are right and the user may work in that mode; a user
+        /// whose account allows private settings gets them, a copy of the global ones, at the first log-on.
         /// </summary>
         /// <param name="userName">The user.</param>
         /// <param name="password">The password.</param>
@@ -208,6 +209,10 @@ namespace Welrevia.CommonServices.Session
             this.logOnDateTime = DateTime.Now;
             this.ResetTimeoutCounter();
             this.container.Resolve<IPersistenceService>().InitializeUserSpecificPath();
+            if (this.currentUser.AllowPrivateSettings)
+            {
+                this.container.Resolve<ISystemSettingsService>().InitializePrivateSettings();
+            }
             this.EventAggregator.GetEvent<SessionStartedEvent>().Publish(EmptyEventArgument.Empty);
             return result;
         }
@@ -252,6 +257,10 @@ namespace Welrevia.CommonServices.Session
             this.logOnDateTime = DateTime.Now;
             this.ResetTimeoutCounter();
             this.container.Resolve<IPersistenceService>().InitializeUserSpecificPath();
+            if (this.currentUser.AllowPrivateSettings)
+            {
+                this.container.Resolve<ISystemSettingsService>().InitializePrivateSettings();
+            }
             this.EventAggregator.GetEvent<LogoverEvent>().Publish(EmptyEventArgument.Empty);
             return result;
         }

@@ -332,6 +332,15 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             }
         }
 
+        /// <summary>
+        /// Gets the name of the logged-on user, whose private settings the scope list offers.
+        /// </summary>
+        /// <value>The user name.</value>
+        public string CurrentUserName
+        {
+            get { return ResolveService<ISessionController>().GetCurrentUserName(); }
+        }
+
         #endregion
 
         private void CreateLocalCommands()
@@ -512,6 +521,8 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             OnPropertyChanged("Settings");
             OnPropertyChanged("CanModifySettings");
             OnPropertyChanged("CanSwitchSettings");
+            OnPropertyChanged("IsPrivateSettingsAvailable");
+            OnPropertyChanged("CurrentUserName");
         }
 
         /// <summary>
@@ -525,6 +536,8 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
             OnPropertyChanged("Settings");
             OnPropertyChanged("CanModifySettings");
             OnPropertyChanged("CanSwitchSettings");
+            OnPropertyChanged("IsPrivateSettingsAvailable");
+            OnPropertyChanged("CurrentUserName");
         }
 
         private void LoadSettings()

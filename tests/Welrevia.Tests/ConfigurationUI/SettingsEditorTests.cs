@@ -11,6 +11,7 @@ namespace Welrevia.Tests.ConfigurationUI
     using Welrevia.Infrastructure.Interfaces.CommonServices;
     using Welrevia.ObjectModel.Models.SystemSettings;
     using Welrevia.ObjectModel.Models.UserData;
+    using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.Utility;
     using Xunit;
 
@@ -67,6 +68,29 @@ namespace Welrevia.Tests.ConfigurationUI
             Assert.Equal(12, new SystemSettingsService(this.context.Container).GetGeneralSettings().Settings21Part11.AutoLogOffTime);
             Assert.Contains("Automatic lock time changed to 12", this.context.LoggedLines);
             Assert.False(this.CanAccept);
+        }
+
+        [Fact]
+        public void AUserAllowedPrivateSettings_GetsThemAtLogOn_AndSavesThemApartFromTheGlobalOnes()
+        {
+            this.Open();
+            Assert.True(this.editor.CanSwitchSettings);
+            Assert.Equal("admin", this.editor.CurrentUserName);
+
+            this.editor.SettingsType = SettingsType.Private;
+            this.editor.Settings.Settings21Part11.AutoLogOffTime = 12;
+            this.editor.AcceptChangesCommand.Execute(EmptyCommandArgument.Empty);
+            Assert.Equal(12, this.Service.GetSettings().Settings21Part11.AutoLogOffTime);
+            this.editor.SettingsType = SettingsType.Global;
+            Assert.Equal(30, this.editor.Settings.Settings21Part11.AutoLogOffTime);
+            Assert.Equal(12, this.Service.GetSettingsForUser("admin").Settings21Part11.AutoLogOffTime);
+
+            // An account that does not allow private settings gets none, whatever its role grants.
+            Assert.True(this.context.Session.EndSession());
+            this.context.AddUser("lab1", "Lovelace", "Administrator", ActivationStatus.Activated);
+            Assert.Equal(AuthenticationResult.AuthenticationSuccessful, this.context.Session.StartNewSession("lab1", ConfigurationContext.Password("secret2"), RunMode.Dna).Result);
+            Assert.False(this.Service.HasPrivateSettings());
+            Assert.False(this.editor.CanSwitchSettings);
         }
 
         [Fact]
