@@ -208,11 +208,7 @@ namespace Welrevia.CommonServices.Session
             this.sessionId = Guid.NewGuid().ToString();
             this.logOnDateTime = DateTime.Now;
             this.ResetTimeoutCounter();
-            this.container.Resolve<IPersistenceService>().InitializeUserSpecificPath();
-            if (this.currentUser.AllowPrivateSettings)
-            {
-                this.container.Resolve<ISystemSettingsService>().InitializePrivateSettings();
-            }
+            this.InitializeUserData();
             this.EventAggregator.GetEvent<SessionStartedEvent>().Publish(EmptyEventArgument.Empty);
             return result;
         }
@@ -256,11 +252,7 @@ namespace Welrevia.CommonServices.Session
             this.SetUser(userName);
             this.logOnDateTime = DateTime.Now;
             this.ResetTimeoutCounter();
-            this.container.Resolve<IPersistenceService>().InitializeUserSpecificPath();
-            if (this.currentUser.AllowPrivateSettings)
-            {
-                this.container.Resolve<ISystemSettingsService>().InitializePrivateSettings();
-            }
+            this.InitializeUserData();
             this.EventAggregator.GetEvent<LogoverEvent>().Publish(EmptyEventArgument.Empty);
             return result;
         }
@@ -296,6 +288,19 @@ namespace Welrevia.CommonServices.Session
         {
             this.currentUser = this.Users.LoadUserAccountByName(userName);
             this.currentRole = this.container.Resolve<IUserRoleService>().GetUserRoleByName(this.currentUser.UserRole);
+        }
+
+        /// <summary>
+        /// Prepares the data of the user who has just logged on: the user-specific folder, and the private settings
+        /// when the account allows them.
+        /// </summary>
+        private void InitializeUserData()
+        {
+            this.container.Resolve<IPersistenceService>().InitializeUserSpecificPath();
+            if (this.currentUser.AllowPrivateSettings)
+            {
+                this.container.Resolve<ISystemSettingsService>().InitializePrivateSettings();
+            }
         }
 
         private int GetMaxNumberOfAllowedFailedAttempts()
