@@ -31,6 +31,8 @@ namespace Welrevia.Controls
             TypeConverter errorConverter = TypeDescriptor.GetConverter(m_ErrorBackgroundColor);
             m_NormalBackgroundColor = (Color)normalConverter.ConvertFromString("#FFFFFFFF");
             m_ErrorBackgroundColor = (Color)errorConverter.ConvertFromString("LightPink");
+            this.NormalBackgroundColor = m_NormalBackgroundColor;
+            this.ErrorBackgroundColor = m_ErrorBackgroundColor;
         }
 
 
@@ -45,12 +47,13 @@ namespace Welrevia.Controls
                 {
                     for (int y = 0; y < bitmap.Height; y++)
                         bitmap.SetPixel(x, y,
-                            (this.m_BackgroundEdge > 0 && x < this.m_BackgroundEdge) ? m_NormalBackgroundColor : m_ErrorBackgroundColor);
+                            (this.m_BackgroundEdge > 0 && x < this.m_BackgroundEdge) ? this.NormalBackgroundColor : this.ErrorBackgroundColor);
                 }
 
                 bitmapImage.BeginInit();
                 System.IO.Stream stream = new MemoryStream();
                 bitmap.Save(stream, ImageFormat.Png);
+                stream.Position = 0;
                 bitmapImage.StreamSource = stream;
                 bitmapImage.EndInit();
 
