@@ -213,7 +213,11 @@ namespace Welrevia.Controls
                     }
 
                     this.InvalidateDataRect();
-                    this.Electropherogram.UpdateDataViewportAutoScaleFromData();
+                    if (this.Electropherogram != null)
+                    {
+                        this.Electropherogram.UpdateDataViewportAutoScaleFromData();
+                    }
+
                     this.DrawGraph();
                 }
             }
@@ -227,7 +231,11 @@ namespace Welrevia.Controls
         private void DataValuesObservable_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             this.InvalidateDataRect();
-            this.Electropherogram.UpdateDataViewportAutoScaleFromData();
+            if (this.Electropherogram != null)
+            {
+                this.Electropherogram.UpdateDataViewportAutoScaleFromData();
+            }
+
             this.DrawGraph();
         }
 
@@ -729,6 +737,7 @@ namespace Welrevia.Controls
         protected virtual void UpdateLinePen()
         {
             this.linePen = new Pen(this.LineBrush, this.LineThickness);
+            this.DrawGeometry();
         }
 
         /// <summary>
