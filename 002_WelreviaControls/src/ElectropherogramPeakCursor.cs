@@ -133,7 +133,7 @@ public class ElectropherogramPeakCursor : FrameworkElement
 			previousPoint = candidate;
 			previousIndex = i;
 		}
-		if (Math.Abs(nextPoint.X - MouseDataPoint.X) > Math.Abs(previousPoint.X - MouseDataPoint.X))
+		if (previousIndex >= 0 && Math.Abs(nextPoint.X - MouseDataPoint.X) > Math.Abs(previousPoint.X - MouseDataPoint.X))
 		{
 			CursorDataPoint = previousPoint;
 			CursorDataIndex = previousIndex;
