@@ -158,6 +158,11 @@ namespace Welrevia.Controls
         public void Detach()
         {
             this.sampleData.PropertyChanged -= new PropertyChangedEventHandler(this.SampleData_PropertyChanged);
+            INotifyCollectionChanged peakAreasNotify = this.PeakAreas as INotifyCollectionChanged;
+            if (peakAreasNotify != null)
+            {
+                peakAreasNotify.CollectionChanged -= new NotifyCollectionChangedEventHandler(this.Peaks_CollectionChanged);
+            }
             this.drawingVisualToPeakAreaMap.Clear();
             VisualChildren.Clear();
             SetElectropherogramCallback(null);
