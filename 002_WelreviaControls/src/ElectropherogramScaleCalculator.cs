@@ -143,6 +143,7 @@ namespace Welrevia.Controls
             ElectropherogramScaleCalculator electropherogramScaleCalculator = sender as ElectropherogramScaleCalculator;
             if (electropherogramScaleCalculator != null)
             {
+                electropherogramScaleCalculator.CoerceValue(MinScaleValueProperty);
                 electropherogramScaleCalculator.UpdateScalingPointsAndExponent();
             }
         }
@@ -251,6 +252,7 @@ namespace Welrevia.Controls
             ElectropherogramScaleCalculator electropherogramScaleCalculator = (ElectropherogramScaleCalculator)sender;
             if (electropherogramScaleCalculator != null)
             {
+                electropherogramScaleCalculator.CoerceValue(MinScalePointCountProperty);
                 electropherogramScaleCalculator.UpdateScalingPointsAndExponent();
             }
         }
