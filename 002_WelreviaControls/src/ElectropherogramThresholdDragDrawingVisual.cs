@@ -119,7 +119,7 @@ namespace Welrevia.Controls
         {
             get
             {
-                return (List<Point>)this.GetValue(DataValuesProperty);
+                return (IList<Point>)this.GetValue(DataValuesProperty);
             }
             set
             {
