@@ -249,6 +249,7 @@ namespace Welrevia.Controls
     {
       ElectropherogramThresholdGraphDrawingVisual graphVisual=CreateGraphFromSample(newSampleData);
       currentSampleData=newSampleData;
+      VisualChildren.Remove(thresholdGraph);
       if(thresholdGraph!=null) thresholdGraph.Detach();
       thresholdGraph=graphVisual;
       VisualChildren.Add(thresholdGraph);
