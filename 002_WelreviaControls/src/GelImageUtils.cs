@@ -41,7 +41,7 @@ namespace Welrevia.Controls
 				value = maxRfuValue;
 			}
 
-            Double io = (minRfuValue < 0) ? Math.Abs(minRfuValue) : 0; //We can have both negative and positive values
+            Double io = -minRfuValue; //We can have both negative and positive values
 
             Double rectMinusROI = maxRfuValue - minRfuValue;
 
