@@ -49,7 +49,7 @@ namespace Welrevia.Controls
                 doubleValue = (double)intVal;
             }
             else
-                return value.ToString();
+                return value == null ? null : value.ToString();
 
             //Check if the input value is in the range - otherwise return null
             if (this.RangeStart != null && doubleValue < this.RangeStart)
