@@ -49,7 +49,7 @@ namespace Welrevia.Controls
 
             if (actualValue >= 0)
             {
-                return value;
+                return actualValue;
             }
 
             return null;
