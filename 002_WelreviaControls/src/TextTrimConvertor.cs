@@ -24,7 +24,8 @@ namespace Welrevia.Controls
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
             string enteredText = (string)value;
-            enteredText = enteredText.Trim();
+            if (enteredText != null)
+                enteredText = enteredText.Trim();
 
             return enteredText;
         }
