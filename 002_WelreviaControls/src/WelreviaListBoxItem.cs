@@ -86,6 +86,7 @@ public class WelreviaListBoxItem : ListBoxItem
         {
             WelreviaListBox lb = FindParentWelreviaListBox();
             lb.SetSelectedItemsRange(_selectedItems);
+            _needsRestoreSelection = false;
         }
         _selectedItems.Clear();
         _mergeSelectedItems.Clear();
