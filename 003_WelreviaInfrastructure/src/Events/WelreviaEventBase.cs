@@ -58,12 +58,12 @@ namespace Welrevia.Infrastructure.Events
             if (Logger != null)
                 if (LogLevelForSubscription != LogLevel.None)
                     Logger.Log(LogLevelForSubscription, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Subscribe,
-                                                                                             action.Target.GetType().FullName,
+                                                                                             GetSubscriberName(action),
                                                                                              GetType().Name));
 
             if (Contains(action))
                 Logger.Log(LogLevel.Warning, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_DuplicateSubscribe,
-                                                                                  action.Target.GetType().FullName, GetType().Name));
+                                                                                  GetSubscriberName(action), GetType().Name));
 
             var eventSubscription = new WelreviaDispatcherEventSubscription<TPayload>(actionReference, filterReference, Dispatcher);
             return base.InternalSubscribe(eventSubscription);
@@ -79,7 +79,7 @@ namespace Welrevia.Infrastructure.Events
         {
             if (Logger != null)
                 if (LogLevelForSubscription != LogLevel.None)
-                    Logger.Log(LogLevelForSubscription, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Unsubscribe, subscriber.Target.GetType().FullName,
+                    Logger.Log(LogLevelForSubscription, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Unsubscribe, GetSubscriberName(subscriber),
                                                                                              GetType().Name));
             base.Unsubscribe(subscriber);
         }
@@ -99,13 +99,21 @@ namespace Welrevia.Infrastructure.Events
                 {
                     var subscription = Subscriptions.FirstOrDefault(evt => evt.SubscriptionToken == token);
                     if (subscription != null)
-                        subscriberName = ((EventSubscription<TPayload>)subscription).Action.Target.GetType().FullName;
+                        subscriberName = GetSubscriberName(((EventSubscription<TPayload>)subscription).Action);
                 }
 
                 if (Logger != null)
                     Logger.Log(LogLevelForSubscription, LogCategory.Other, StringFormatter.Format(LogMessages.WelreviaEventBase_Unsubscribe, subscriberName, GetType().Name));
             }
             base.Unsubscribe(token);
+        }
+
+        /// <summary>
+        /// Gets the type name of a subscriber: the handler's target, or the declaring type of a static handler.
+        /// </summary>
+        private static string GetSubscriberName(Delegate subscriber)
+        {
+            return subscriber.Target != null ? subscriber.Target.GetType().FullName : subscriber.Method.DeclaringType.FullName;
         }
 
         /// <summary>
