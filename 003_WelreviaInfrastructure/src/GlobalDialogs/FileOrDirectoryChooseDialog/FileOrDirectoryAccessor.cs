@@ -23,7 +23,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
             var changedDate = File.GetLastWriteTimeUtc(pathToFile);
             // Externe date wird in Lokale umgerechnet
 
-            return changedDate.AddTicks(TimeZoneInfo.Local.GetUtcOffset(System.DateTime.Now).Ticks).ToString();
+            return changedDate.AddTicks(TimeZoneInfo.Local.GetUtcOffset(changedDate).Ticks).ToString();
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
             var changedDate = Directory.GetLastWriteTimeUtc(pathToDirectory);
             // Externe date wird in Lokale umgerechnet
 
-            return changedDate.AddTicks(TimeZoneInfo.Local.GetUtcOffset(System.DateTime.Now).Ticks).ToString();
+            return changedDate.AddTicks(TimeZoneInfo.Local.GetUtcOffset(changedDate).Ticks).ToString();
         }
 
         /// <summary>
