@@ -15,6 +15,8 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
     {
         private bool _firstListViewItemFocused;
 
+        private KeyBinding _okKeyBinding;
+
         public FileOrDirectoryChooseDialogView()
         {
             LicenseManager.Validate(typeof(FileOrDirectoryChooseDialogView));
@@ -107,17 +109,18 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
             if (this.GrdFilesAndFolders.SelectedItem != null)
             {
                 // The ok button can only be enabled if the OK-button has not the focus when the user presses enter key
-                this.GrdFilesAndFolders.InputBindings.Add(
-                    new KeyBinding(
+                if (this._okKeyBinding == null)
+                {
+                    this._okKeyBinding = new KeyBinding(
                         ((FileOrDirectoryChooseDialogViewModel)this.DataContext).ClickOnOkButton,
-                        new KeyGesture(Key.Return)));
+                        new KeyGesture(Key.Return));
+                    this.GrdFilesAndFolders.InputBindings.Add(this._okKeyBinding);
+                }
             }
             else
             {
-                this.GrdFilesAndFolders.InputBindings.Remove(
-                    new KeyBinding(
-                        ((FileOrDirectoryChooseDialogViewModel)this.DataContext).ClickOnOkButton,
-                        new KeyGesture(Key.Return)));
+                this.GrdFilesAndFolders.InputBindings.Remove(this._okKeyBinding);
+                this._okKeyBinding = null;
             }
 
             FileOrDirectoryChooseDialogViewModel viewModel = (FileOrDirectoryChooseDialogViewModel)this.DataContext;
@@ -157,8 +160,10 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
 
                 if (Key.Up.Equals(e.Key))
                 {
+                    System.Windows.Controls.DataGridSelectionMode selectionMode = this.GrdFilesAndFolders.SelectionMode;
                     this.GrdFilesAndFolders.SelectionMode = System.Windows.Controls.DataGridSelectionMode.Single;
                     this.GrdFilesAndFolders.SelectedItem = this.GrdFilesAndFolders.Items[this.GrdFilesAndFolders.Items.Count - 1];
+                    this.GrdFilesAndFolders.SelectionMode = selectionMode;
                 }
             }
         }
