@@ -286,29 +286,34 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
             if (e.PropertyName == "IndexOfSelectedItemOfLookInList")
             {
                 PropertyChanged -= OnFileOrDirectoryChooseDialogViewModel_PropertyChanged;
-                PathToItemToImport = ComputeCompletePathToSelectedItemOfLookInList();
-
-                string selection = null;
-
-                if (IndexOfSelectedItemOfLookInList < _wheretoLookInList.Count)
+                try
                 {
-                    selection = _wheretoLookInList[IndexOfSelectedItemOfLookInList].EntryName.Trim();
+                    PathToItemToImport = ComputeCompletePathToSelectedItemOfLookInList();
+
+                    string selection = null;
+
+                    if (IndexOfSelectedItemOfLookInList < _wheretoLookInList.Count)
+                    {
+                        selection = _wheretoLookInList[IndexOfSelectedItemOfLookInList].EntryName.Trim();
+                    }
+
+                    ReloadListOfDirectoriesAndFiles(PathToItemToImport);
+                    RemoveOldSubdirectoriesFromLookInList();
+                    UpdateWhereToLookInList(selection);
+                    OnPropertyChanged(() => IndexOfSelectedItemOfLookInList);
+
+                    _goUpFolderButtonClickedCommand.RaiseCanExecuteChanged();
+                    _newFolderButtonClickedCommand.RaiseCanExecuteChanged();
+                    ButtonText = _importFolderButtonText;
+
+                    _isFileSelected = false;
+                    _isLookInFolderSelected = true;
+                    _isDirSelected = false;
                 }
-
-                ReloadListOfDirectoriesAndFiles(PathToItemToImport);
-                RemoveOldSubdirectoriesFromLookInList();
-                UpdateWhereToLookInList(selection);
-                OnPropertyChanged(() => IndexOfSelectedItemOfLookInList);
-
-                _goUpFolderButtonClickedCommand.RaiseCanExecuteChanged();
-                _newFolderButtonClickedCommand.RaiseCanExecuteChanged();
-                ButtonText = _importFolderButtonText;
-
-                _isFileSelected = false;
-                _isLookInFolderSelected = true;
-                _isDirSelected = false;
-
-                PropertyChanged += OnFileOrDirectoryChooseDialogViewModel_PropertyChanged;
+                finally
+                {
+                    PropertyChanged += OnFileOrDirectoryChooseDialogViewModel_PropertyChanged;
+                }
             }
 
             if (e.PropertyName == "SelectedItemTypeFilter")
@@ -1744,7 +1749,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
             var result = true;
             foreach (ItemInfo itemInfo in ItemInfos)
             {
-                if (NameContext.FileName.Equals(CutoffFileEnding(itemInfo.FileOrDirectoryName)))
+                if (NameContext.FileName.Equals(CutoffFileEnding(itemInfo.FileOrDirectoryName), StringComparison.OrdinalIgnoreCase))
                 {
                     IConfirmationDialog _cfd = Resolve<IConfirmationDialog>();
                     MessageBoxResult msgResult = _cfd.ShowDialog(Labels.FileOrDirectoryChooseDialog_Export_FileAlreadyExists_lbl, 
