@@ -203,7 +203,10 @@ namespace Welrevia.Infrastructure.PlatformInvoke
         {
             IntPtr returnValue = new IntPtr(0);
             int result = HtmlHelp_IntPtr_Helper(caller, file, HH_GET_WIN_TYPE, ref returnValue);
-            wintype = (HH_WINTYPE)Marshal.PtrToStructure(returnValue, typeof(HH_WINTYPE));
+            if (returnValue != IntPtr.Zero)
+            {
+                wintype = (HH_WINTYPE)Marshal.PtrToStructure(returnValue, typeof(HH_WINTYPE));
+            }
             return result;
         }
 
