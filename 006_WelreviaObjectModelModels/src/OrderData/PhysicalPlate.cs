@@ -117,11 +117,12 @@ namespace Welrevia.ObjectModel.Models.OrderData
         [SelfValidation]
         public void CheckPlateIdForInvalidCharacters(ValidationResults results)
         {
-            if (PlateId.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 ||
+            if (PlateId == null ||
+                PlateId.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0 ||
                 PlateId.EndsWith(ApplicationConstants.CURRENT_FOLDER, StringComparison.Ordinal) ||
                 PlateId.StartsWith(ApplicationConstants.UP_ONE_FOLDER, StringComparison.Ordinal))
             {
-                string message = StringFormatter.Format(Messages.PlateId_InvalidCharacters, PlateId, string.Concat(System.Linq.Enumerable.Intersect(PlateId, Path.GetInvalidFileNameChars())));
+                string message = StringFormatter.Format(Messages.PlateId_InvalidCharacters, PlateId, string.Concat(System.Linq.Enumerable.Intersect(PlateId ?? String.Empty, Path.GetInvalidFileNameChars())));
                 results.AddResult(new ValidationResult(message, this, "PlateId", String.Empty, null));
             }
         }
