@@ -128,7 +128,10 @@ namespace Welrevia.ObjectModel.Models.OrderData
         protected override void ComplexValidation(ValidationResults results)
         {
             base.ComplexValidation(results);
-            results.AddAllResults(this.SampleInfo.Validate());
+            if (this.SampleInfo != null)
+            {
+                results.AddAllResults(this.SampleInfo.Validate());
+            }
         }
     }
 }
