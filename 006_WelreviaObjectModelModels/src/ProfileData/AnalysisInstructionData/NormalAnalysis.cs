@@ -182,7 +182,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                     if (MatchedReferenceMarkerTable != null && MatchedReferenceMarkerTable.TableEntry != null && isMaxReferenceMarkerTableEntries
                         && MatchedReferenceMarkerTable.TableEntry.Count > maxReferenceMarkerTableEntries)
                     {
-                        for (int i = maxReferenceMarkerTableEntries + 1; i < MatchedReferenceMarkerTable.TableEntry.Count; i++)
+                        for (int i = maxReferenceMarkerTableEntries + (MatchedReferenceMarkerTable.TableEntry[0].IsAlignmentMarkerEntry ? 1 : 0); i < MatchedReferenceMarkerTable.TableEntry.Count; i++)
                         {
                             if (!MatchedReferenceMarkerTable.TableEntry[i].IsAlignmentMarkerEntry)
                             {
