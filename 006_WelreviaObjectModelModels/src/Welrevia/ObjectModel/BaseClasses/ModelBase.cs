@@ -196,7 +196,7 @@ namespace Welrevia.ObjectModel.BaseClasses
             {
                 return true;
             }
-            else if (obj1 == null && obj2 != null)
+            else if (obj1 == null || obj2 == null)
             {
                 return false;
             }
@@ -255,6 +255,8 @@ namespace Welrevia.ObjectModel.BaseClasses
 
         private static bool CompareCollections(ICollection collection1, ICollection collection2)
         {
+            if (collection1 == null || collection2 == null)
+                return collection1 == collection2;
             if (collection1.Count != collection2.Count)
                 return false;
 
@@ -273,7 +275,7 @@ namespace Welrevia.ObjectModel.BaseClasses
                 var dictionary1 = (IDictionary) collection1;
                 var dictionary2 = (IDictionary) collection2;
                 foreach (object key in dictionary1.Keys)
-                    if (!dictionary2.Contains(key))
+                    if (!dictionary2.Contains(key) || !CompareCollectionItems(dictionary1[key], dictionary2[key]))
                         return false;
             }
             else if(collection1.GetType().IsGenericType && collection1.GetType().GetGenericTypeDefinition().Equals(typeof(System.Collections.Generic.HashSet<>)))
