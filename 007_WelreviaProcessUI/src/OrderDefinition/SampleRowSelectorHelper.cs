@@ -541,6 +541,11 @@ namespace Welrevia.ProcessUI.OrderDefinition
 
     private void UpdateRowIsManuallyExcludedFlags()
     {
+      if (!HasPhysicalRows(m_Order))
+      {
+        return;
+      }
+
       var physicalPlate = m_Order.PhysicalPlate;
 
       foreach (var physicalRow in physicalPlate.PhysicalRows)
