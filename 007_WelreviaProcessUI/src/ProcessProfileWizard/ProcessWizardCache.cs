@@ -191,6 +191,7 @@ namespace Welrevia.ProcessUI.ProcessProfileWizard
 					SelectedAnalysisInstructions.Data = null;
 					SelectedReportExportProfile.Data = null;
 					this.CurrentBinaryPeakDefinitionTable.Data = null;
+					this.SubscribeToDataChanges();
 					this._wizard.IsWizardEnabled = false;
 
 					// Update existing enabled states
