@@ -115,7 +115,7 @@ namespace Welrevia.Profile.Services
 
         public override Boolean CanDeleteProfile()
         {
-            return true;
+            return GetSessionController().HasBinaryPermission(ObjectModel.Models.UserData.PermissionObject.CalibrationData);
         }
 
         public override Boolean CanUseNonIvdProfiles()
