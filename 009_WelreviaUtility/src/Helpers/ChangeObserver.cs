@@ -396,10 +396,19 @@ namespace Welrevia.Utility.Helpers
         /// <param name="instance">Instance to observe</param>
         private void UnSubscribeCollection(ObservedInstance instance)
         {
+            List<string> propertyPaths = new List<string>();
+            foreach (PropertyDescriptor property in TypeDescriptor.GetProperties(instance.InstanceObserved))
+            {
+                propertyPaths.Add(BuildPath(instance.FullPath, property.Name));
+            }
             foreach (string path in instance.SubscribedPaths)
             {
-                Unsubscribe(path);
+                if (!propertyPaths.Contains(path))
+                {
+                    Unsubscribe(path);
+                }
             }
+            instance.SubscribedPaths.RemoveAll(delegate(string path) { return !propertyPaths.Contains(path); });
         }
 
         /// <summary>
@@ -430,7 +439,7 @@ namespace Welrevia.Utility.Helpers
 
             // Test if we have this property
             string changePath = BuildPath(observedInstance.FullPath, e.PropertyName);
-            if(_observedInstances.ContainsKey(changePath))
+            if(!string.IsNullOrEmpty(e.PropertyName) && _observedInstances.ContainsKey(changePath))
             {
                 INotifyPropertyChanged value =
                         observedInstance.InstanceObserved.GetType().InvokeMember(e.PropertyName,
