@@ -39,7 +39,7 @@ namespace Welrevia.Utility
         private static void IsActivePropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             TextBox target = d as TextBox;
-            if (target != null)
+            if (target != null && (bool)e.NewValue)
             {
                 GetBehavior(target);
             }
@@ -75,7 +75,7 @@ namespace Welrevia.Utility
 
             private void TextBox_GotFocus(object sender, RoutedEventArgs e)
             {
-                if (Mouse.LeftButton != MouseButtonState.Pressed || Mouse.RightButton == MouseButtonState.Pressed || Mouse.MiddleButton == MouseButtonState.Pressed)
+                if (GetIsActive(textBox) && (Mouse.LeftButton != MouseButtonState.Pressed || Mouse.RightButton == MouseButtonState.Pressed || Mouse.MiddleButton == MouseButtonState.Pressed))
                 {
                     textBox.SelectAll();
                 }
