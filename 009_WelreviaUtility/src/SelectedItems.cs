@@ -99,7 +99,7 @@ namespace Welrevia.Utility
             /// <summary>
             /// バインドされるオブジェクトを特定する一意値の依存関係を表すフィールド。
             /// </summary>            
-            private readonly IList _boundList;
+            private IList _boundList;
 
             /// <summary>
             /// SelectedItemsBehaviorListBoxのコンストラクタ
@@ -123,6 +123,11 @@ namespace Welrevia.Utility
             private void OnSelectionChanged(object sender,
                 SelectionChangedEventArgs e)
             {
+                _boundList = GetItems(_listBox);
+                if (_boundList == null)
+                {
+                    return;
+                }
                 _boundList.Clear();
 
                 if (_boundList is IWelreviaObservableCollection)
@@ -152,7 +157,7 @@ namespace Welrevia.Utility
             /// <summary>
             /// バインドされるオブジェクトを特定する一意値の依存関係を表すフィールド。
             /// </summary>            
-            private readonly IList _boundList;
+            private IList _boundList;
 
             /// <summary>
             /// SelectedItemsBehaviorMultiSelectorのコンストラクタ
@@ -176,6 +181,11 @@ namespace Welrevia.Utility
             private void OnSelectionChanged(object sender,
                 SelectionChangedEventArgs e)
             {
+                _boundList = GetItems(_multiSelector);
+                if (_boundList == null)
+                {
+                    return;
+                }
                 _boundList.Clear();
                 foreach (var item in _multiSelector.SelectedItems)
                 {
