@@ -221,14 +221,16 @@ namespace NorraRix
             string signature = string.Empty;
 
             if (!this.fileExtensionList.Contains(Path.GetExtension(fullName)))
-            using (FileStream fileStream = new FileStream(fullName, FileMode.Open, FileAccess.Read))
-            using (XmlTextReader xmlReader = new XmlTextReader(fileStream))
             {
-                xmlReader.XmlResolver = null;
                 try
                 {
-                    while (xmlReader.Read())
+                    using (FileStream fileStream = new FileStream(fullName, FileMode.Open, FileAccess.Read))
+                    using (XmlTextReader xmlReader = new XmlTextReader(fileStream))
                     {
+                        xmlReader.XmlResolver = null;
+                        while (xmlReader.Read())
+                        {
+                        }
                     }
                 }
                 catch (SystemException)

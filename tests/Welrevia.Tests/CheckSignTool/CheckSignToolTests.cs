@@ -71,15 +71,22 @@ namespace Welrevia.Tests.CheckSignTool
             string library = Path.Combine(roles, "Plugin.dll");
             File.WriteAllBytes(library, new byte[] { 0, 1, 2, 3 });
             File.WriteAllText(library + ".txt", Convert.ToBase64String(persistence.GetSign(library)));
+            string locked = Path.Combine(roles, "Locked.role");
+            File.Copy(Path.Combine(roles, "Good.role"), locked);
             string output;
 
-            Assert.Equal(1, Run(new[] { this.folder }, out output));
+            using (new FileStream(locked, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                Assert.Equal(1, Run(new[] { this.folder }, out output));
+            }
+
             string[] sections = output.Split(new[] { "Files with invalid signature:", "Files failing otherwise:" }, StringSplitOptions.None);
             Assert.Equal(3, sections.Length);
             Assert.Contains("Good.role", sections[0]);
             Assert.Contains("Plugin.dll", sections[0]);
             Assert.Contains("Bad.role", sections[1]);
             Assert.Contains("Broken.role", sections[2]);
+            Assert.Contains("Locked.role", sections[2]);
         }
 
         [Fact]
