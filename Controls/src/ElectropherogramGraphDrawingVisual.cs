@@ -200,16 +200,16 @@ namespace Welrevia.Controls
                 {
                     if (this.dataValues is INotifyCollectionChanged)
                     {
-                        INotifyCollectionChanged newValue = this.dataValues as INotifyCollectionChanged;
-                        newValue.CollectionChanged -= this.DataValuesObservable_CollectionChanged;
+                        INotifyCollectionChanged oldDataValues = this.dataValues as INotifyCollectionChanged;
+                        oldDataValues.CollectionChanged -= this.DataValuesObservable_CollectionChanged;
                     }
 
                     this.dataValues = value;
 
                     if (this.dataValues is INotifyCollectionChanged)
                     {
-                        INotifyCollectionChanged somehow = this.dataValues as INotifyCollectionChanged;
-                        somehow.CollectionChanged += this.DataValuesObservable_CollectionChanged;
+                        INotifyCollectionChanged newDataValues = this.dataValues as INotifyCollectionChanged;
+                        newDataValues.CollectionChanged += this.DataValuesObservable_CollectionChanged;
                     }
 
                     this.InvalidateDataRect();
