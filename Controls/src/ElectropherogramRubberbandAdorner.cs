@@ -151,8 +151,8 @@ namespace Welrevia.Controls
 
                 this.rubberBandSelectRect = GetSelectRectFromCoordinates(this.anchorPoint, currentMousePosition);
                 this.rect.Rect = this.rubberBandSelectRect;
-                AdornerLayer aymorLayer = AdornerLayer.GetAdornerLayer(this.child);
-                aymorLayer.InvalidateArrange();
+                AdornerLayer adornerLayer = AdornerLayer.GetAdornerLayer(this.child);
+                adornerLayer.InvalidateArrange();
             }
         }
 

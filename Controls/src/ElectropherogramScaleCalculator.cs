@@ -563,8 +563,8 @@ namespace Welrevia.Controls
         public void CalculateTransformY(TransformGroup transformGroup, Rect visualSize)
         {
             double diff = MaxScaleValue - MinScaleValue;
-            ScaleTransform widthTransform = new ScaleTransform(1, visualSize.Height / diff);
-            transformGroup.Children.Add(widthTransform);
+            ScaleTransform heightTransform = new ScaleTransform(1, visualSize.Height / diff);
+            transformGroup.Children.Add(heightTransform);
             TranslateTransform translatePositionTransform = new TranslateTransform(_translateX, (-1 * MinScaleValue * visualSize.Height) / diff);
             transformGroup.Children.Add(translatePositionTransform);
 

@@ -311,10 +311,10 @@ namespace Welrevia.Controls
                 grid.ScrollIntoView(e.NewValue);
                 grid.UpdateLayout();
             }
-            DataGridRow row1 = grid.ItemContainerGenerator.ContainerFromItem(e.NewValue) as DataGridRow;
-            if (row1 != null)
+            DataGridRow newRow = grid.ItemContainerGenerator.ContainerFromItem(e.NewValue) as DataGridRow;
+            if (newRow != null)
             {
-                grid.UpdateRowIsActive(row1, true);
+                grid.UpdateRowIsActive(newRow, true);
                 grid.UpdateLayout();
             }
         }
@@ -590,8 +590,8 @@ namespace Welrevia.Controls
             {
                 if (SelectedCells.Count > 0 && e.AddedCells.Count == 0 && e.RemovedCells.Count > 0)
                 {
-                    foreach (var add in e.RemovedCells)
-                        SelectedCells.Add(add);
+                    foreach (var removedCell in e.RemovedCells)
+                        SelectedCells.Add(removedCell);
                     if (_prevSelectedItems != null)
                     {
                         foreach (var prevItem in _prevSelectedItems)
@@ -971,27 +971,27 @@ namespace Welrevia.Controls
         // Indicate if has visible columns
         private bool HasVisibleColumns()
         {
-            bool flag = false;
+            bool hasVisibleColumn = false;
             foreach (DataGridColumn column in Columns)
                 if (column.Visibility == Visibility.Visible)
                 {
-                    flag = true;
+                    hasVisibleColumn = true;
                     break;
                 }
-            return flag;
+            return hasVisibleColumn;
         }
 
         // Indicate if has invisible columns
         private bool HasInvisibleColumns()
         {
-            bool flag = false;
+            bool hasInvisibleColumn = false;
             foreach (DataGridColumn column in Columns)
                 if (GetDisplayColumn(column) && column.Visibility == Visibility.Collapsed)
                 {
-                    flag = true;
+                    hasInvisibleColumn = true;
                     break;
                 }
-            return flag;
+            return hasInvisibleColumn;
         }
 
         // Update visibility dependency properties to match new states
