@@ -471,11 +471,11 @@ namespace Welrevia.Utility
                     // c) Now all the following presses will pass the if-statement but wont load the ApplyTemplate()
                     // d) Therefor the image won't be changed since it is still null.
                     iconButton.ApplyTemplate();
-                    Image iconImage2 = iconButton.Template.FindName(IconImagePartName, iconButton) as Image;
+                    Image iconImageControl = iconButton.Template.FindName(IconImagePartName, iconButton) as Image;
 
-                    if (iconImage2 != null)
+                    if (iconImageControl != null)
                     {
-                        iconImage2.Source = iconImage;
+                        iconImageControl.Source = iconImage;
                     }
                 }
             }

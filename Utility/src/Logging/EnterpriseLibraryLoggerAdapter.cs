@@ -936,18 +936,18 @@ namespace Welrevia.Utility.Logging
                 WelreviaRollingFlatFileTraceListener logFileListener;
                 LogSetting settings;
                 LogCategory category;
-                foreach (LogDestination setting in Enum.GetValues(typeof(LogDestination)))
+                foreach (LogDestination destination in Enum.GetValues(typeof(LogDestination)))
                 {
-                    switch (setting)
+                    switch (destination)
                     {
                         case LogDestination.Main:
                         case LogDestination.Error:
                             /* ignore these destinations. */
                             break;
                         default:
-                            logFileListener = this.traceFileListenerList[setting];
-                            settings = this.logSettingList[setting];
-                            category = this.MapDestinationToCategory(setting);
+                            logFileListener = this.traceFileListenerList[destination];
+                            settings = this.logSettingList[destination];
+                            category = this.MapDestinationToCategory(destination);
 
                             /* update the destination listener. */
                             logFileListener.Enabled = settings.IsLoggingEnabled();
