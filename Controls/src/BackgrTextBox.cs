@@ -110,8 +110,7 @@ namespace Welrevia.Controls
         {
             get
             {
-                Color color = (Color)this.GetValue(NormalBackgroundColorProperty);
-                return color;
+                return (Color)this.GetValue(NormalBackgroundColorProperty);
             }
             set
             {

@@ -167,7 +167,7 @@ namespace Welrevia.Controls
 
             foreach (double tick in this.ScaleCalculator.ScalingPoints)
             {
-                double value = (double)tick;
+                double value = tick;
                 double dataPoint = this.ScaleCalculator.GetDataPoint(value);
 
                 Point start = transformGroupY.Transform(new Point(this.ActualWidth, dataPoint));

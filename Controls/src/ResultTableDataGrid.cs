@@ -276,7 +276,7 @@ namespace Welrevia.Controls
         {
             get
             {
-                return (object)GetValue(ActiveItemProperty);
+                return GetValue(ActiveItemProperty);
             }
             set
             {
