@@ -284,17 +284,13 @@ namespace Welrevia.Utility
             StateIconsBehaviorButtonProperty = DependencyProperty.RegisterAttached("StateIconsBehaviorButton", typeof(StateIconsBehaviorButton), typeof(StateIcons));
             StateIconsBehaviorToggleButtonProperty = DependencyProperty.RegisterAttached("StateIconsBehaviorToggleButton", typeof(StateIconsBehaviorToggleButton), typeof(StateIcons));
 
-            var propertyMetadata1 = new PropertyMetadata(null, IsEnabledIconPropertyChanged);
-            IsEnabledIconProperty = DependencyProperty.RegisterAttached("IsEnabledIcon", typeof(ImageSource), typeof(StateIcons), propertyMetadata1);
+            IsEnabledIconProperty = DependencyProperty.RegisterAttached("IsEnabledIcon", typeof(ImageSource), typeof(StateIcons), new PropertyMetadata(null, IsEnabledIconPropertyChanged));
 
-            var propertyMetadata2 = new PropertyMetadata(null, IsActiveIconPropertyChanged);
-            IsActiveIconProperty = DependencyProperty.RegisterAttached("IsActiveIcon", typeof(ImageSource), typeof(StateIcons), propertyMetadata2);
+            IsActiveIconProperty = DependencyProperty.RegisterAttached("IsActiveIcon", typeof(ImageSource), typeof(StateIcons), new PropertyMetadata(null, IsActiveIconPropertyChanged));
 
-            var propertyMetadata3 = new PropertyMetadata(null, IsDisabledIconPropertyChanged);
-            IsDisabledIconProperty = DependencyProperty.RegisterAttached("IsDisabledIcon", typeof(ImageSource), typeof(StateIcons), propertyMetadata3);
+            IsDisabledIconProperty = DependencyProperty.RegisterAttached("IsDisabledIcon", typeof(ImageSource), typeof(StateIcons), new PropertyMetadata(null, IsDisabledIconPropertyChanged));
 
-            var propertyMetadata4 = new FrameworkPropertyMetadata(false, IsActivatedPropertyChanged);
-            IsActivatedProperty = DependencyProperty.RegisterAttached("IsActivated", typeof(bool), typeof(StateIcons), propertyMetadata4);
+            IsActivatedProperty = DependencyProperty.RegisterAttached("IsActivated", typeof(bool), typeof(StateIcons), new FrameworkPropertyMetadata(false, IsActivatedPropertyChanged));
         }
         #endregion
 
