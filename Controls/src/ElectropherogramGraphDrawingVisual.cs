@@ -506,7 +506,7 @@ namespace Welrevia.Controls
                 this.isLineTrackingInitialized = false;
                 Point previousPoint;
                 Point currentPoint;
-                for (int locator = 0; locator < this.DataValues.Count - 1; locator++)
+                for (int locator = DefaultIndexPosition; locator < this.DataValues.Count - 1; locator++)
                 {
                     previousPoint = this.DataValues[locator];
                     currentPoint = this.DataValues[locator + 1];

@@ -333,8 +333,8 @@ public class ElectropherogramPeakCursor : FrameworkElement
 			drawingContext.PushOpacity(0.5);
 			drawingContext.DrawEllipse(null, new Pen(Brushes.Black, 1.0), drawPointPeakStart, 10.0, 10.0);
 			drawingContext.Pop();
-			drawingContext.DrawLine(new Pen(cursorBrush, 1.0), new Point(drawPointPeakStart.X, drawPointPeakStart.Y - 7.0), new Point(drawPointPeakStart.X, drawPointPeakStart.Y + 7.0));
-			drawingContext.DrawLine(new Pen(cursorBrush, 1.0), new Point(drawPointPeakStart.X - 7.0, drawPointPeakStart.Y), new Point(drawPointPeakStart.X + 7.0, drawPointPeakStart.Y));
+			drawingContext.DrawLine(new Pen(cursorBrush, CursorPenThickness), new Point(drawPointPeakStart.X, drawPointPeakStart.Y - 7.0), new Point(drawPointPeakStart.X, drawPointPeakStart.Y + 7.0));
+			drawingContext.DrawLine(new Pen(cursorBrush, CursorPenThickness), new Point(drawPointPeakStart.X - 7.0, drawPointPeakStart.Y), new Point(drawPointPeakStart.X + 7.0, drawPointPeakStart.Y));
 			if (drawPointCursor.X >= drawPointPeakStart.X)
 			{
 				string startX = StringFormatter.FormatDoubleWithStandardDecimalPlaces(_peakStartPoint.X);
@@ -353,12 +353,12 @@ public class ElectropherogramPeakCursor : FrameworkElement
 			drawingContext.PushOpacity(0.5);
 			drawingContext.DrawEllipse(null, new Pen(Brushes.Black, 1.0), drawPointPeakEnd, 10.0, 10.0);
 			drawingContext.Pop();
-			drawingContext.DrawLine(new Pen(cursorBrush, 1.0), new Point(drawPointPeakEnd.X, drawPointPeakEnd.Y - 7.0), new Point(drawPointPeakEnd.X, drawPointPeakEnd.Y + 7.0));
-			drawingContext.DrawLine(new Pen(cursorBrush, 1.0), new Point(drawPointPeakEnd.X - 7.0, drawPointPeakEnd.Y), new Point(drawPointPeakEnd.X + 7.0, drawPointPeakEnd.Y));
+			drawingContext.DrawLine(new Pen(cursorBrush, CursorPenThickness), new Point(drawPointPeakEnd.X, drawPointPeakEnd.Y - 7.0), new Point(drawPointPeakEnd.X, drawPointPeakEnd.Y + 7.0));
+			drawingContext.DrawLine(new Pen(cursorBrush, CursorPenThickness), new Point(drawPointPeakEnd.X - 7.0, drawPointPeakEnd.Y), new Point(drawPointPeakEnd.X + 7.0, drawPointPeakEnd.Y));
 		}
 		drawingContext.DrawEllipse(null, new Pen(fillBrush, 1.0), drawPointCursor, 10.0, 10.0);
-		drawingContext.DrawLine(new Pen(cursorBrush, 1.0), new Point(drawPointCursor.X, drawPointCursor.Y - 7.0), new Point(drawPointCursor.X, drawPointCursor.Y + 7.0));
-		drawingContext.DrawLine(new Pen(cursorBrush, 1.0), new Point(drawPointCursor.X - 7.0, drawPointCursor.Y), new Point(drawPointCursor.X + 7.0, drawPointCursor.Y));
+		drawingContext.DrawLine(new Pen(cursorBrush, CursorPenThickness), new Point(drawPointCursor.X, drawPointCursor.Y - 7.0), new Point(drawPointCursor.X, drawPointCursor.Y + 7.0));
+		drawingContext.DrawLine(new Pen(cursorBrush, CursorPenThickness), new Point(drawPointCursor.X - 7.0, drawPointCursor.Y), new Point(drawPointCursor.X + 7.0, drawPointCursor.Y));
 		string cursorX = StringFormatter.FormatDoubleWithStandardDecimalPlaces(CursorDataPoint.X);
 		string cursorY = StringFormatter.FormatDoubleWithStandardDecimalPlaces(CursorDataPoint.Y);
 		string label;

@@ -390,7 +390,7 @@ namespace Welrevia.Controls
          {
             Point peakPoint = DataToViewTransform.Transform(PeakPoint);
              
-            EllipseGeometry markerEllipse = new EllipseGeometry(peakPoint, 10, 10);
+            EllipseGeometry markerEllipse = new EllipseGeometry(peakPoint, ElectropherogramPeakHost.HitTestAreaRadius, ElectropherogramPeakHost.HitTestAreaRadius);
             HitTestArea = markerEllipse;
             DrawPeak(drawingContext, peakPoint, PeakLabel);             
          }

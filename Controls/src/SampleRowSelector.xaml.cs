@@ -540,7 +540,7 @@ namespace Welrevia.Controls
                         int rowId = this.SelectedRowIndexes[i];
 
                         // Never allow selection of non-existing rows
-                        if ((rowId < 0) || (rowId >= 8))
+                        if ((rowId < 0) || (rowId >= SampleRowSelectorPlate.NRROWS))
                         {
                             this.SelectedRowIndexes.RemoveAt(i);
                             continue;
@@ -891,7 +891,7 @@ namespace Welrevia.Controls
             {
                 // Check if we should enable the dragselection mode
                 Point p = e.GetPosition(this.lstSampleRowSelector);
-                if ((this.CheckForDrag) && (Math.Abs(p.Y - this.DragSelectStartPosition.Y) > 6))
+                if ((this.CheckForDrag) && (Math.Abs(p.Y - this.DragSelectStartPosition.Y) > SampleRowSelectorRubberBandAdorner.MinDrag))
                 {
                     this.CheckForDrag = false;
                     this.IsInDragSelectionMode = true;
