@@ -109,13 +109,13 @@ namespace Welrevia.Infrastructure.BaseClasses
 
             set
             {
-                bool equal = true;
+                bool isNewViewModel = true;
 
                 if (this.viewModel != null)
                 {
                     if (object.ReferenceEquals(this.viewModel, value))
                     {
-                        equal = false;
+                        isNewViewModel = false;
                     }
                     else
                     {
@@ -133,7 +133,7 @@ namespace Welrevia.Infrastructure.BaseClasses
                     this.viewModel.SetViewVisible(this.IsVisible);
                 }
 
-                if (equal && this.viewModel != null)
+                if (isNewViewModel && this.viewModel != null)
                 {
                     this.viewModel.ForceDataBindingSourceUpdate += this.OnForceDataBindingSourceUpdate;
                 }
@@ -482,10 +482,10 @@ namespace Welrevia.Infrastructure.BaseClasses
                         break;
                     }
 
-                    Type o = basis.GetType();
-                    if (o.GetMember(memberName).Length > 0)
+                    Type basisType = basis.GetType();
+                    if (basisType.GetMember(memberName).Length > 0)
                     {
-                        basis = o.InvokeMember(memberName, BindingFlags.GetProperty, null, basis, null, System.Globalization.CultureInfo.InvariantCulture);
+                        basis = basisType.InvokeMember(memberName, BindingFlags.GetProperty, null, basis, null, System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
 
