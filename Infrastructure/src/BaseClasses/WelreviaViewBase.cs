@@ -323,7 +323,7 @@ namespace Welrevia.Infrastructure.BaseClasses
         /// <param name="e">The event args.</param>
         private void OnErrorEvent(object sender, RoutedEventArgs e)
         {
-            ValidationErrorEventArgs validationArgs = (ValidationErrorEventArgs)(object)e;
+            ValidationErrorEventArgs validationArgs = (ValidationErrorEventArgs)e;
 
             if (validationArgs.Error.RuleInError is ExceptionValidationRule || validationArgs.Error.RuleInError is ValidationRuleView)
             {
@@ -395,7 +395,7 @@ namespace Welrevia.Infrastructure.BaseClasses
                         if (object.ReferenceEquals(this, sender))
                         {
                             // Get the binding path.
-                            DataTransferEventArgs dataTransferArgs = (DataTransferEventArgs)(object)e;
+                            DataTransferEventArgs dataTransferArgs = (DataTransferEventArgs)e;
                             Binding b = BindingOperations.GetBinding(dataTransferArgs.TargetObject, dataTransferArgs.Property);
                             if (b is BindingRW)
                             {
