@@ -222,11 +222,11 @@ namespace Welrevia.Infrastructure.BaseClasses
 
         private void OnZoomXAxisOutCommand(EmptyCommandArgument parameter)
         {
-            Double newStartX = (CurrentViewport.EndX - CurrentViewport.StartX) / 2d;
-            Double newEndX = CurrentViewport.StartX - newStartX;
-            Double zoomOut = CurrentViewport.EndX + newStartX;
+            Double halfWidth = (CurrentViewport.EndX - CurrentViewport.StartX) / 2d;
+            Double newStartX = CurrentViewport.StartX - halfWidth;
+            Double newEndX = CurrentViewport.EndX + halfWidth;
 
-            ViewportBoundary temp = new ViewportBoundary(newEndX, zoomOut, CurrentViewport.StartY, CurrentViewport.EndY);
+            ViewportBoundary temp = new ViewportBoundary(newStartX, newEndX, CurrentViewport.StartY, CurrentViewport.EndY);
 
             // If the MaxViewport is not set, we must accept any other ViewportBoundary
             if (MaxViewport == null || MaxViewport == ViewportBoundary.DefaultBoundary)
@@ -313,12 +313,12 @@ namespace Welrevia.Infrastructure.BaseClasses
 
         private void OnZoomYAxisOutCommand(EmptyCommandArgument parameter)
         {
-            Double newStartY = (CurrentViewport.EndY - CurrentViewport.StartY) / 2f;
-            Double newEndY = CurrentViewport.StartY - newStartY;
-            Double zoomOut = CurrentViewport.EndY + newStartY;
+            Double halfHeight = (CurrentViewport.EndY - CurrentViewport.StartY) / 2f;
+            Double newStartY = CurrentViewport.StartY - halfHeight;
+            Double newEndY = CurrentViewport.EndY + halfHeight;
 
             ViewportBoundary temp = new ViewportBoundary(CurrentViewport.StartX,
-                                        CurrentViewport.EndX, newEndY, zoomOut);
+                                        CurrentViewport.EndX, newStartY, newEndY);
 
             // If the MaxViewport is not set, we must accept any other ViewportBoundary
             if (MaxViewport == null || MaxViewport == ViewportBoundary.DefaultBoundary)
