@@ -364,7 +364,7 @@ namespace Welrevia.Infrastructure.BaseClasses
                                                    : referenceRfuData.RfuDataContent.Count);
 
             int startCalculationIndex = numberOfRfuValuesCalculated;
-            int endCalculationIndex = RunSamples.First().RawData.RawDataValues.Count - numberOfRfuValuesCalculated;
+            int calculationCount = RunSamples.First().RawData.RawDataValues.Count - numberOfRfuValuesCalculated;
 
             #endregion
 
@@ -385,10 +385,10 @@ namespace Welrevia.Infrastructure.BaseClasses
                 for (int i = startCalculationIndex; i < runSample.RfuData.RfuDataContent.Count; ++i)
                 {
                     var newValue = runSample.RfuData.RfuDataContent[i];
-                    var timeInMinks = SampleVisualizationUtils.IndexToTimeInMinutesValue(i,
+                    var timeInMinutes = SampleVisualizationUtils.IndexToTimeInMinutesValue(i,
                                                                                          runSample.RawData.Frequency,
                                                                                          GetTimeOffsetInSeconds());
-                    visualizedRfuPointValues.Add(new Point(timeInMinks, newValue));
+                    visualizedRfuPointValues.Add(new Point(timeInMinutes, newValue));
                 }
                 visualizedRfuPointValues.EndTransaction();
             }
@@ -404,7 +404,7 @@ namespace Welrevia.Infrastructure.BaseClasses
                     SampleVisualizationUtils.CalculateRfuDataBoundaries(Samples);
                 else
                     SampleVisualizationUtils.CalculateRfuDataBoundariesInRange(Samples, startCalculationIndex,
-                                                                               endCalculationIndex);
+                                                                               calculationCount);
 
                 AutoscaleViewportIfBoundsExceed();
             }
