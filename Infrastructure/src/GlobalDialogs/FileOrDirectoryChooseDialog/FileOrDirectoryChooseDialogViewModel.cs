@@ -1063,7 +1063,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
             // remove all drives except current
             if (IsDriveLetter(WheretoLookInList[index].EntryName))
             {
-                List<ComboBoxItem> toKeep = new List<ComboBoxItem>();
+                List<ComboBoxItem> subdirectories = new List<ComboBoxItem>();
                 List<ComboBoxItem> toRemove = new List<ComboBoxItem>();
                 for (int i = 0; i < WheretoLookInList.Count; i++)
                 {
@@ -1073,11 +1073,11 @@ namespace Welrevia.Infrastructure.GlobalDialogs.FileOrDirectoryChooseDialog
                             toRemove.Add(WheretoLookInList[i]);
                     }
                     else
-                        toKeep.Add(WheretoLookInList[i]);
+                        subdirectories.Add(WheretoLookInList[i]);
                 }
-                for (int i = 0; i < toKeep.Count; i++)
-                    if (WheretoLookInList.Contains(toKeep[i]))
-                        WheretoLookInList.Remove(toKeep[i]);
+                for (int i = 0; i < subdirectories.Count; i++)
+                    if (WheretoLookInList.Contains(subdirectories[i]))
+                        WheretoLookInList.Remove(subdirectories[i]);
                 WheretoLookInList.RemoveRange(toRemove);
                 return;
             }
