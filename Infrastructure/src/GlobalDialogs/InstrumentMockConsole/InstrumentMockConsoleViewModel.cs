@@ -25,7 +25,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.InstrumentMockConsole
     /// <summary>Represents the real-time debug console.</summary>
     public class InstrumentMockConsoleViewModel : ViewModelBase, IInstrumentMockConsoleViewModel
     {
-        private const string INSTRUMENT_ID = "Mock";
+        private const string MockComChannel = "Mock";
 
         private bool isCartridgePluggedIn;
         private int remainingCalibrationRuns;
@@ -288,7 +288,7 @@ namespace Welrevia.Infrastructure.GlobalDialogs.InstrumentMockConsole
         {
             if (this.HardwareStatusControllerService.GetInstrumentStatus().Connected &&
                 this.HardwareStatusControllerService.GetInstrumentStatus().CartridgeInserted &&
-                this.HardwareStatusControllerService.GetLastUsedComChannel() != INSTRUMENT_ID)
+                this.HardwareStatusControllerService.GetLastUsedComChannel() != MockComChannel)
             {
                 CloseWindow();
             }
