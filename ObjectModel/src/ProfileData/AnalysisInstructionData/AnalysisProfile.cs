@@ -119,8 +119,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 			int num = 0;
 			foreach (float item in startValuesList)
 			{
-				float num2 = item;
-				if (startValue.Equals(num2))
+				if (startValue.Equals(item))
 				{
 					num++;
 				}
@@ -143,24 +142,21 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						string text = StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start);
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						ValidationResult val = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
 						validationResults.AddResult(val);
 						ParameterSetBaselineFilter[0].SetExternalValidationResult((object)this, validationResults);
 						results.AddResult(val);
 					}
 					if (IsDuplicateExist(list, ParameterSetBaselineFilter[j].Start))
 					{
-						string text2 = StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start);
-						ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						ValidationResult val2 = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
 						validationResults.AddResult(val2);
 						ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
 						results.AddResult(val2);
 					}
 					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 					{
-						string text3 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-						ValidationResult val3 = new ValidationResult(text3, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						ValidationResult val3 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
 						validationResults.AddResult(val3);
 						if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count > 1)
 						{
@@ -170,12 +166,10 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					}
 					if (baselineFrequencyValue != 0.0)
 					{
-						double num = 3000.0 / baselineFrequencyValue;
-						double num2 = Math.Round(num, 2);
+						double num2 = Math.Round(3000.0 / baselineFrequencyValue, 2);
 						if (ParameterSetBaselineFilter[j].Window < 0.0 || ParameterSetBaselineFilter[j].Window > num2)
 						{
-							string text4 = StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, num2);
-							ValidationResult val4 = new ValidationResult(text4, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+							ValidationResult val4 = new ValidationResult(StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, num2), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
 							validationResults.AddResult(val4);
 							ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
 							results.AddResult(val4);
@@ -188,8 +182,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 				}
 				return;
 			}
-			string text5 = Messages.AnalysisProfile_NoParameterSetBaselineFilter;
-			results.AddResult(new ValidationResult(text5, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetBaselineFilter, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null));
 		}
 
 		private void ValidateParameterSetPositiveThresholdValues(ValidationResults results)
@@ -207,16 +200,14 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						string text = StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start);
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						ValidationResult val = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
 						validationResults.AddResult(val);
 						ParameterSetPositiveThreshold[0].SetExternalValidationResult((object)this, validationResults);
 						results.AddResult(val);
 					}
 					if (IsDuplicateExist(list, ParameterSetPositiveThreshold[j].Start))
 					{
-						string text2 = StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start);
-						ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						ValidationResult val2 = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
 						validationResults.AddResult(val2);
 						ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
 						results.AddResult(val2);
@@ -227,13 +218,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					case ThresholdType.FixedLevel:
 						if (0f > thresholdValue || 10.0 < (double)thresholdValue)
 						{
-							string text3 = Messages.ThresholdValue_Invalid_Range_Message;
-							object[] args = new object[1]
-							{
-								thresholdValue.ToString("F2", CultureInfo.CurrentCulture)
-							};
-							string text4 = StringFormatter.Format(text3, args);
-							ValidationResult val3 = new ValidationResult(text4, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							ValidationResult val3 = new ValidationResult(StringFormatter.Format(Messages.ThresholdValue_Invalid_Range_Message, thresholdValue.ToString("F2", CultureInfo.CurrentCulture)), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
 							validationResults.AddResult(val3);
 							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
 							results.AddResult(val3);
@@ -242,8 +227,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					case ThresholdType.Percentage:
 						if (0f > thresholdValue || 100.0 < (double)thresholdValue)
 						{
-							string text5 = Messages.ParameterPositiveThreshold_AnalysisThresholdValue;
-							ValidationResult val4 = new ValidationResult(text5, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							ValidationResult val4 = new ValidationResult(Messages.ParameterPositiveThreshold_AnalysisThresholdValue, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
 							validationResults.AddResult(val4);
 							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
 							results.AddResult(val4);
@@ -252,14 +236,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					case ThresholdType.SignalToNoise:
 						if (0f > thresholdValue)
 						{
-							string text6 = Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue;
-							object[] args2 = new object[2]
-							{
-								thresholdValue.ToString("F2", CultureInfo.CurrentCulture),
-								"0"
-							};
-							string text7 = StringFormatter.Format(text6, args2);
-							ValidationResult val5 = new ValidationResult(text7, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							ValidationResult val5 = new ValidationResult(StringFormatter.Format(Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue, thresholdValue.ToString("F2", CultureInfo.CurrentCulture), "0"), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
 							validationResults.AddResult(val5);
 							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
 							results.AddResult(val5);
@@ -268,8 +245,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					}
 					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 					{
-						string text8 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-						ValidationResult val6 = new ValidationResult(text8, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						ValidationResult val6 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
 						validationResults.AddResult(val6);
 						if (((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count > 1)
 						{
@@ -284,8 +260,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 				}
 				return;
 			}
-			string text9 = Messages.AnalysisProfile_NoParameterSetPositiveThreshold;
-			results.AddResult(new ValidationResult(text9, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetPositiveThreshold, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null));
 		}
 
 		private void ValidateParameterSetMinimumDistanceValues(ValidationResults results)
@@ -303,24 +278,21 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						string text = StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start);
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						ValidationResult val = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
 						validationResults.AddResult(val);
 						ParameterSetMinimumDistance[0].SetExternalValidationResult((object)this, validationResults);
 						results.AddResult(val);
 					}
 					if (IsDuplicateExist(list, ParameterSetMinimumDistance[j].Start))
 					{
-						string text2 = StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start);
-						ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						ValidationResult val2 = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
 						validationResults.AddResult(val2);
 						ParameterSetMinimumDistance[j].SetExternalValidationResult((object)this, validationResults);
 						results.AddResult(val2);
 					}
 					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 					{
-						string text3 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-						ValidationResult val3 = new ValidationResult(text3, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						ValidationResult val3 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
 						validationResults.AddResult(val3);
 						if (((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count > 1)
 						{
@@ -335,8 +307,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 				}
 				return;
 			}
-			string text4 = Messages.AnalysisProfile_NoParameterSetMinimumDistance;
-			results.AddResult(new ValidationResult(text4, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetMinimumDistance, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null));
 		}
 
 		private void ValidateParameterSetSuspensionIntegrationValues(ValidationResults results)
@@ -349,8 +320,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 				{
 					if (i != 0 && ParameterSetSuspensionIntegration[i].Start < num)
 					{
-						string text = Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps;
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+						ValidationResult val = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
 						validationResults.AddResult(val);
 						ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
 						results.AddResult(val);
@@ -358,16 +328,14 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 				}
 				else
 				{
-					string text2 = Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime;
-					ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+					ValidationResult val2 = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
 					validationResults.AddResult(val2);
 					ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
 					results.AddResult(val2);
 				}
 				if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 				{
-					string text3 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-					ValidationResult val3 = new ValidationResult(text3, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+					ValidationResult val3 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
 					validationResults.AddResult(val3);
 					if (((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count > 0)
 					{
