@@ -116,15 +116,15 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 
 		private bool IsDuplicateExist(List<float> startValuesList, float startValue)
 		{
-			int num = 0;
+			int occurrences = 0;
 			foreach (float item in startValuesList)
 			{
 				if (startValue.Equals(item))
 				{
-					num++;
+					occurrences++;
 				}
 			}
-			return num > 1;
+			return occurrences > 1;
 		}
 
 		private void ValidateParameterSetBaselineFilterValues(ValidationResults results)
@@ -132,47 +132,47 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 			if (0 < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count)
 			{
 				float start = ParameterSetBaselineFilter[0].Start;
-				List<float> list = new List<float>();
+				List<float> startValues = new List<float>();
 				for (int i = 0; i < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count; i++)
 				{
-					list.Insert(i, ParameterSetBaselineFilter[i].Start);
+					startValues.Insert(i, ParameterSetBaselineFilter[i].Start);
 				}
 				for (int j = 0; j < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						ValidationResult val = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						validationResults.AddResult(invalidStart);
 						ParameterSetBaselineFilter[0].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						results.AddResult(invalidStart);
 					}
-					if (IsDuplicateExist(list, ParameterSetBaselineFilter[j].Start))
+					if (IsDuplicateExist(startValues, ParameterSetBaselineFilter[j].Start))
 					{
-						ValidationResult val2 = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-						validationResults.AddResult(val2);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						validationResults.AddResult(duplicateStart);
 						ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val2);
+						results.AddResult(duplicateStart);
 					}
 					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 					{
-						ValidationResult val3 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-						validationResults.AddResult(val3);
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						validationResults.AddResult(tooManyEntries);
 						if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count > 1)
 						{
 							ParameterSetBaselineFilter[((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count - 1].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val3);
+							results.AddResult(tooManyEntries);
 						}
 					}
 					if (baselineFrequencyValue != 0.0)
 					{
-						double num2 = Math.Round(3000.0 / baselineFrequencyValue, 2);
-						if (ParameterSetBaselineFilter[j].Window < 0.0 || ParameterSetBaselineFilter[j].Window > num2)
+						double maxWindow = Math.Round(3000.0 / baselineFrequencyValue, 2);
+						if (ParameterSetBaselineFilter[j].Window < 0.0 || ParameterSetBaselineFilter[j].Window > maxWindow)
 						{
-							ValidationResult val4 = new ValidationResult(StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, num2), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-							validationResults.AddResult(val4);
+							ValidationResult windowOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, maxWindow), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+							validationResults.AddResult(windowOutOfRange);
 							ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val4);
+							results.AddResult(windowOutOfRange);
 						}
 					}
 					if (validationResults.Count == 0)
@@ -190,27 +190,27 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 			if (0 < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count)
 			{
 				float start = ParameterSetPositiveThreshold[0].Start;
-				List<float> list = new List<float>();
+				List<float> startValues = new List<float>();
 				for (int i = 0; i < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count; i++)
 				{
-					list.Insert(i, ParameterSetPositiveThreshold[i].Start);
+					startValues.Insert(i, ParameterSetPositiveThreshold[i].Start);
 				}
 				for (int j = 0; j < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						ValidationResult val = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						validationResults.AddResult(invalidStart);
 						ParameterSetPositiveThreshold[0].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						results.AddResult(invalidStart);
 					}
-					if (IsDuplicateExist(list, ParameterSetPositiveThreshold[j].Start))
+					if (IsDuplicateExist(startValues, ParameterSetPositiveThreshold[j].Start))
 					{
-						ValidationResult val2 = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-						validationResults.AddResult(val2);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						validationResults.AddResult(duplicateStart);
 						ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val2);
+						results.AddResult(duplicateStart);
 					}
 					float thresholdValue = ParameterSetPositiveThreshold[j].ThresholdValue;
 					switch (ParameterSetPositiveThreshold[j].ThresholdValueType)
@@ -218,39 +218,39 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					case ThresholdType.FixedLevel:
 						if (0f > thresholdValue || 10.0 < (double)thresholdValue)
 						{
-							ValidationResult val3 = new ValidationResult(StringFormatter.Format(Messages.ThresholdValue_Invalid_Range_Message, thresholdValue.ToString("F2", CultureInfo.CurrentCulture)), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-							validationResults.AddResult(val3);
+							ValidationResult fixedLevelOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ThresholdValue_Invalid_Range_Message, thresholdValue.ToString("F2", CultureInfo.CurrentCulture)), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							validationResults.AddResult(fixedLevelOutOfRange);
 							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val3);
+							results.AddResult(fixedLevelOutOfRange);
 						}
 						break;
 					case ThresholdType.Percentage:
 						if (0f > thresholdValue || 100.0 < (double)thresholdValue)
 						{
-							ValidationResult val4 = new ValidationResult(Messages.ParameterPositiveThreshold_AnalysisThresholdValue, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-							validationResults.AddResult(val4);
+							ValidationResult percentageOutOfRange = new ValidationResult(Messages.ParameterPositiveThreshold_AnalysisThresholdValue, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							validationResults.AddResult(percentageOutOfRange);
 							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val4);
+							results.AddResult(percentageOutOfRange);
 						}
 						break;
 					case ThresholdType.SignalToNoise:
 						if (0f > thresholdValue)
 						{
-							ValidationResult val5 = new ValidationResult(StringFormatter.Format(Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue, thresholdValue.ToString("F2", CultureInfo.CurrentCulture), "0"), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-							validationResults.AddResult(val5);
+							ValidationResult negativeSignalToNoise = new ValidationResult(StringFormatter.Format(Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue, thresholdValue.ToString("F2", CultureInfo.CurrentCulture), "0"), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							validationResults.AddResult(negativeSignalToNoise);
 							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val5);
+							results.AddResult(negativeSignalToNoise);
 						}
 						break;
 					}
 					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 					{
-						ValidationResult val6 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-						validationResults.AddResult(val6);
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						validationResults.AddResult(tooManyEntries);
 						if (((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count > 1)
 						{
 							ParameterSetPositiveThreshold[((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count - 1].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val6);
+							results.AddResult(tooManyEntries);
 						}
 					}
 					if (validationResults.Count == 0)
@@ -268,36 +268,36 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 			if (0 < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count)
 			{
 				float start = ParameterSetMinimumDistance[0].Start;
-				List<float> list = new List<float>();
+				List<float> startValues = new List<float>();
 				for (int i = 0; i < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count; i++)
 				{
-					list.Insert(i, ParameterSetMinimumDistance[i].Start);
+					startValues.Insert(i, ParameterSetMinimumDistance[i].Start);
 				}
 				for (int j = 0; j < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						ValidationResult val = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						validationResults.AddResult(invalidStart);
 						ParameterSetMinimumDistance[0].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						results.AddResult(invalidStart);
 					}
-					if (IsDuplicateExist(list, ParameterSetMinimumDistance[j].Start))
+					if (IsDuplicateExist(startValues, ParameterSetMinimumDistance[j].Start))
 					{
-						ValidationResult val2 = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
-						validationResults.AddResult(val2);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						validationResults.AddResult(duplicateStart);
 						ParameterSetMinimumDistance[j].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val2);
+						results.AddResult(duplicateStart);
 					}
 					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 					{
-						ValidationResult val3 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
-						validationResults.AddResult(val3);
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						validationResults.AddResult(tooManyEntries);
 						if (((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count > 1)
 						{
 							ParameterSetMinimumDistance[((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count - 1].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val3);
+							results.AddResult(tooManyEntries);
 						}
 					}
 					if (validationResults.Count == 0)
@@ -312,38 +312,38 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 
 		private void ValidateParameterSetSuspensionIntegrationValues(ValidationResults results)
 		{
-			float num = 0f;
+			float previousEnd = 0f;
 			for (int i = 0; i < ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count; i++)
 			{
 				ValidationResults validationResults = new ValidationResults();
 				if (ParameterSetSuspensionIntegration[i].End > ParameterSetSuspensionIntegration[i].Start)
 				{
-					if (i != 0 && ParameterSetSuspensionIntegration[i].Start < num)
+					if (i != 0 && ParameterSetSuspensionIntegration[i].Start < previousEnd)
 					{
-						ValidationResult val = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
+						ValidationResult overlap = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+						validationResults.AddResult(overlap);
 						ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						results.AddResult(overlap);
 					}
 				}
 				else
 				{
-					ValidationResult val2 = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
-					validationResults.AddResult(val2);
+					ValidationResult endNotAfterStart = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+					validationResults.AddResult(endNotAfterStart);
 					ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
-					results.AddResult(val2);
+					results.AddResult(endNotAfterStart);
 				}
 				if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
 				{
-					ValidationResult val3 = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
-					validationResults.AddResult(val3);
+					ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+					validationResults.AddResult(tooManyEntries);
 					if (((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count > 0)
 					{
 						ParameterSetSuspensionIntegration[((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count - 1].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val3);
+						results.AddResult(tooManyEntries);
 					}
 				}
-				num = ParameterSetSuspensionIntegration[i].End;
+				previousEnd = ParameterSetSuspensionIntegration[i].End;
 				if (validationResults.Count == 0)
 				{
 					ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, (ValidationResults)null);
