@@ -66,52 +66,52 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 			return (AnalysisProfile)Clone();
 		}
 
-		private MathParameterEntryComparer<ParameterBaselineFilter> GetComparer1()
+		private MathParameterEntryComparer<ParameterBaselineFilter> GetBaselineFilterComparer()
 		{
 			return new MathParameterEntryComparer<ParameterBaselineFilter>();
 		}
 
-		private MathParameterEntryComparer<ParameterPositiveThreshold> GetComparer2()
+		private MathParameterEntryComparer<ParameterPositiveThreshold> GetPositiveThresholdComparer()
 		{
 			return new MathParameterEntryComparer<ParameterPositiveThreshold>();
 		}
 
-		private MathParameterEntryComparer<ParameterMinimumDistance> GetComparer3()
+		private MathParameterEntryComparer<ParameterMinimumDistance> GetMinimumDistanceComparer()
 		{
 			return new MathParameterEntryComparer<ParameterMinimumDistance>();
 		}
 
-		private MathParameterEntryComparer<ParameterSuspensionIntegration> GetComparer4()
+		private MathParameterEntryComparer<ParameterSuspensionIntegration> GetSuspensionIntegrationComparer()
 		{
 			return new MathParameterEntryComparer<ParameterSuspensionIntegration>();
 		}
 
 		public void ParameterSetBaselineFilterSort()
 		{
-			ParameterSetBaselineFilter.Sort(GetComparer1());
+			ParameterSetBaselineFilter.Sort(GetBaselineFilterComparer());
 		}
 
 		public void ParameterSetPositiveThresholdSort()
 		{
-			ParameterSetPositiveThreshold.Sort(GetComparer2());
+			ParameterSetPositiveThreshold.Sort(GetPositiveThresholdComparer());
 		}
 
 		public void ParameterSetMinimumDistanceSort()
 		{
-			ParameterSetMinimumDistance.Sort(GetComparer3());
+			ParameterSetMinimumDistance.Sort(GetMinimumDistanceComparer());
 		}
 
 		public void ParameterSetSuspensionIntegrationSort()
 		{
-			ParameterSetSuspensionIntegration.Sort(GetComparer4());
+			ParameterSetSuspensionIntegration.Sort(GetSuspensionIntegrationComparer());
 		}
 
 		public void Sort()
 		{
-			ParameterSetBaselineFilter.Sort(GetComparer1());
-			ParameterSetPositiveThreshold.Sort(GetComparer2());
-			ParameterSetMinimumDistance.Sort(GetComparer3());
-			ParameterSetSuspensionIntegration.Sort(GetComparer4());
+			ParameterSetBaselineFilter.Sort(GetBaselineFilterComparer());
+			ParameterSetPositiveThreshold.Sort(GetPositiveThresholdComparer());
+			ParameterSetMinimumDistance.Sort(GetMinimumDistanceComparer());
+			ParameterSetSuspensionIntegration.Sort(GetSuspensionIntegrationComparer());
 		}
 
 		private bool IsDuplicateExist(List<float> startValuesList, float startValue)
