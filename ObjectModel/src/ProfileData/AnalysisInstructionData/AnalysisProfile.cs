@@ -129,38 +129,38 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 
 		private void ValidateParameterSetBaselineFilterValues(ValidationResults results)
 		{
-			if (0 < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count)
+			if (0 < ParameterSetBaselineFilter.Count)
 			{
 				float start = ParameterSetBaselineFilter[0].Start;
 				List<float> startValues = new List<float>();
-				for (int i = 0; i < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count; i++)
+				for (int i = 0; i < ParameterSetBaselineFilter.Count; i++)
 				{
 					startValues.Insert(i, ParameterSetBaselineFilter[i].Start);
 				}
-				for (int j = 0; j < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count; j++)
+				for (int j = 0; j < ParameterSetBaselineFilter.Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start), this, "ParameterSetBaselineFilter", string.Empty, null);
 						validationResults.AddResult(invalidStart);
-						ParameterSetBaselineFilter[0].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetBaselineFilter[0].SetExternalValidationResult(this, validationResults);
 						results.AddResult(invalidStart);
 					}
 					if (IsDuplicateExist(startValues, ParameterSetBaselineFilter[j].Start))
 					{
-						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start), this, "ParameterSetBaselineFilter", string.Empty, null);
 						validationResults.AddResult(duplicateStart);
-						ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetBaselineFilter[j].SetExternalValidationResult(this, validationResults);
 						results.AddResult(duplicateStart);
 					}
-					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+					if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 					{
-						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetBaselineFilter", string.Empty, null);
 						validationResults.AddResult(tooManyEntries);
-						if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count > 1)
+						if (ParameterSetBaselineFilter.Count > 1)
 						{
-							ParameterSetBaselineFilter[((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count - 1].SetExternalValidationResult((object)this, validationResults);
+							ParameterSetBaselineFilter[ParameterSetBaselineFilter.Count - 1].SetExternalValidationResult(this, validationResults);
 							results.AddResult(tooManyEntries);
 						}
 					}
@@ -169,47 +169,47 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 						double maxWindow = Math.Round(3000.0 / baselineFrequencyValue, 2);
 						if (ParameterSetBaselineFilter[j].Window < 0.0 || ParameterSetBaselineFilter[j].Window > maxWindow)
 						{
-							ValidationResult windowOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, maxWindow), (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
+							ValidationResult windowOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, maxWindow), this, "ParameterSetBaselineFilter", string.Empty, null);
 							validationResults.AddResult(windowOutOfRange);
-							ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
+							ParameterSetBaselineFilter[j].SetExternalValidationResult(this, validationResults);
 							results.AddResult(windowOutOfRange);
 						}
 					}
 					if (validationResults.Count == 0)
 					{
-						ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, (ValidationResults)null);
+						ParameterSetBaselineFilter[j].SetExternalValidationResult(this, null);
 					}
 				}
 				return;
 			}
-			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetBaselineFilter, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetBaselineFilter, this, "ParameterSetBaselineFilter", string.Empty, null));
 		}
 
 		private void ValidateParameterSetPositiveThresholdValues(ValidationResults results)
 		{
-			if (0 < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count)
+			if (0 < ParameterSetPositiveThreshold.Count)
 			{
 				float start = ParameterSetPositiveThreshold[0].Start;
 				List<float> startValues = new List<float>();
-				for (int i = 0; i < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count; i++)
+				for (int i = 0; i < ParameterSetPositiveThreshold.Count; i++)
 				{
 					startValues.Insert(i, ParameterSetPositiveThreshold[i].Start);
 				}
-				for (int j = 0; j < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count; j++)
+				for (int j = 0; j < ParameterSetPositiveThreshold.Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start), this, "ParameterSetPositiveThreshold", string.Empty, null);
 						validationResults.AddResult(invalidStart);
-						ParameterSetPositiveThreshold[0].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetPositiveThreshold[0].SetExternalValidationResult(this, validationResults);
 						results.AddResult(invalidStart);
 					}
 					if (IsDuplicateExist(startValues, ParameterSetPositiveThreshold[j].Start))
 					{
-						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start), this, "ParameterSetPositiveThreshold", string.Empty, null);
 						validationResults.AddResult(duplicateStart);
-						ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
 						results.AddResult(duplicateStart);
 					}
 					float thresholdValue = ParameterSetPositiveThreshold[j].ThresholdValue;
@@ -218,135 +218,135 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					case ThresholdType.FixedLevel:
 						if (0f > thresholdValue || 10.0 < (double)thresholdValue)
 						{
-							ValidationResult fixedLevelOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ThresholdValue_Invalid_Range_Message, thresholdValue.ToString("F2", CultureInfo.CurrentCulture)), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							ValidationResult fixedLevelOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ThresholdValue_Invalid_Range_Message, thresholdValue.ToString("F2", CultureInfo.CurrentCulture)), this, "ParameterSetPositiveThreshold", string.Empty, null);
 							validationResults.AddResult(fixedLevelOutOfRange);
-							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
+							ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
 							results.AddResult(fixedLevelOutOfRange);
 						}
 						break;
 					case ThresholdType.Percentage:
 						if (0f > thresholdValue || 100.0 < (double)thresholdValue)
 						{
-							ValidationResult percentageOutOfRange = new ValidationResult(Messages.ParameterPositiveThreshold_AnalysisThresholdValue, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							ValidationResult percentageOutOfRange = new ValidationResult(Messages.ParameterPositiveThreshold_AnalysisThresholdValue, this, "ParameterSetPositiveThreshold", string.Empty, null);
 							validationResults.AddResult(percentageOutOfRange);
-							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
+							ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
 							results.AddResult(percentageOutOfRange);
 						}
 						break;
 					case ThresholdType.SignalToNoise:
 						if (0f > thresholdValue)
 						{
-							ValidationResult negativeSignalToNoise = new ValidationResult(StringFormatter.Format(Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue, thresholdValue.ToString("F2", CultureInfo.CurrentCulture), "0"), (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+							ValidationResult negativeSignalToNoise = new ValidationResult(StringFormatter.Format(Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue, thresholdValue.ToString("F2", CultureInfo.CurrentCulture), "0"), this, "ParameterSetPositiveThreshold", string.Empty, null);
 							validationResults.AddResult(negativeSignalToNoise);
-							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
+							ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
 							results.AddResult(negativeSignalToNoise);
 						}
 						break;
 					}
-					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+					if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 					{
-						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetPositiveThreshold", string.Empty, null);
 						validationResults.AddResult(tooManyEntries);
-						if (((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count > 1)
+						if (ParameterSetPositiveThreshold.Count > 1)
 						{
-							ParameterSetPositiveThreshold[((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count - 1].SetExternalValidationResult((object)this, validationResults);
+							ParameterSetPositiveThreshold[ParameterSetPositiveThreshold.Count - 1].SetExternalValidationResult(this, validationResults);
 							results.AddResult(tooManyEntries);
 						}
 					}
 					if (validationResults.Count == 0)
 					{
-						ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, (ValidationResults)null);
+						ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, null);
 					}
 				}
 				return;
 			}
-			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetPositiveThreshold, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetPositiveThreshold, this, "ParameterSetPositiveThreshold", string.Empty, null));
 		}
 
 		private void ValidateParameterSetMinimumDistanceValues(ValidationResults results)
 		{
-			if (0 < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count)
+			if (0 < ParameterSetMinimumDistance.Count)
 			{
 				float start = ParameterSetMinimumDistance[0].Start;
 				List<float> startValues = new List<float>();
-				for (int i = 0; i < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count; i++)
+				for (int i = 0; i < ParameterSetMinimumDistance.Count; i++)
 				{
 					startValues.Insert(i, ParameterSetMinimumDistance[i].Start);
 				}
-				for (int j = 0; j < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count; j++)
+				for (int j = 0; j < ParameterSetMinimumDistance.Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start), this, "ParameterSetMinimumDistance", string.Empty, null);
 						validationResults.AddResult(invalidStart);
-						ParameterSetMinimumDistance[0].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetMinimumDistance[0].SetExternalValidationResult(this, validationResults);
 						results.AddResult(invalidStart);
 					}
 					if (IsDuplicateExist(startValues, ParameterSetMinimumDistance[j].Start))
 					{
-						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start), (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start), this, "ParameterSetMinimumDistance", string.Empty, null);
 						validationResults.AddResult(duplicateStart);
-						ParameterSetMinimumDistance[j].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetMinimumDistance[j].SetExternalValidationResult(this, validationResults);
 						results.AddResult(duplicateStart);
 					}
-					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+					if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 					{
-						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetMinimumDistance", string.Empty, null);
 						validationResults.AddResult(tooManyEntries);
-						if (((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count > 1)
+						if (ParameterSetMinimumDistance.Count > 1)
 						{
-							ParameterSetMinimumDistance[((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count - 1].SetExternalValidationResult((object)this, validationResults);
+							ParameterSetMinimumDistance[ParameterSetMinimumDistance.Count - 1].SetExternalValidationResult(this, validationResults);
 							results.AddResult(tooManyEntries);
 						}
 					}
 					if (validationResults.Count == 0)
 					{
-						ParameterSetMinimumDistance[j].SetExternalValidationResult((object)this, (ValidationResults)null);
+						ParameterSetMinimumDistance[j].SetExternalValidationResult(this, null);
 					}
 				}
 				return;
 			}
-			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetMinimumDistance, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetMinimumDistance, this, "ParameterSetMinimumDistance", string.Empty, null));
 		}
 
 		private void ValidateParameterSetSuspensionIntegrationValues(ValidationResults results)
 		{
 			float previousEnd = 0f;
-			for (int i = 0; i < ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count; i++)
+			for (int i = 0; i < ParameterSetSuspensionIntegration.Count; i++)
 			{
 				ValidationResults validationResults = new ValidationResults();
 				if (ParameterSetSuspensionIntegration[i].End > ParameterSetSuspensionIntegration[i].Start)
 				{
 					if (i != 0 && ParameterSetSuspensionIntegration[i].Start < previousEnd)
 					{
-						ValidationResult overlap = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+						ValidationResult overlap = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps, this, "ParameterSetSuspensionIntegration", string.Empty, null);
 						validationResults.AddResult(overlap);
-						ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetSuspensionIntegration[i].SetExternalValidationResult(this, validationResults);
 						results.AddResult(overlap);
 					}
 				}
 				else
 				{
-					ValidationResult endNotAfterStart = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+					ValidationResult endNotAfterStart = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime, this, "ParameterSetSuspensionIntegration", string.Empty, null);
 					validationResults.AddResult(endNotAfterStart);
-					ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
+					ParameterSetSuspensionIntegration[i].SetExternalValidationResult(this, validationResults);
 					results.AddResult(endNotAfterStart);
 				}
-				if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+				if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 				{
-					ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
+					ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetSuspensionIntegration", string.Empty, null);
 					validationResults.AddResult(tooManyEntries);
-					if (((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count > 0)
+					if (ParameterSetSuspensionIntegration.Count > 0)
 					{
-						ParameterSetSuspensionIntegration[((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count - 1].SetExternalValidationResult((object)this, validationResults);
+						ParameterSetSuspensionIntegration[ParameterSetSuspensionIntegration.Count - 1].SetExternalValidationResult(this, validationResults);
 						results.AddResult(tooManyEntries);
 					}
 				}
 				previousEnd = ParameterSetSuspensionIntegration[i].End;
 				if (validationResults.Count == 0)
 				{
-					ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, (ValidationResults)null);
+					ParameterSetSuspensionIntegration[i].SetExternalValidationResult(this, null);
 				}
 			}
 		}
