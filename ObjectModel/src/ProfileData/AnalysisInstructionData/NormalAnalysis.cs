@@ -136,15 +136,15 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                 if (this.MarkerMode == MarkerMode.SideBySide)
                 {
                     if (this.SizeMarker == null || string.IsNullOrEmpty(this.SizeMarker.Name))
-                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.SizeMarkerNotSelected_txt, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).SizeMarker), string.Empty, null));
+                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.SizeMarkerNotSelected_txt, this, this.GetPropertyName(() => this.SizeMarker), string.Empty, null));
 
                     if (this.AlignmentMarker == null || string.IsNullOrEmpty(this.AlignmentMarker.Name))
-                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.AlignmentMarkerNotSelected_txt, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).AlignmentMarker), string.Empty, null));
+                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.AlignmentMarkerNotSelected_txt, this, this.GetPropertyName(() => this.AlignmentMarker), string.Empty, null));
                 }
 
                 if (this.MarkerMode == MarkerMode.ReferencMarkerTable)
                     if (MatchedReferenceMarkerTable == null || string.IsNullOrEmpty(MatchedReferenceMarkerTable.Name))
-                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.ReferenceMarkerNotSelected_txt, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).MatchedReferenceMarkerTable), string.Empty, null));
+                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.ReferenceMarkerNotSelected_txt, this, this.GetPropertyName(() => this.MatchedReferenceMarkerTable), string.Empty, null));
             }
         }
 
@@ -161,10 +161,10 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
             if (this.AlignmentMarker != null && this.AlignmentMarker.MarkerTable != null)
             {
                 if (this.AlignmentMarker.AlignmentMarkerType == ObjectModel.Models.ProfileData.AnalysisInstructionData.Peaks.OnePeaks && this.AlignmentMarker.MarkerTable.TableEntry.Count != 1)
-                    results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.WrongAlignmentPeaks_txt, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).AlignmentMarker), string.Empty, null));
+                    results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.WrongAlignmentPeaks_txt, this, this.GetPropertyName(() => this.AlignmentMarker), string.Empty, null));
 
                 if (this.AlignmentMarker.AlignmentMarkerType == ObjectModel.Models.ProfileData.AnalysisInstructionData.Peaks.TwoPeaks && this.AlignmentMarker.MarkerTable.TableEntry.Count != 2)
-                    results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.WrongAlignmentPeaks_txt, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).AlignmentMarker), string.Empty, null));
+                    results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.WrongAlignmentPeaks_txt, this, this.GetPropertyName(() => this.AlignmentMarker), string.Empty, null));
             }
         }
 
@@ -187,7 +187,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                             if (!MatchedReferenceMarkerTable.TableEntry[i].IsAlignmentMarkerEntry)
                             {
                                 ValidationResults externalResults = new ValidationResults();
-                                externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.ReferenceMarker_TableEntries, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).MatchedReferenceMarkerTable), string.Empty, null));
+                                externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.ReferenceMarker_TableEntries, this, this.GetPropertyName(() => this.MatchedReferenceMarkerTable), string.Empty, null));
                                 MatchedReferenceMarkerTable.TableEntry[i].SetExternalValidationResult(this, externalResults);
                                 results.AddAllResults(externalResults);
                             }
@@ -265,7 +265,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                 {
                     if (i != j && this.SizeMarker.SizeMarkerTable.TableEntry[i].Size == this.SizeMarker.SizeMarkerTable.TableEntry[j].Size)
                     {
-                        externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.Str_Duplicates_NotAllowed, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).SizeMarker), string.Empty, null));
+                        externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(Welrevia.ObjectModel.Resources.Messages.Str_Duplicates_NotAllowed, this, this.GetPropertyName(() => this.SizeMarker), string.Empty, null));
                         isAnyValidationFailed = true;
                     }
                 }
@@ -277,14 +277,14 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                     if (sizeMarkerEntry <= startAlignmentMarkerTableEntry.Size)
                     {
                         string message = StringFormatter.Format(Messages.NormalAnalysis_SizeMarkerEntryExceedsAlignmentMarker_Start, sizeMarkerEntry, startAlignmentMarkerTableEntry.Size);
-                        externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(message, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).SizeMarker), string.Empty, null));
+                        externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(message, this, this.GetPropertyName(() => this.SizeMarker), string.Empty, null));
                         isAnyValidationFailed = true;
                     }
 
                     if (endAlignmentMarkerTableEntry != null && (sizeMarkerEntry >= endAlignmentMarkerTableEntry.Size))
                     {
                         string message = StringFormatter.Format(Messages.NormalAnalysis_SizeMarkerEntryExceedsAlignmentMarker_End, sizeMarkerEntry, endAlignmentMarkerTableEntry.Size);
-                        externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(message, this, ((ModelBase)this).GetPropertyName(() => ((NormalAnalysis)this).SizeMarker), string.Empty, null));
+                        externalResults.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(message, this, this.GetPropertyName(() => this.SizeMarker), string.Empty, null));
                         isAnyValidationFailed = true;
                     }
                 }

@@ -136,7 +136,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.RunProfileData
                     if (duplicatesCheckList.Contains(itchingRow))
                     {
                         msg = StringFormatter.Format(Welrevia.ObjectModel.Resources.Messages.RunProfileEntry_SelectedRowsContainsDuplicates, itchingRow);
-                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(msg, this, ((ModelBase)this).GetPropertyName(() => ((RunProfileEntry)this).SelectedRows), string.Empty, null));
+                        results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(msg, this, this.GetPropertyName(() => this.SelectedRows), string.Empty, null));
                     }
                     else
                     {
@@ -148,7 +148,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.RunProfileData
                 if (selectedRows.Count == 0)
                 {
                     msg = Welrevia.ObjectModel.Resources.Messages.RunProfileEntry_NoRowSelected;
-                    results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(msg, this, ((ModelBase)this).GetPropertyName(() => ((RunProfileEntry)this).SelectedRows), string.Empty, null));
+                    results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(msg, this, this.GetPropertyName(() => this.SelectedRows), string.Empty, null));
                 }
             }
         }
@@ -159,7 +159,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.RunProfileData
             if (Method != null && !Method.IsValid())
             {
                 string msg = Welrevia.ObjectModel.Resources.Messages.RunProfileEntry_ContainsInvalidMethods;
-                results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(msg, this, ((ModelBase)this).GetPropertyName(() => ((RunProfileEntry)this).Method), string.Empty, null));
+                results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(msg, this, this.GetPropertyName(() => this.Method), string.Empty, null));
             }
         }
 
