@@ -131,16 +131,16 @@ namespace Welrevia.ObjectModel.Models.ProfileData.RunProfileData
 
                 HashSet<RowId> duplicatesCheckList = new HashSet<RowId>();
 
-                foreach (RowId itchingRow in selectedRows)
+                foreach (RowId selectedRow in selectedRows)
                 {
-                    if (duplicatesCheckList.Contains(itchingRow))
+                    if (duplicatesCheckList.Contains(selectedRow))
                     {
-                        msg = StringFormatter.Format(Welrevia.ObjectModel.Resources.Messages.RunProfileEntry_SelectedRowsContainsDuplicates, itchingRow);
+                        msg = StringFormatter.Format(Welrevia.ObjectModel.Resources.Messages.RunProfileEntry_SelectedRowsContainsDuplicates, selectedRow);
                         results.AddResult(new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResult(msg, this, this.GetPropertyName(() => this.SelectedRows), string.Empty, null));
                     }
                     else
                     {
-                        duplicatesCheckList.Add(itchingRow);
+                        duplicatesCheckList.Add(selectedRow);
                     }
                 }
 

@@ -221,14 +221,14 @@ namespace Welrevia.ObjectModel.Models.ResultData.Calibration
         /// <returns></returns>
         public override Result DeepClone()
         {
-            CalibrationResult deepCloneTest = base.DeepClone() as CalibrationResult;
-            deepCloneTest._CalibrationResultChannel = new List<CalibrationResultChannel>();
+            CalibrationResult clone = base.DeepClone() as CalibrationResult;
+            clone._CalibrationResultChannel = new List<CalibrationResultChannel>();
             foreach (CalibrationResultChannel channel in _CalibrationResultChannel)
             {
-                deepCloneTest._CalibrationResultChannel.Add(channel);
+                clone._CalibrationResultChannel.Add(channel);
             }
 
-            return deepCloneTest;
+            return clone;
         }
     }
 }

@@ -257,13 +257,13 @@ namespace Welrevia.ObjectModel.BaseClasses
 		/// </exception>
 		public static DateTime ParseDescriptorDateTime(string dateTimeText)
 		{
-			DateTime excompleteredDateTime = DateTime.MinValue;
-			if (string.IsNullOrEmpty(dateTimeText) || !DateTime.TryParseExact(dateTimeText, "yyyy-MM-dd HH:mm:ss zzz", CultureInfo.InvariantCulture, DateTimeStyles.None, out excompleteredDateTime))
+			DateTime parsedDateTime = DateTime.MinValue;
+			if (string.IsNullOrEmpty(dateTimeText) || !DateTime.TryParseExact(dateTimeText, "yyyy-MM-dd HH:mm:ss zzz", CultureInfo.InvariantCulture, DateTimeStyles.None, out parsedDateTime))
 			{
 				throw new WelreviaParseException(StringFormatter.Format(Messages.ElectronicRecord_InvalidDateTimeString, dateTimeText ?? string.Empty));
 			}
 
-			return excompleteredDateTime;
+			return parsedDateTime;
 		}
 
 
