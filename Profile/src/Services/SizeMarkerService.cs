@@ -73,9 +73,9 @@ namespace Welrevia.Profile.Services
 			}
 			else
 			{
-				var newDescriptorEntry = new EntityDescriptor();
-				newDescriptorEntry.LogicalKeys.Add(descriptorEntry);
-				filter.Add(newDescriptorEntry);
+				var newEntityDescriptor = new EntityDescriptor();
+				newEntityDescriptor.LogicalKeys.Add(descriptorEntry);
+				filter.Add(newEntityDescriptor);
 			}
 			//Get names according to filter
 			return base.GetNamesByFilter(filter);
