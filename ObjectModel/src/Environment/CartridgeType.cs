@@ -41,7 +41,7 @@ namespace Welrevia.ObjectModel.Models.Environment
 		/// <value>
 		/// The lifetime in minutes must not be negative.
 		/// </value>
-		[RangeValidator(0, RangeBoundaryType.Inclusive, 2147483647, RangeBoundaryType.Exclusive, MessageTemplateResourceType = typeof(Messages), MessageTemplateResourceName = "Environment_LifeTime")]
+		[RangeValidator(0, RangeBoundaryType.Inclusive, int.MaxValue, RangeBoundaryType.Exclusive, MessageTemplateResourceType = typeof(Messages), MessageTemplateResourceName = "Environment_LifeTime")]
 		public int Lifetime
 		{
 			get
