@@ -41,7 +41,7 @@ namespace Welrevia.ObjectModel.Models.ResultData
                 if (kind != value)
                 {
                     kind = value;
-                    OnPropertyChanged(R.Str_69adf5a695);
+                    OnPropertyChanged(R.Kind);
                 }
             }
         }

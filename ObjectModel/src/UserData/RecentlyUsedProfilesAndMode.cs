@@ -52,7 +52,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 if (value != name)
                 {
                     name = value;
-                    base.OnPropertyChanged(R.Str_4a1b4e03de);
+                    base.OnPropertyChanged(R.Name);
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 if (lastUsedMode != value)
                 {
                     lastUsedMode = value;
-                    OnPropertyChanged(R.Str_596f72cae7);        
+                    OnPropertyChanged(R.LastUsedMode);        
                 }
             }
         }
@@ -157,7 +157,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 if (lastAlignmentMarker != value)
                 {
                     lastAlignmentMarker = value;
-                    OnPropertyChanged(R.Str_5ad6f6100d);                    
+                    OnPropertyChanged(R.LastAlignmentMarker);                    
                 }
             }
         }
@@ -179,7 +179,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 if (lastAlignmentMarkerLot != value)
                 {
                     lastAlignmentMarkerLot = value;
-                    OnPropertyChanged(R.Str_ba5167dad3);      
+                    OnPropertyChanged(R.LastAlignmentMarkerLot);      
                 }
             }
         }
@@ -201,7 +201,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 if (lastSizeMarkerLot != value)
                 {
                     lastSizeMarkerLot = value;
-                    OnPropertyChanged(R.Str_a93536da75);
+                    OnPropertyChanged(R.LastSizeMarkerLot);
                 }
             }
         }
@@ -222,7 +222,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastWashBuffer = value;
-                OnPropertyChanged(R.Str_357bef457b);
+                OnPropertyChanged(R.LastWashBuffer);
             }
         }
 
@@ -242,7 +242,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastDilutionBuffer = value;
-                OnPropertyChanged(R.Str_a5ee876f6f);
+                OnPropertyChanged(R.LastDilutionBuffer);
             }
         }
 
@@ -266,7 +266,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastSeperationBuffer = value;
-                OnPropertyChanged(R.Str_69e1722935);
+                OnPropertyChanged(R.LastSeperationBuffer);
             }
         }
 
@@ -290,7 +290,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastMaterialNumber = value;
-                OnPropertyChanged(R.Str_873a9ad1d2);
+                OnPropertyChanged(R.LastMaterialNumber);
             }
         }
 
@@ -314,7 +314,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastMeasurementNumber = value;
-                OnPropertyChanged(R.Str_1fc1ae40b4);
+                OnPropertyChanged(R.LastMeasurementNumber);
             }
         }
 
@@ -339,7 +339,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastTemperature = value;
-                OnPropertyChanged(R.Str_981cb0fc6a);
+                OnPropertyChanged(R.LastTemperature);
             }
         }
 
@@ -362,7 +362,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 labHumidity = value;
-                OnPropertyChanged(R.Str_0e163e76a1);
+                OnPropertyChanged(R.LabHumidity);
             }
         }
 
@@ -386,7 +386,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastUsedSettingsType = value;
-                OnPropertyChanged(R.Str_5e2ae3bfaf);
+                OnPropertyChanged(R.LastUsedSettingsType);
             }
         }
 
@@ -410,7 +410,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastDnaExperimentExplorerSessionInformation = value;
-                OnPropertyChanged(R.Str_cfce96e2cc);
+                OnPropertyChanged(R.LastDnaExperimentExplorerSessionInformation);
             }
         }
 
@@ -434,7 +434,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 lastRnaExperimentExplorerSessionInformation = value;
-                OnPropertyChanged(R.Str_b7fc7b117b);
+                OnPropertyChanged(R.LastRnaExperimentExplorerSessionInformation);
             }
         }
 
@@ -457,7 +457,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 exportCsv = value;
-                OnPropertyChanged(R.Str_e49febf375);
+                OnPropertyChanged(R.ExportCsv);
             }
         }
 
@@ -480,7 +480,7 @@ namespace Welrevia.ObjectModel.Models.UserData
                 }
 
                 exportXml = value;
-                OnPropertyChanged(R.Str_fea6aedcfe);
+                OnPropertyChanged(R.ExportXml);
             }
         }
 
@@ -504,8 +504,8 @@ namespace Welrevia.ObjectModel.Models.UserData
             if (namesRecentlyUsedAnalysisProfiles.Count > 20)
             {
                 string format = Messages.RecentlyUsedProfiles_NamesRecentlyUsedProfiles;
-                string message = StringFormatter.Format(format,R.Str_e864f79d01);
-                results.AddResult(new ValidationResult(message, this, R.Str_ab3ca181c6, string.Empty, null));
+                string message = StringFormatter.Format(format,R.NamesRecentlyUsedAnalysisProfiles);
+                results.AddResult(new ValidationResult(message, this, R.NamesRecentlyUsedAnalysisProfilesKey, string.Empty, null));
             }
         }
 
@@ -519,8 +519,8 @@ namespace Welrevia.ObjectModel.Models.UserData
             if (namesRecentlyUsedReportExportProfiles.Count > 20)
             {
                 string format = Messages.RecentlyUsedProfiles_NamesRecentlyUsedProfiles;
-                string message = StringFormatter.Format(format,R.Str_a0be8e85e7);
-                results.AddResult(new ValidationResult(message, this, R.Str_2167bd4d85, string.Empty, null));
+                string message = StringFormatter.Format(format,R.NamesRecentlyUsedReportExportProfiles);
+                results.AddResult(new ValidationResult(message, this, R.NamesRecentlyUsedReportExportProfilesKey, string.Empty, null));
             }
         }
 
@@ -534,8 +534,8 @@ namespace Welrevia.ObjectModel.Models.UserData
             if (namesRecentlyUsedProcessProfiles.Count > 20)
             {
                 string format = Messages.RecentlyUsedProfiles_NamesRecentlyUsedProfiles;
-                string message = StringFormatter.Format(format,R.Str_f448d80ad5);
-                results.AddResult(new ValidationResult(message, this, R.Str_c583456af4, string.Empty, null));
+                string message = StringFormatter.Format(format,R.NamesRecentlyUsedProcessProfiles);
+                results.AddResult(new ValidationResult(message, this, R.NamesRecentlyUsedProcessProfilesKey, string.Empty, null));
             }
         }
 
@@ -548,7 +548,7 @@ namespace Welrevia.ObjectModel.Models.UserData
         {
             EntityDescriptor descriptor = new EntityDescriptor();
             DescriptorEntry key = new DescriptorEntry();
-            key.DescriptorKey = R.Str_e4e94df780;
+            key.DescriptorKey = R.NameKey;
             key.DescriptorValue = Name;
             descriptor.LogicalKeys.Add(key);
             return descriptor;

@@ -40,7 +40,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
         {
             EntityDescriptor descriptor = base.GetDescriptor();
             DescriptorEntry key = new DescriptorEntry();
-            key.DescriptorKey = R.Str_1ca93829f2;
+            key.DescriptorKey = R.TypeKey;
             key.DescriptorValue = BinaryPeakTableType.ToString();
             descriptor.LogicalKeys.Add(key);
             return descriptor;
@@ -63,7 +63,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                 if (binaryPeakTableType != value)
                 {
                     binaryPeakTableType = value;
-                    OnPropertyChanged(R.Str_e908e0cd0b);
+                    OnPropertyChanged(R.BinaryPeakTableType);
                 }
             }
         }
@@ -135,7 +135,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                     {
                         if (((BinaryPeakDefinitionSizeEntry) PeakList[outerIndex]).Size == ((BinaryPeakDefinitionSizeEntry) PeakList[innerIndex]).Size)
                         {
-                            rowResults.AddResult(new ValidationResult(Messages.Str_Duplicates_NotAllowed, this, R.Str_bf03b4eed6, string.Empty, null));
+                            rowResults.AddResult(new ValidationResult(Messages.Str_Duplicates_NotAllowed, this, R.PeakListSizeKey, string.Empty, null));
                             foundDuplicate = true;
                             break;
                         }
@@ -144,7 +144,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                     {
                         if (((BinaryPeakDefinitionReltimeEntry)PeakList[outerIndex]).Reltime == ((BinaryPeakDefinitionReltimeEntry)PeakList[innerIndex]).Reltime)
                         {
-                            rowResults.AddResult(new ValidationResult(Messages.Str_Duplicates_NotAllowed, this, R.Str_b4a95a14b0, string.Empty, null));
+                            rowResults.AddResult(new ValidationResult(Messages.Str_Duplicates_NotAllowed, this, R.PeakListReltimeKey, string.Empty, null));
                             foundDuplicate = true;
                             break;
                         }             

@@ -43,7 +43,7 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
                 if (windowLengthValue != value)
                 {
                     windowLengthValue = value;
-                    OnPropertyChanged(R.Str_bf40af1229);
+                    OnPropertyChanged(R.WindowLengthValue);
                 }
             }
         }

@@ -40,7 +40,7 @@ namespace Welrevia.ObjectModel.Models.ResultData.QCResultData
                 if (channelId != value)
                 {
                     channelId = value;
-                    OnPropertyChanged(R.Str_2a02235afb);
+                    OnPropertyChanged(R.ChannelId);
                 }
             }
         }
