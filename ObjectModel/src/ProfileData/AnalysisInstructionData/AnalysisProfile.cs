@@ -66,160 +66,151 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 			return (AnalysisProfile)Clone();
 		}
 
-		private MathParameterEntryComparer<ParameterBaselineFilter> GetComparer1()
+		private MathParameterEntryComparer<ParameterBaselineFilter> GetBaselineFilterComparer()
 		{
 			return new MathParameterEntryComparer<ParameterBaselineFilter>();
 		}
 
-		private MathParameterEntryComparer<ParameterPositiveThreshold> GetComparer2()
+		private MathParameterEntryComparer<ParameterPositiveThreshold> GetPositiveThresholdComparer()
 		{
 			return new MathParameterEntryComparer<ParameterPositiveThreshold>();
 		}
 
-		private MathParameterEntryComparer<ParameterMinimumDistance> GetComparer3()
+		private MathParameterEntryComparer<ParameterMinimumDistance> GetMinimumDistanceComparer()
 		{
 			return new MathParameterEntryComparer<ParameterMinimumDistance>();
 		}
 
-		private MathParameterEntryComparer<ParameterSuspensionIntegration> GetComparer4()
+		private MathParameterEntryComparer<ParameterSuspensionIntegration> GetSuspensionIntegrationComparer()
 		{
 			return new MathParameterEntryComparer<ParameterSuspensionIntegration>();
 		}
 
 		public void ParameterSetBaselineFilterSort()
 		{
-			ParameterSetBaselineFilter.Sort(GetComparer1());
+			ParameterSetBaselineFilter.Sort(GetBaselineFilterComparer());
 		}
 
 		public void ParameterSetPositiveThresholdSort()
 		{
-			ParameterSetPositiveThreshold.Sort(GetComparer2());
+			ParameterSetPositiveThreshold.Sort(GetPositiveThresholdComparer());
 		}
 
 		public void ParameterSetMinimumDistanceSort()
 		{
-			ParameterSetMinimumDistance.Sort(GetComparer3());
+			ParameterSetMinimumDistance.Sort(GetMinimumDistanceComparer());
 		}
 
 		public void ParameterSetSuspensionIntegrationSort()
 		{
-			ParameterSetSuspensionIntegration.Sort(GetComparer4());
+			ParameterSetSuspensionIntegration.Sort(GetSuspensionIntegrationComparer());
 		}
 
 		public void Sort()
 		{
-			ParameterSetBaselineFilter.Sort(GetComparer1());
-			ParameterSetPositiveThreshold.Sort(GetComparer2());
-			ParameterSetMinimumDistance.Sort(GetComparer3());
-			ParameterSetSuspensionIntegration.Sort(GetComparer4());
+			ParameterSetBaselineFilter.Sort(GetBaselineFilterComparer());
+			ParameterSetPositiveThreshold.Sort(GetPositiveThresholdComparer());
+			ParameterSetMinimumDistance.Sort(GetMinimumDistanceComparer());
+			ParameterSetSuspensionIntegration.Sort(GetSuspensionIntegrationComparer());
 		}
 
 		private bool IsDuplicateExist(List<float> startValuesList, float startValue)
 		{
-			int num = 0;
+			int occurrences = 0;
 			foreach (float item in startValuesList)
 			{
-				float num2 = item;
-				if (startValue.Equals(num2))
+				if (startValue.Equals(item))
 				{
-					num++;
+					occurrences++;
 				}
 			}
-			return num > 1;
+			return occurrences > 1;
 		}
 
 		private void ValidateParameterSetBaselineFilterValues(ValidationResults results)
 		{
-			if (0 < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count)
+			if (0 < ParameterSetBaselineFilter.Count)
 			{
 				float start = ParameterSetBaselineFilter[0].Start;
-				List<float> list = new List<float>();
-				for (int i = 0; i < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count; i++)
+				List<float> startValues = new List<float>();
+				for (int i = 0; i < ParameterSetBaselineFilter.Count; i++)
 				{
-					list.Insert(i, ParameterSetBaselineFilter[i].Start);
+					startValues.Insert(i, ParameterSetBaselineFilter[i].Start);
 				}
-				for (int j = 0; j < ((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count; j++)
+				for (int j = 0; j < ParameterSetBaselineFilter.Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						string text = StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start);
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
-						ParameterSetBaselineFilter[0].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetBaselineFilterInvalidStartValue, start), this, "ParameterSetBaselineFilter", string.Empty, null);
+						validationResults.AddResult(invalidStart);
+						ParameterSetBaselineFilter[0].SetExternalValidationResult(this, validationResults);
+						results.AddResult(invalidStart);
 					}
-					if (IsDuplicateExist(list, ParameterSetBaselineFilter[j].Start))
+					if (IsDuplicateExist(startValues, ParameterSetBaselineFilter[j].Start))
 					{
-						string text2 = StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start);
-						ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-						validationResults.AddResult(val2);
-						ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val2);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetBaselineFilter[j].Start), this, "ParameterSetBaselineFilter", string.Empty, null);
+						validationResults.AddResult(duplicateStart);
+						ParameterSetBaselineFilter[j].SetExternalValidationResult(this, validationResults);
+						results.AddResult(duplicateStart);
 					}
-					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+					if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 					{
-						string text3 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-						ValidationResult val3 = new ValidationResult(text3, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-						validationResults.AddResult(val3);
-						if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count > 1)
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetBaselineFilter", string.Empty, null);
+						validationResults.AddResult(tooManyEntries);
+						if (ParameterSetBaselineFilter.Count > 1)
 						{
-							ParameterSetBaselineFilter[((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count - 1].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val3);
+							ParameterSetBaselineFilter[ParameterSetBaselineFilter.Count - 1].SetExternalValidationResult(this, validationResults);
+							results.AddResult(tooManyEntries);
 						}
 					}
 					if (baselineFrequencyValue != 0.0)
 					{
-						double num = 3000.0 / baselineFrequencyValue;
-						double num2 = Math.Round(num, 2);
-						if (ParameterSetBaselineFilter[j].Window < 0.0 || ParameterSetBaselineFilter[j].Window > num2)
+						double maxWindow = Math.Round(3000.0 / baselineFrequencyValue, 2);
+						if (ParameterSetBaselineFilter[j].Window < 0.0 || ParameterSetBaselineFilter[j].Window > maxWindow)
 						{
-							string text4 = StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, num2);
-							ValidationResult val4 = new ValidationResult(text4, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null);
-							validationResults.AddResult(val4);
-							ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val4);
+							ValidationResult windowOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ParameterBaselineFilter_AnalysisWindow, 0, maxWindow), this, "ParameterSetBaselineFilter", string.Empty, null);
+							validationResults.AddResult(windowOutOfRange);
+							ParameterSetBaselineFilter[j].SetExternalValidationResult(this, validationResults);
+							results.AddResult(windowOutOfRange);
 						}
 					}
 					if (validationResults.Count == 0)
 					{
-						ParameterSetBaselineFilter[j].SetExternalValidationResult((object)this, (ValidationResults)null);
+						ParameterSetBaselineFilter[j].SetExternalValidationResult(this, null);
 					}
 				}
 				return;
 			}
-			string text5 = Messages.AnalysisProfile_NoParameterSetBaselineFilter;
-			results.AddResult(new ValidationResult(text5, (object)this, "ParameterSetBaselineFilter", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetBaselineFilter, this, "ParameterSetBaselineFilter", string.Empty, null));
 		}
 
 		private void ValidateParameterSetPositiveThresholdValues(ValidationResults results)
 		{
-			if (0 < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count)
+			if (0 < ParameterSetPositiveThreshold.Count)
 			{
 				float start = ParameterSetPositiveThreshold[0].Start;
-				List<float> list = new List<float>();
-				for (int i = 0; i < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count; i++)
+				List<float> startValues = new List<float>();
+				for (int i = 0; i < ParameterSetPositiveThreshold.Count; i++)
 				{
-					list.Insert(i, ParameterSetPositiveThreshold[i].Start);
+					startValues.Insert(i, ParameterSetPositiveThreshold[i].Start);
 				}
-				for (int j = 0; j < ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count; j++)
+				for (int j = 0; j < ParameterSetPositiveThreshold.Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						string text = StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start);
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
-						ParameterSetPositiveThreshold[0].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetPositiveThresholdInvalidStartValue, start), this, "ParameterSetPositiveThreshold", string.Empty, null);
+						validationResults.AddResult(invalidStart);
+						ParameterSetPositiveThreshold[0].SetExternalValidationResult(this, validationResults);
+						results.AddResult(invalidStart);
 					}
-					if (IsDuplicateExist(list, ParameterSetPositiveThreshold[j].Start))
+					if (IsDuplicateExist(startValues, ParameterSetPositiveThreshold[j].Start))
 					{
-						string text2 = StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start);
-						ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-						validationResults.AddResult(val2);
-						ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val2);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetPositiveThreshold[j].Start), this, "ParameterSetPositiveThreshold", string.Empty, null);
+						validationResults.AddResult(duplicateStart);
+						ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
+						results.AddResult(duplicateStart);
 					}
 					float thresholdValue = ParameterSetPositiveThreshold[j].ThresholdValue;
 					switch (ParameterSetPositiveThreshold[j].ThresholdValueType)
@@ -227,158 +218,135 @@ namespace Welrevia.ObjectModel.Models.ProfileData.AnalysisInstructionData
 					case ThresholdType.FixedLevel:
 						if (0f > thresholdValue || 10.0 < (double)thresholdValue)
 						{
-							string text3 = Messages.ThresholdValue_Invalid_Range_Message;
-							object[] args = new object[1]
-							{
-								thresholdValue.ToString("F2", CultureInfo.CurrentCulture)
-							};
-							string text4 = StringFormatter.Format(text3, args);
-							ValidationResult val3 = new ValidationResult(text4, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-							validationResults.AddResult(val3);
-							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val3);
+							ValidationResult fixedLevelOutOfRange = new ValidationResult(StringFormatter.Format(Messages.ThresholdValue_Invalid_Range_Message, thresholdValue.ToString("F2", CultureInfo.CurrentCulture)), this, "ParameterSetPositiveThreshold", string.Empty, null);
+							validationResults.AddResult(fixedLevelOutOfRange);
+							ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
+							results.AddResult(fixedLevelOutOfRange);
 						}
 						break;
 					case ThresholdType.Percentage:
 						if (0f > thresholdValue || 100.0 < (double)thresholdValue)
 						{
-							string text5 = Messages.ParameterPositiveThreshold_AnalysisThresholdValue;
-							ValidationResult val4 = new ValidationResult(text5, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-							validationResults.AddResult(val4);
-							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val4);
+							ValidationResult percentageOutOfRange = new ValidationResult(Messages.ParameterPositiveThreshold_AnalysisThresholdValue, this, "ParameterSetPositiveThreshold", string.Empty, null);
+							validationResults.AddResult(percentageOutOfRange);
+							ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
+							results.AddResult(percentageOutOfRange);
 						}
 						break;
 					case ThresholdType.SignalToNoise:
 						if (0f > thresholdValue)
 						{
-							string text6 = Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue;
-							object[] args2 = new object[2]
-							{
-								thresholdValue.ToString("F2", CultureInfo.CurrentCulture),
-								"0"
-							};
-							string text7 = StringFormatter.Format(text6, args2);
-							ValidationResult val5 = new ValidationResult(text7, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-							validationResults.AddResult(val5);
-							ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val5);
+							ValidationResult negativeSignalToNoise = new ValidationResult(StringFormatter.Format(Messages.ParameterPositiveThresholdValue_SignalToNoise_InvalidValue, thresholdValue.ToString("F2", CultureInfo.CurrentCulture), "0"), this, "ParameterSetPositiveThreshold", string.Empty, null);
+							validationResults.AddResult(negativeSignalToNoise);
+							ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, validationResults);
+							results.AddResult(negativeSignalToNoise);
 						}
 						break;
 					}
-					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+					if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 					{
-						string text8 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-						ValidationResult val6 = new ValidationResult(text8, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null);
-						validationResults.AddResult(val6);
-						if (((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count > 1)
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetPositiveThreshold", string.Empty, null);
+						validationResults.AddResult(tooManyEntries);
+						if (ParameterSetPositiveThreshold.Count > 1)
 						{
-							ParameterSetPositiveThreshold[((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)ParameterSetPositiveThreshold).Count - 1].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val6);
+							ParameterSetPositiveThreshold[ParameterSetPositiveThreshold.Count - 1].SetExternalValidationResult(this, validationResults);
+							results.AddResult(tooManyEntries);
 						}
 					}
 					if (validationResults.Count == 0)
 					{
-						ParameterSetPositiveThreshold[j].SetExternalValidationResult((object)this, (ValidationResults)null);
+						ParameterSetPositiveThreshold[j].SetExternalValidationResult(this, null);
 					}
 				}
 				return;
 			}
-			string text9 = Messages.AnalysisProfile_NoParameterSetPositiveThreshold;
-			results.AddResult(new ValidationResult(text9, (object)this, "ParameterSetPositiveThreshold", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetPositiveThreshold, this, "ParameterSetPositiveThreshold", string.Empty, null));
 		}
 
 		private void ValidateParameterSetMinimumDistanceValues(ValidationResults results)
 		{
-			if (0 < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count)
+			if (0 < ParameterSetMinimumDistance.Count)
 			{
 				float start = ParameterSetMinimumDistance[0].Start;
-				List<float> list = new List<float>();
-				for (int i = 0; i < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count; i++)
+				List<float> startValues = new List<float>();
+				for (int i = 0; i < ParameterSetMinimumDistance.Count; i++)
 				{
-					list.Insert(i, ParameterSetMinimumDistance[i].Start);
+					startValues.Insert(i, ParameterSetMinimumDistance[i].Start);
 				}
-				for (int j = 0; j < ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count; j++)
+				for (int j = 0; j < ParameterSetMinimumDistance.Count; j++)
 				{
 					ValidationResults validationResults = new ValidationResults();
 					if (j == 0 && 0f != start)
 					{
-						string text = StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start);
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
-						ParameterSetMinimumDistance[0].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						ValidationResult invalidStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_ParameterSetMinimumDistanceInvalidStartValue, start), this, "ParameterSetMinimumDistance", string.Empty, null);
+						validationResults.AddResult(invalidStart);
+						ParameterSetMinimumDistance[0].SetExternalValidationResult(this, validationResults);
+						results.AddResult(invalidStart);
 					}
-					if (IsDuplicateExist(list, ParameterSetMinimumDistance[j].Start))
+					if (IsDuplicateExist(startValues, ParameterSetMinimumDistance[j].Start))
 					{
-						string text2 = StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start);
-						ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
-						validationResults.AddResult(val2);
-						ParameterSetMinimumDistance[j].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val2);
+						ValidationResult duplicateStart = new ValidationResult(StringFormatter.Format(Messages.AnalysisProfile_Start_AlreadyExist, "Start", ParameterSetMinimumDistance[j].Start), this, "ParameterSetMinimumDistance", string.Empty, null);
+						validationResults.AddResult(duplicateStart);
+						ParameterSetMinimumDistance[j].SetExternalValidationResult(this, validationResults);
+						results.AddResult(duplicateStart);
 					}
-					if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+					if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 					{
-						string text3 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-						ValidationResult val3 = new ValidationResult(text3, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null);
-						validationResults.AddResult(val3);
-						if (((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count > 1)
+						ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetMinimumDistance", string.Empty, null);
+						validationResults.AddResult(tooManyEntries);
+						if (ParameterSetMinimumDistance.Count > 1)
 						{
-							ParameterSetMinimumDistance[((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count - 1].SetExternalValidationResult((object)this, validationResults);
-							results.AddResult(val3);
+							ParameterSetMinimumDistance[ParameterSetMinimumDistance.Count - 1].SetExternalValidationResult(this, validationResults);
+							results.AddResult(tooManyEntries);
 						}
 					}
 					if (validationResults.Count == 0)
 					{
-						ParameterSetMinimumDistance[j].SetExternalValidationResult((object)this, (ValidationResults)null);
+						ParameterSetMinimumDistance[j].SetExternalValidationResult(this, null);
 					}
 				}
 				return;
 			}
-			string text4 = Messages.AnalysisProfile_NoParameterSetMinimumDistance;
-			results.AddResult(new ValidationResult(text4, (object)this, "ParameterSetMinimumDistance", string.Empty, (Validator)null));
+			results.AddResult(new ValidationResult(Messages.AnalysisProfile_NoParameterSetMinimumDistance, this, "ParameterSetMinimumDistance", string.Empty, null));
 		}
 
 		private void ValidateParameterSetSuspensionIntegrationValues(ValidationResults results)
 		{
-			float num = 0f;
-			for (int i = 0; i < ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count; i++)
+			float previousEnd = 0f;
+			for (int i = 0; i < ParameterSetSuspensionIntegration.Count; i++)
 			{
 				ValidationResults validationResults = new ValidationResults();
 				if (ParameterSetSuspensionIntegration[i].End > ParameterSetSuspensionIntegration[i].Start)
 				{
-					if (i != 0 && ParameterSetSuspensionIntegration[i].Start < num)
+					if (i != 0 && ParameterSetSuspensionIntegration[i].Start < previousEnd)
 					{
-						string text = Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps;
-						ValidationResult val = new ValidationResult(text, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
-						validationResults.AddResult(val);
-						ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val);
+						ValidationResult overlap = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_TimeOverlaps, this, "ParameterSetSuspensionIntegration", string.Empty, null);
+						validationResults.AddResult(overlap);
+						ParameterSetSuspensionIntegration[i].SetExternalValidationResult(this, validationResults);
+						results.AddResult(overlap);
 					}
 				}
 				else
 				{
-					string text2 = Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime;
-					ValidationResult val2 = new ValidationResult(text2, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
-					validationResults.AddResult(val2);
-					ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, validationResults);
-					results.AddResult(val2);
+					ValidationResult endNotAfterStart = new ValidationResult(Messages.AnalysisProfile_SuspendIntegration_EndTimeLessThanStartTime, this, "ParameterSetSuspensionIntegration", string.Empty, null);
+					validationResults.AddResult(endNotAfterStart);
+					ParameterSetSuspensionIntegration[i].SetExternalValidationResult(this, validationResults);
+					results.AddResult(endNotAfterStart);
 				}
-				if (((WelreviaObservableCollection<ParameterBaselineFilter>)(object)ParameterSetBaselineFilter).Count * 2 + ((WelreviaObservableCollection<ParameterMinimumDistance>)(object)ParameterSetMinimumDistance).Count + ((WelreviaObservableCollection<ParameterPositiveThreshold>)(object)parameterSetPositiveThreshold).Count + ((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)parameterSetSuspensionIntegration).Count > maxTableEntries)
+				if (ParameterSetBaselineFilter.Count * 2 + ParameterSetMinimumDistance.Count + parameterSetPositiveThreshold.Count + parameterSetSuspensionIntegration.Count > maxTableEntries)
 				{
-					string text3 = Messages.AnalysisProfile_RowCount_TableEntryLimit;
-					ValidationResult val3 = new ValidationResult(text3, (object)this, "ParameterSetSuspensionIntegration", string.Empty, (Validator)null);
-					validationResults.AddResult(val3);
-					if (((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count > 0)
+					ValidationResult tooManyEntries = new ValidationResult(Messages.AnalysisProfile_RowCount_TableEntryLimit, this, "ParameterSetSuspensionIntegration", string.Empty, null);
+					validationResults.AddResult(tooManyEntries);
+					if (ParameterSetSuspensionIntegration.Count > 0)
 					{
-						ParameterSetSuspensionIntegration[((WelreviaObservableCollection<ParameterSuspensionIntegration>)(object)ParameterSetSuspensionIntegration).Count - 1].SetExternalValidationResult((object)this, validationResults);
-						results.AddResult(val3);
+						ParameterSetSuspensionIntegration[ParameterSetSuspensionIntegration.Count - 1].SetExternalValidationResult(this, validationResults);
+						results.AddResult(tooManyEntries);
 					}
 				}
-				num = ParameterSetSuspensionIntegration[i].End;
+				previousEnd = ParameterSetSuspensionIntegration[i].End;
 				if (validationResults.Count == 0)
 				{
-					ParameterSetSuspensionIntegration[i].SetExternalValidationResult((object)this, (ValidationResults)null);
+					ParameterSetSuspensionIntegration[i].SetExternalValidationResult(this, null);
 				}
 			}
 		}
