@@ -35,12 +35,12 @@ namespace Welrevia.InstrumentUI.Common
       {
         testService.AbortExecution();
       }
-      catch (WelreviaUserException ex2)
+      catch (WelreviaUserException userException)
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        ShowErrorDialog(errorDialog, ex2.Message);
-        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        ShowErrorDialog(errorDialog, userException.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, userException);
         result = false;
       }
       catch (WelreviaException ex)
@@ -71,12 +71,12 @@ namespace Welrevia.InstrumentUI.Common
       {
         maintenanceService.AbortExecution();
       }
-      catch (WelreviaUserException ex2)
+      catch (WelreviaUserException userException)
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        ShowErrorDialog(errorDialog, ex2.Message);
-        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        ShowErrorDialog(errorDialog, userException.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, userException);
         result = false;
       }
       catch (WelreviaException ex)
@@ -102,12 +102,12 @@ namespace Welrevia.InstrumentUI.Common
       {
         maintenanceService.AbortExecution();
       }
-      catch (WelreviaUserException ex2)
+      catch (WelreviaUserException userException)
       {
         maintenancePageViewModel.ResetInternalStates();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        ShowErrorDialog(errorDialog, ex2.Message);
-        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        ShowErrorDialog(errorDialog, userException.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, userException);
         result = false;
       }
       catch (WelreviaException ex)
@@ -138,12 +138,12 @@ namespace Welrevia.InstrumentUI.Common
       {
         testService.SaveSystemTestLog(systemTestResult);
       }
-      catch (WelreviaUserException ex2)
+      catch (WelreviaUserException userException)
       {
         systemCheckViewModel.Abort();
         IErrorDialog errorDialog = container.Resolve<IErrorDialog>();
-        ShowErrorDialog(errorDialog, ex2.Message);
-        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, ex2);
+        ShowErrorDialog(errorDialog, userException.Message);
+        container.Resolve<IWelreviaLoggerFacade>().Log(LogCategory.Exception, userException);
         result = false;
       }
       catch (WelreviaException ex)
