@@ -32,16 +32,16 @@ public class FilterCheckDataTemplateSelector : DataTemplateSelector
     public override DataTemplate SelectTemplate(
         object item, DependencyObject container)
     {
-        FilterState t;
+        FilterState state;
         if (!(item is StateWrapper<FilterState>))
         {
             return null;
         }
 
         var stateWrapper = (StateWrapper<FilterState>)item;
-        t = stateWrapper.State;
+        state = stateWrapper.State;
 
-        switch (t)
+        switch (state)
         {
             case FilterState.Initial:
                 return InitialTemplate;
