@@ -446,7 +446,7 @@ namespace Welrevia.InstrumentUI.Terminal
                 {
                     currentParamNum = 0;
 
-                    foreach (FirmwareCommandData theCommand in this.currentlySelectedCommand.FirmwareCommandDataList)
+                    foreach (FirmwareCommandData parameterData in this.currentlySelectedCommand.FirmwareCommandDataList)
                     {
                         currentParamNum += 1;
 
@@ -454,7 +454,7 @@ namespace Welrevia.InstrumentUI.Terminal
 
                         if (!string.IsNullOrEmpty(this.cmdParams[currentParamNum - 1]))
                         {
-                            switch (theCommand.DataType)
+                            switch (parameterData.DataType)
                             {
                                 case DataType.INT:
 
@@ -478,7 +478,7 @@ namespace Welrevia.InstrumentUI.Terminal
                         }
                         else
                         {
-                            if (theCommand.Necessity == Necessity.Required)
+                            if (parameterData.Necessity == Necessity.Required)
                             {
                                 validationResults.AddResult(new ValidationResult(Messages.LowLevelCommandView_RequiredParameter, 
                                     this, paramName, string.Empty, null));
