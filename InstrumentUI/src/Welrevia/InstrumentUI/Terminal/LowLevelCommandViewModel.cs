@@ -66,27 +66,27 @@ namespace Welrevia.InstrumentUI.Terminal
         {
             add
             {
-                EventHandler original;
-                EventHandler orig = this.commandEditingStarted;
+                EventHandler expected;
+                EventHandler current = this.commandEditingStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Combine(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
             remove
             {
-                EventHandler original;
-                EventHandler orig = this.commandEditingStarted;
+                EventHandler expected;
+                EventHandler current = this.commandEditingStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Remove(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
         }
 
@@ -97,27 +97,27 @@ namespace Welrevia.InstrumentUI.Terminal
         {
             add
             {
-                EventHandler original;
-                EventHandler orig = this.commandExecutionStarted;
+                EventHandler expected;
+                EventHandler current = this.commandExecutionStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Combine(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
             remove
             {
-                EventHandler original;
-                EventHandler orig = this.commandExecutionStarted;
+                EventHandler expected;
+                EventHandler current = this.commandExecutionStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Remove(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
         }
 
