@@ -218,36 +218,36 @@ namespace Welrevia.InstrumentUI.TroubleshootingFolder
                     }
                 }
 
-                foreach (var LogInfo in LogInfoList)
+                foreach (var logInfo in LogInfoList)
                 {
-                    switch (LogInfo.LoggingInfoType)
+                    switch (logInfo.LoggingInfoType)
                     {
                         case LogDestination.Error:
-                            IsCopyErrorlog = LogInfo.IsSelected;
+                            IsCopyErrorlog = logInfo.IsSelected;
                             break;
                         case LogDestination.Instrument:
-                            IsCopyInstrumentLog = LogInfo.IsSelected;
+                            IsCopyInstrumentLog = logInfo.IsSelected;
                             break;
                         case LogDestination.Ivd:
-                            IsCopyIvdLog = LogInfo.IsSelected;
+                            IsCopyIvdLog = logInfo.IsSelected;
                             break;
                         case LogDestination.Main:
-                            IsCopyMainLog = LogInfo.IsSelected;
+                            IsCopyMainLog = logInfo.IsSelected;
                             break;
                         case LogDestination.Other:
-                            IsCopyOtherlog = LogInfo.IsSelected;
+                            IsCopyOtherlog = logInfo.IsSelected;
                             break;
                         case LogDestination.Persistence:
-                            IsCopyPersistenceLog = LogInfo.IsSelected;
+                            IsCopyPersistenceLog = logInfo.IsSelected;
                             break;
                         case LogDestination.Service:
-                            IsCopyServiceLog = LogInfo.IsSelected;
+                            IsCopyServiceLog = logInfo.IsSelected;
                             break;
                         case LogDestination.User:
-                            IsCopyUserLog = LogInfo.IsSelected;
+                            IsCopyUserLog = logInfo.IsSelected;
                             break;
                         case LogDestination.View:
-                            IsCopyViewLog = LogInfo.IsSelected;
+                            IsCopyViewLog = logInfo.IsSelected;
                             break;
                     }
                 }
