@@ -69,12 +69,12 @@ namespace Welrevia.InstrumentUI.Logging
                         }
                         var offset = rtbLoggingOutput.VerticalOffset; ;
                         var viewPortHeight = rtbLoggingOutput.ViewportHeight;
-                        var extendHeight = rtbLoggingOutput.ExtentHeight;
+                        var extentHeight = rtbLoggingOutput.ExtentHeight;
 
                         _paragraph.Inlines.Add(new Run((DataContext as LoggingViewModel).LastLogMessageReceived));
 
-                        if (offset + viewPortHeight == extendHeight ||
-                            (offset == 0 && viewPortHeight >= extendHeight))
+                        if (offset + viewPortHeight == extentHeight ||
+                            (offset == 0 && viewPortHeight >= extentHeight))
                         {
                             // Auto scroll to end
                             rtbLoggingOutput.ScrollToEnd();
