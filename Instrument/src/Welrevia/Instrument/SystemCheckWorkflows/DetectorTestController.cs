@@ -107,8 +107,8 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
       try
       {
         // start the test execution
-        int timeSpan = testService.DetectorTest() / 1000;
-        this.InitializeProgressTimer(timeSpan, true);
+        int durationInSeconds = testService.DetectorTest() / 1000;
+        this.InitializeProgressTimer(durationInSeconds, true);
       }
       catch (WelreviaUserException ex)
       {
