@@ -113,17 +113,17 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                 int timeout = MaintenanceService.OpenPurgeValve();
                 InitializeProgressTimer(timeout, true);
             }
-            catch (WelreviaUserException que)
+            catch (WelreviaUserException ex)
             {
                 CleanupAfterPurge();
-                GetLogger().Log(LogCategory.Exception, que);
-                SetLastErrorMessage(que.Message);
+                GetLogger().Log(LogCategory.Exception, ex);
+                SetLastErrorMessage(ex.Message);
                 WorkflowStateMachine.Fire(FilterCheckTrigger.FilterCheckError);
             }
-            catch (WelreviaException qe)
+            catch (WelreviaException ex)
             {
                 CleanupAfterPurge();
-                GetLogger().Log(LogCategory.Exception, qe);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 WorkflowStateMachine.Fire(FilterCheckTrigger.FilterCheckError);
             }
@@ -172,17 +172,17 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             {
                 MaintenanceService.LatchCartridge();
             }
-            catch (WelreviaUserException que)
+            catch (WelreviaUserException ex)
             {
                 CleanupAfterLatch();
-                GetLogger().Log(LogCategory.Exception, que);
-                SetLastErrorMessage(que.Message);
+                GetLogger().Log(LogCategory.Exception, ex);
+                SetLastErrorMessage(ex.Message);
                 WorkflowStateMachine.Fire(FilterCheckTrigger.LatchError);
             }
-            catch (WelreviaException qe)
+            catch (WelreviaException ex)
             {
                 CleanupAfterLatch();
-                GetLogger().Log(LogCategory.Exception, qe);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 WorkflowStateMachine.Fire(FilterCheckTrigger.LatchError);
             }
@@ -224,17 +224,17 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
             {
                 MaintenanceService.UnlatchCartridge();
             }
-            catch (WelreviaUserException que)
+            catch (WelreviaUserException ex)
             {
                 CleanupAfterUnlatch();
-                GetLogger().Log(LogCategory.Exception, que);
-                SetLastErrorMessage(que.Message);
+                GetLogger().Log(LogCategory.Exception, ex);
+                SetLastErrorMessage(ex.Message);
                 WorkflowStateMachine.Fire(FilterCheckTrigger.UnlatchError);
             }
-            catch (WelreviaException qe)
+            catch (WelreviaException ex)
             {
                 CleanupAfterUnlatch();
-                GetLogger().Log(LogCategory.Exception, qe);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 WorkflowStateMachine.Fire(FilterCheckTrigger.UnlatchError);
             }
@@ -300,9 +300,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                     }
                 }
             }
-            catch (WelreviaException qe)
+            catch (WelreviaException ex)
             {
-                GetLogger().Log(LogCategory.Exception, qe);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 return FilterCheckState.Error;
             }
@@ -333,9 +333,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                     return FilterCheckState.InsertTissueRequest;
                 }
             }
-            catch (WelreviaException qe)
+            catch (WelreviaException ex)
             {
-                GetLogger().Log(LogCategory.Exception, qe);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 return FilterCheckState.Error;
             }
@@ -378,9 +378,9 @@ namespace Welrevia.Instrument.SystemCheckWorkflows
                     return FilterCheckState.InsertTissueRequest;
                 }
             }
-            catch (WelreviaException qe)
+            catch (WelreviaException ex)
             {
-                GetLogger().Log(LogCategory.Exception, qe);
+                GetLogger().Log(LogCategory.Exception, ex);
                 SetLastErrorMessage(Messages.SystemCheck_GenericError);
                 return FilterCheckState.Error;
             }
