@@ -66,27 +66,27 @@ namespace Welrevia.InstrumentUI.Terminal
         {
             add
             {
-                EventHandler original;
-                EventHandler orig = this.commandEditingStarted;
+                EventHandler expected;
+                EventHandler current = this.commandEditingStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Combine(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
             remove
             {
-                EventHandler original;
-                EventHandler orig = this.commandEditingStarted;
+                EventHandler expected;
+                EventHandler current = this.commandEditingStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Remove(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandEditingStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
         }
 
@@ -97,27 +97,27 @@ namespace Welrevia.InstrumentUI.Terminal
         {
             add
             {
-                EventHandler original;
-                EventHandler orig = this.commandExecutionStarted;
+                EventHandler expected;
+                EventHandler current = this.commandExecutionStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Combine(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Combine(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
             remove
             {
-                EventHandler original;
-                EventHandler orig = this.commandExecutionStarted;
+                EventHandler expected;
+                EventHandler current = this.commandExecutionStarted;
                 do
                 {
-                    original = orig;
-                    EventHandler newHandler = (EventHandler)Delegate.Remove(original, value);
-                    orig = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, original);
+                    expected = current;
+                    EventHandler newHandler = (EventHandler)Delegate.Remove(expected, value);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.commandExecutionStarted, newHandler, expected);
                 }
-                while (orig != original);
+                while (current != expected);
             }
         }
 
@@ -446,7 +446,7 @@ namespace Welrevia.InstrumentUI.Terminal
                 {
                     currentParamNum = 0;
 
-                    foreach (FirmwareCommandData theCommand in this.currentlySelectedCommand.FirmwareCommandDataList)
+                    foreach (FirmwareCommandData parameterData in this.currentlySelectedCommand.FirmwareCommandDataList)
                     {
                         currentParamNum += 1;
 
@@ -454,7 +454,7 @@ namespace Welrevia.InstrumentUI.Terminal
 
                         if (!string.IsNullOrEmpty(this.cmdParams[currentParamNum - 1]))
                         {
-                            switch (theCommand.DataType)
+                            switch (parameterData.DataType)
                             {
                                 case DataType.INT:
 
@@ -478,7 +478,7 @@ namespace Welrevia.InstrumentUI.Terminal
                         }
                         else
                         {
-                            if (theCommand.Necessity == Necessity.Required)
+                            if (parameterData.Necessity == Necessity.Required)
                             {
                                 validationResults.AddResult(new ValidationResult(Messages.LowLevelCommandView_RequiredParameter, 
                                     this, paramName, string.Empty, null));
