@@ -253,7 +253,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationEnvironment
         /// </summary>
         private void SetActiveConfigurationTab()
         {
-            //Bug Fix 17161: [INT][SQA][331] Successive log in to the web and desktop client throws exception.
+            //Successive log in to the web and desktop client throws exception.
             if ((ActiveConfigurationTabIndex == 1 && !CanUserEnterProfileManager)
                 || (ActiveConfigurationTabIndex == 2 && !CanUserEnterUserManager))
                 ActiveConfigurationTabIndex = 0;
