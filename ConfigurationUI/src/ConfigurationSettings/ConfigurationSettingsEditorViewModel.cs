@@ -588,7 +588,7 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
 
             foreach (DirectoryTableEntry settingsDirectory in Settings.SettingsDirectories.DirectoryTable)
             {
-                bool exitsInDisplayDirectories = false;
+                bool existsInDisplayDirectories = false;
                 string directoryPath = string.Empty;
                 directoryPath = this.SettingsService.GetDirectoryPath(settingsDirectory.DirectoryType, this.Settings);
 
@@ -598,28 +598,28 @@ namespace Welrevia.ConfigurationUI.ConfigurationSettings
                     this.CreateRunModeSubdirectories(directoryPath);
                 }
 
-                foreach (DirectoryTableEntry settingsDirectory1 in Settings.SettingsDirectories.DisplayDirectoryTable)
+                foreach (DirectoryTableEntry displayDirectory in Settings.SettingsDirectories.DisplayDirectoryTable)
                 {
-                    if (settingsDirectory.DirectoryType == settingsDirectory1.DirectoryType)
+                    if (settingsDirectory.DirectoryType == displayDirectory.DirectoryType)
                     {
-                        exitsInDisplayDirectories = true;
+                        existsInDisplayDirectories = true;
                         if (Path.IsPathRooted(settingsDirectory.DirectoryPath) == true)
                         {
-                            settingsDirectory1.DirectoryPath = settingsDirectory.DirectoryPath;
+                            displayDirectory.DirectoryPath = settingsDirectory.DirectoryPath;
                         }
                         else
                         {
-                            settingsDirectory1.DirectoryPath = Path.GetFullPath(directoryPath);
+                            displayDirectory.DirectoryPath = Path.GetFullPath(directoryPath);
                         }
 
-                        settingsDirectory1.IsOptionalDirectory = settingsDirectory.IsOptionalDirectory;
-                        settingsDirectory1.IsOptionalDirectoryIncluded = settingsDirectory.IsOptionalDirectoryIncluded;
+                        displayDirectory.IsOptionalDirectory = settingsDirectory.IsOptionalDirectory;
+                        displayDirectory.IsOptionalDirectoryIncluded = settingsDirectory.IsOptionalDirectoryIncluded;
 
                         break;
                     }
                 }
 
-                if (!exitsInDisplayDirectories)
+                if (!existsInDisplayDirectories)
                 {
                     DirectoryTableEntry newEntry = settingsDirectory.DeepClone();
 
