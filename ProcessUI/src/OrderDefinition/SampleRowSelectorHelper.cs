@@ -716,11 +716,11 @@ namespace Welrevia.ProcessUI.OrderDefinition
         return totalNumberRuns;
       }
 
-      foreach (var numSelectedRow in SelectedRowIndexes)
+      foreach (var selectedRowIndex in SelectedRowIndexes)
       {
         foreach (var runProfileEntry in runProfileEntries)
         {
-          if ((runProfileEntry.SelectedRows != null) && runProfileEntry.SelectedRows.Contains((RowId)numSelectedRow))
+          if ((runProfileEntry.SelectedRows != null) && runProfileEntry.SelectedRows.Contains((RowId)selectedRowIndex))
           {
             totalNumberRuns = totalNumberRuns + runProfileEntry.Repeats;
           }
@@ -834,7 +834,7 @@ namespace Welrevia.ProcessUI.OrderDefinition
 
     public static bool IsSelectedRow(Order order, int rowIndex)
     {
-      var selectableRow = false;
+      var isSelected = false;
 
       if (HasRunProfileEntries(order)
           && HasPhysicalPlate(order)
@@ -844,11 +844,11 @@ namespace Welrevia.ProcessUI.OrderDefinition
 
         if (!physicalRow.RowIsManuallyExcluded)
         {
-          selectableRow = true;
+          isSelected = true;
         }
       }
 
-      return selectableRow;
+      return isSelected;
     }
 
     public static List<int> GetSelectedRows(Order order)
