@@ -29,12 +29,12 @@ namespace Welrevia.ProcessUI.StepMarker
         /// <summary>
         /// Change observer for the current page
         /// </summary>
-        private ChangeObserver jobCurrentPageObserver;
+        private ChangeObserver currentPageObserver;
 
         /// <summary>
         /// Change observer for the Data Model 
         /// </summary>
-        private ChangeObserver jobRunchangeObserver;
+        private ChangeObserver wizardObserver;
         #endregion
 
         #region Initilaztion
@@ -76,15 +76,15 @@ namespace Welrevia.ProcessUI.StepMarker
                 StepMarkerViewModel oldViewModel = e.OldValue as StepMarkerViewModel;
                 if (oldViewModel != null)
                 {
-                    if (this.jobRunchangeObserver != null)
+                    if (this.wizardObserver != null)
                     {
-                        this.jobRunchangeObserver.Unsubscribe();
-                        this.jobRunchangeObserver = null;
+                        this.wizardObserver.Unsubscribe();
+                        this.wizardObserver = null;
                     }
-                    if (this.jobCurrentPageObserver != null)
+                    if (this.currentPageObserver != null)
                     {
-                        this.jobCurrentPageObserver.Unsubscribe();
-                        this.jobCurrentPageObserver = null;
+                        this.currentPageObserver.Unsubscribe();
+                        this.currentPageObserver = null;
                     }
                 }
             }
@@ -94,17 +94,17 @@ namespace Welrevia.ProcessUI.StepMarker
                 StepMarkerViewModel viewModel = e.NewValue as StepMarkerViewModel;
                 if (viewModel != null)
                 {
-                    this.jobCurrentPageObserver = new ChangeObserver(viewModel, "Wizard.Data.CurrentPage", false);
-                    this.jobCurrentPageObserver.ObservedInstanceChanged += new System.EventHandler<ObservedInstanceChangedEventArgs>(this.CurrentPageObserver_ObservedInstanceChanged);
+                    this.currentPageObserver = new ChangeObserver(viewModel, "Wizard.Data.CurrentPage", false);
+                    this.currentPageObserver.ObservedInstanceChanged += new System.EventHandler<ObservedInstanceChangedEventArgs>(this.CurrentPageObserver_ObservedInstanceChanged);
 
-                    this.jobRunchangeObserver = new ChangeObserver(viewModel, "Wizard.Data", false);
-                    this.jobRunchangeObserver.ObservedInstanceChanged += new System.EventHandler<ObservedInstanceChangedEventArgs>(this.WizardObserver_ObservedInstanceChanged);
+                    this.wizardObserver = new ChangeObserver(viewModel, "Wizard.Data", false);
+                    this.wizardObserver.ObservedInstanceChanged += new System.EventHandler<ObservedInstanceChangedEventArgs>(this.WizardObserver_ObservedInstanceChanged);
                 }
             }
         }
 
         /// <summary>
-        /// Handles the ObservedInstanceChanged event of the jobRunchangeObserver control.
+        /// Handles the ObservedInstanceChanged event of the wizardObserver control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="Welrevia.Utility.Helpers.ObservedInstanceChangedEventArgs"/> instance containing the event data.</param>
@@ -139,7 +139,7 @@ namespace Welrevia.ProcessUI.StepMarker
         }
 
         /// <summary>
-        /// Handles the ObservedInstanceChanged event of the jobCurrentPageObserver control.
+        /// Handles the ObservedInstanceChanged event of the currentPageObserver control.
         /// </summary>
         /// <param name="sender">The source of the event.</param>
         /// <param name="e">The <see cref="Welrevia.Utility.Helpers.ObservedInstanceChangedEventArgs"/> instance containing the event data.</param>
