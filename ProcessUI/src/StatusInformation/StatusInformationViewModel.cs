@@ -427,8 +427,8 @@ namespace Welrevia.ProcessUI.StatusInformation
         /// <summary>
         /// Park end received.
         /// </summary>
-        /// <param name="obj">Event data.</param>
-        private void OnParkEndEvent(EmptyEventArgument obj)
+        /// <param name="e">Event data.</param>
+        private void OnParkEndEvent(EmptyEventArgument e)
         {
             CleanupAfterPark();
         }
@@ -489,8 +489,8 @@ namespace Welrevia.ProcessUI.StatusInformation
         /// <summary>
         /// Load end received.
         /// </summary>
-        /// <param name="obj">Event data.</param>
-        private void OnLoadEndEvent(EmptyEventArgument obj)
+        /// <param name="e">Event data.</param>
+        private void OnLoadEndEvent(EmptyEventArgument e)
         {
             CleanupAfterLoad();
         }
@@ -1474,9 +1474,9 @@ namespace Welrevia.ProcessUI.StatusInformation
         {
             if (e.CurrentRunRow != null)
             {
-                foreach (ProcessRowPresentationModel rowMode in Rows)
+                foreach (ProcessRowPresentationModel rowModel in Rows)
                 {
-                    rowMode.IsCurrentlyActive = rowMode.RowIdentifier == e.CurrentRunRow.RowId;
+                    rowModel.IsCurrentlyActive = rowModel.RowIdentifier == e.CurrentRunRow.RowId;
                 }
             }
         }
