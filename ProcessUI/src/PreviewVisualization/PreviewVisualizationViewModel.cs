@@ -250,11 +250,11 @@ namespace Welrevia.ProcessUI.PreviewVisualization
 			ClearDataStructures();
 		}
 
-		private void OnRunProfileStart(RunProfileStartEventArgument obj)
+		private void OnRunProfileStart(RunProfileStartEventArgument args)
 		{
 			CanExecuteSeparationTimeAdjustment = true;
 
-			RunsTotal = obj.NumberOfRuns;
+			RunsTotal = args.NumberOfRuns;
 			RunsPerformed = 0;
 		}
 
