@@ -172,9 +172,9 @@ namespace Welrevia.ProcessUI.SampleInformation
     {
       var vm = (SampleInformationViewModel)DataContext;
 
-      var b = Utils.GetDescendantByType(CONT_Buttons, typeof(Button)) as Button;
-      _LastFocusedButton = b;
-      SetFocusOnButton(vm, b);
+      var firstButton = Utils.GetDescendantByType(CONT_Buttons, typeof(Button)) as Button;
+      _LastFocusedButton = firstButton;
+      SetFocusOnButton(vm, firstButton);
     }
 
     private void Import_Clicked(object sender, RoutedEventArgs e)
