@@ -441,7 +441,7 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
             this.ProcessCommands.DisableAllCommands(false);
 
             // Show and enable stop command.
-            ((WelreviaParameterCommand<EmptyCommandArgument>)this.stopProcess).IsVisible = true;
+            this.stopProcess.IsVisible = true;
             this.ProcessCommands.EnableCommand(this.ProcessCommands.StopProcess);
 
             // Reevaluate commands can execute.
@@ -471,7 +471,7 @@ namespace Welrevia.ProcessUI.ProcessEnvironment
             this.ProcessCommands.DisableAllCommands(false);
 
             // Show accept process result command and enable it.
-            ((WelreviaParameterCommand<EmptyCommandArgument>)this.continueProcess).IsVisible = true;
+            this.continueProcess.IsVisible = true;
             this.ProcessCommands.EnableCommand(this.ProcessCommands.AcceptProcessResults);
 
             // Reevaluate commands can execute.

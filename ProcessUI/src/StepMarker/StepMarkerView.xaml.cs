@@ -196,13 +196,13 @@ namespace Welrevia.ProcessUI.StepMarker
             if (e.Key == Key.Down)
             {
                 e.Handled = true;
-                ((WelreviaParameterCommand<EmptyCommandArgument>)(this.DataContext as StepMarkerViewModel).Wizard.Data.NextPageCommand).Execute(null);
+                (this.DataContext as StepMarkerViewModel).Wizard.Data.NextPageCommand.Execute(null);
                 return;
             }
             if (e.Key == Key.Up)
             {
                 e.Handled = true;
-                ((WelreviaParameterCommand<EmptyCommandArgument>)(this.DataContext as StepMarkerViewModel).Wizard.Data.PreviousPageCommand).Execute(null);
+                (this.DataContext as StepMarkerViewModel).Wizard.Data.PreviousPageCommand.Execute(null);
                 return;
             }
         }
