@@ -379,11 +379,11 @@ namespace NorraRix
 
             foreach (DirectoryInfo directoryInfo in directoryCheck.GetDirectories())
             {
-                string message = directoryInfo.FullName;
-                if (message.Substring(message.Length - 4) != @".svn")
+                string directoryPath = directoryInfo.FullName;
+                if (directoryPath.Substring(directoryPath.Length - 4) != @".svn")
                 {
-                    Console.WriteLine("Processing '{0}'", message);
-                    this.CheckFilesInDirectory(message);
+                    Console.WriteLine("Processing '{0}'", directoryPath);
+                    this.CheckFilesInDirectory(directoryPath);
                 }
             }
         }
