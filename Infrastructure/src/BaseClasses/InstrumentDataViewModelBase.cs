@@ -386,8 +386,8 @@ namespace Welrevia.Infrastructure.BaseClasses
                 {
                     var newValue = runSample.RfuData.RfuDataContent[i];
                     var timeInMinutes = SampleVisualizationUtils.IndexToTimeInMinutesValue(i,
-                                                                                         runSample.RawData.Frequency,
-                                                                                         GetTimeOffsetInSeconds());
+                                                                                           runSample.RawData.Frequency,
+                                                                                           GetTimeOffsetInSeconds());
                     visualizedRfuPointValues.Add(new Point(timeInMinutes, newValue));
                 }
                 visualizedRfuPointValues.EndTransaction();
