@@ -12,6 +12,7 @@ namespace Welrevia.Tests.ObjectModel
     using Welrevia.ObjectModel.Models.ProfileData.ProcessProfileData;
     using Welrevia.ObjectModel.Models.ProfileData.ReportExportProfileData;
     using Welrevia.ObjectModel.Models.ResultData;
+    using Welrevia.ObjectModel.Models.ResultData.Calibration;
     using Welrevia.ObjectModel.Models.SystemSettings;
     using Welrevia.ObjectModel.Models.Utilities;
     using Welrevia.Utility.Exceptions;
@@ -77,6 +78,11 @@ namespace Welrevia.Tests.ObjectModel
             Assert.NotSame(result.RunPlates[0].RunRows[0].RunSamples[0], clone.RunPlates[0].RunRows[0].RunSamples[0]);
             clone.RunPlates[1].RunRows[1].RunSamples[1].TimeOffset = 2;
             Assert.False(clone.DeepEquals(result));
+
+            CalibrationResult calibration = new CalibrationResult();
+            calibration.CalibrationResultChannel.Add(new CalibrationResultChannel { ChannelId = ColumnId.Column1 });
+            ((CalibrationResult)calibration.DeepClone()).CalibrationResultChannel[0].ChannelId = ColumnId.Column2;
+            Assert.Equal(ColumnId.Column1, calibration.CalibrationResultChannel[0].ChannelId);
         }
 
         [Fact]

@@ -225,7 +225,7 @@ namespace Welrevia.ObjectModel.Models.ResultData.Calibration
             clone._CalibrationResultChannel = new List<CalibrationResultChannel>();
             foreach (CalibrationResultChannel channel in _CalibrationResultChannel)
             {
-                clone._CalibrationResultChannel.Add(channel);
+                clone._CalibrationResultChannel.Add(channel.DeepClone());
             }
 
             return clone;
